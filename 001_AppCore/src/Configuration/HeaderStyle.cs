@@ -1,0 +1,11 @@
+namespace AppCore.Configuration
+{
+    /// <summary>
+    /// Visual emphasis level for section headers.
+    /// </summary>
+    public enum HeaderStyle
+    {
+        Normal,
+        Highlighted
+    }
+}

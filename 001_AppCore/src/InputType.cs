@@ -1,0 +1,12 @@
+namespace AppCore
+{
+    /// <summary>
+    /// Kind of value a text input dialog accepts.
+    /// </summary>
+    public enum InputType
+    {
+        Text,
+        Number,
+        Password
+    }
+}

@@ -1,0 +1,11 @@
+namespace AppCore.Messaging.Messages
+{
+    /// <summary>
+    /// Severity of a user message.
+    /// </summary>
+    public enum UserMessageType
+    {
+        Info,
+        Error
+    }
+}
