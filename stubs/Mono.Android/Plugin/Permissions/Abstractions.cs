@@ -1,0 +1,16 @@
+// Stand-in for the Plugin.Permissions abstractions: the permission kinds and answers the app asks about.
+namespace Plugin.Permissions.Abstractions
+{
+    public enum Permission
+    {
+        Unknown,
+        Location
+    }
+
+    public enum PermissionStatus
+    {
+        Unknown,
+        Denied,
+        Granted
+    }
+}
