@@ -7,6 +7,7 @@ namespace AppCore.Configuration
     {
         First,
         Second,
-        Third
+        Third,
+        None
     }
 }

@@ -7,6 +7,8 @@ namespace AppCore.Extensions
     {
         Up,
         Down,
-        Auto
+        Auto,
+        Floor = Down,
+        Ceiling = Up
     }
 }

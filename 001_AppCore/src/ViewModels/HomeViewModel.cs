@@ -189,7 +189,7 @@ namespace AppCore.ViewModels
                 // empty list.
                 var result = _recentOrderDeliveryStatus is null || _recentOrderDeliveryStatus.Deliveries is null ||
                     _recentOrderDeliveryStatus.Deliveries.All(delivery => delivery.Status
-                            .In(DeliveryState.Canceled,
+                            .In(DeliveryState.Cancelled,
                                 DeliveryState.Delivered));
                 return result;
             }

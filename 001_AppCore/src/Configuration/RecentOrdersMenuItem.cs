@@ -1,0 +1,20 @@
+using AppCore.Data.Repositories;
+using OloApiClient.Entities;
+
+namespace AppCore.Configuration
+{
+    /// <summary>
+    /// Lists the signed-in user's recent orders; hidden for guests.
+    /// </summary>
+    public class RecentOrdersMenuItem : MenuItemBase
+    {
+        public RecentOrdersMenuItem(string text, string iconPath) : base(text, iconPath)
+        {
+        }
+
+        public override bool IsVisible(User user, IKeyValueStore keyValueStore)
+        {
+            return user != null;
+        }
+    }
+}

@@ -1,0 +1,47 @@
+using System.Threading.Tasks;
+using AppCore.ViewModels.Base;
+using OloApiClient.Entities;
+
+namespace AppCore.ViewModels.User
+{
+    /// <summary>
+    /// Progress of a dispatch order's deliveries, loaded when the view model starts.
+    /// </summary>
+    public class DispatchSummaryViewModel : ViewModelBase
+    {
+        private DeliveryStatus _deliveryStatus;
+
+        public class NavigationParameters
+        {
+            public NavigationParameters(string orderId)
+            {
+                OrderId = orderId;
+            }
+
+            public string OrderId { get; }
+        }
+
+        public string OrderId { get; private set; }
+
+        public DeliveryStatus DeliveryStatus
+        {
+            get => _deliveryStatus;
+            private set
+            {
+                _deliveryStatus = value;
+                RaisePropertyChanged(() => DeliveryStatus);
+            }
+        }
+
+        public void Init(NavigationParameters parameters)
+        {
+            OrderId = parameters.OrderId;
+            SafeOperation(LoadDeliveryStatus(), showLoading: true);
+        }
+
+        private async Task LoadDeliveryStatus()
+        {
+            DeliveryStatus = await UserService.GetDeliveryStatus(OrderId);
+        }
+    }
+}
