@@ -98,18 +98,18 @@ namespace MvvmCross.Binding.Bindings.Target
     public class MvxReflectionTargetBinding : MvxConvertingTargetBinding
     {
         readonly PropertyInfo _property;
-        readonly MethodInfo _setter;
+        readonly MethodInfo[] _setters;
         readonly EventInfo _changed;
         Delegate _handler;
 
-        MvxReflectionTargetBinding(object target, PropertyInfo property, MethodInfo setter, EventInfo changed) : base(target)
+        MvxReflectionTargetBinding(object target, PropertyInfo property, MethodInfo[] setters, EventInfo changed) : base(target)
         {
             _property = property;
-            _setter = setter;
+            _setters = setters;
             _changed = changed;
         }
 
-        public override Type TargetType => _property?.PropertyType ?? _setter.GetParameters()[0].ParameterType;
+        public override Type TargetType => _property?.PropertyType ?? _setters[0].GetParameters()[0].ParameterType;
         public override MvxBindingMode DefaultMode => _changed != null && _property?.CanRead == true ? MvxBindingMode.TwoWay : MvxBindingMode.OneWay;
 
         public static IMvxTargetBinding TryCreate(object target, string name)
@@ -118,8 +118,8 @@ namespace MvvmCross.Binding.Bindings.Target
             var property = MvxReflection.FindProperty(type, name);
             if (property != null && property.CanWrite)
                 return new MvxReflectionTargetBinding(target, property, null, MvxReflection.FindEvent(type, name + "Changed") ?? MvxReflection.FindEvent(type, name + "Change"));
-            var setter = type.GetMethods(BindingFlags.Public | BindingFlags.Instance).FirstOrDefault(m => m.Name == "Set" + name && m.GetParameters().Length == 1);
-            if (setter != null) return new MvxReflectionTargetBinding(target, null, setter, null);
+            var setters = type.GetMethods(BindingFlags.Public | BindingFlags.Instance).Where(m => m.Name == "Set" + name && m.GetParameters().Length == 1).ToArray();
+            if (setters.Length > 0) return new MvxReflectionTargetBinding(target, null, setters, null);
             var ev = MvxReflection.FindEvent(type, name);
             if (ev != null) return new MvxEventCommandTargetBinding(target, ev);
             return null;
@@ -140,7 +140,12 @@ namespace MvvmCross.Binding.Bindings.Target
                 if (_property.CanRead && Equals(_property.GetValue(target), coerced)) return;
                 _property.SetValue(target, coerced);
             }
-            else _setter.Invoke(target, new[] { MvxReflection.Coerce(value, _setter.GetParameters()[0].ParameterType) });
+            else
+            {
+                // The overload taking the value's type, else the first one.
+                var setter = _setters.FirstOrDefault(m => value != null && m.GetParameters()[0].ParameterType.IsInstanceOfType(value)) ?? _setters[0];
+                setter.Invoke(target, new[] { MvxReflection.Coerce(value, setter.GetParameters()[0].ParameterType) });
+            }
         }
 
         protected override void Dispose(bool isDisposing)

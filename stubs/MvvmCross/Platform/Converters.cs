@@ -64,11 +64,14 @@ namespace MvvmCross.Platform.Converters
         // Registers every concrete, non-generic converter of the assembly whose constructor resolves through IoC.
         public void Fill(Assembly assembly)
         {
-            foreach (var type in assembly.GetTypes())
+            Type[] types;
+            try { types = assembly.GetTypes(); }
+            catch (ReflectionTypeLoadException e) { types = Array.FindAll(e.Types, t => t != null); }
+            foreach (var type in types)
             {
                 if (type.IsAbstract || type.ContainsGenericParameters || !typeof(IMvxValueConverter).IsAssignableFrom(type)) continue;
                 try { Add((IMvxValueConverter)Mvx.IocConstruct(type)); }
-                catch (InvalidOperationException) { }
+                catch (Exception e) { System.Diagnostics.Trace.WriteLine($"Value converter {type.Name} not registered: {e.Message}"); }
             }
         }
     }
