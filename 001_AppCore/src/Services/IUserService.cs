@@ -35,6 +35,9 @@ namespace AppCore.Services
 
         Task<OrderStatus> GetOrder(string orderId);
 
+        /// <summary>
+        /// Null when the order has no delivery status (not a dispatch order, or unknown).
+        /// </summary>
         Task<DeliveryStatus> GetDeliveryStatus(string orderId);
 
         Task<OrderStatus> CancelOrder(string orderId);
