@@ -155,6 +155,21 @@ namespace MvvmCross.Binding.Bindings.Target
         }
     }
 
+    // A one-way target that hands the value to a setter action.
+    public class MvxSetterTargetBinding<TTarget, TValue> : MvxConvertingTargetBinding where TTarget : class
+    {
+        readonly Action<TTarget, TValue> _set;
+
+        public MvxSetterTargetBinding(TTarget target, Action<TTarget, TValue> set) : base(target)
+        {
+            _set = set;
+        }
+
+        public override Type TargetType => typeof(TValue);
+
+        protected override void SetValueImpl(object target, object value) => _set((TTarget)target, (TValue)MvxReflection.Coerce(value, typeof(TValue)));
+    }
+
     // Binds an ICommand to an event of the target: the event executes the command when it can execute.
     public class MvxEventCommandTargetBinding : MvxTargetBinding
     {

@@ -4,7 +4,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using Android.Content;
+using Android.Graphics.Drawables;
 using Android.Views;
+using Android.Widget;
 using MvvmCross.Binding.Bindings.Target;
 using MvvmCross.Binding.Bindings.Target.Construction;
 using MvvmCross.Core.ViewModels;
@@ -131,6 +133,8 @@ namespace MvvmCross.Droid.Platform
             registry.RegisterCustomBindingFactory<View>("Visibility", view => new MvxViewVisibilityTargetBinding(view, false));
             registry.RegisterCustomBindingFactory<View>("Visible", view => new MvxViewVisibilityTargetBinding(view, false));
             registry.RegisterCustomBindingFactory<View>("Hidden", view => new MvxViewVisibilityTargetBinding(view, true));
+            registry.RegisterCustomBindingFactory<ImageView>("Drawable", view => new MvxSetterTargetBinding<ImageView, Drawable>(view, (v, d) => v.SetImageDrawable(d)));
+            registry.RegisterCustomBindingFactory<ImageView>("DrawableId", view => new MvxSetterTargetBinding<ImageView, int>(view, (v, id) => v.SetImageResource(id)));
         }
 
         protected virtual void InitializeLastChance()
