@@ -8,7 +8,7 @@ namespace Flybuy.Data {
    	/// the file with a Kt suffix. This binding exposes those functions.
    	/// </summary>
    	[global::Android.Runtime.Register ("com/belderel/flybuy/sdk/data/order/CreateOrderInfoKt", DoNotGenerateAcw=true)]
-    public sealed class CreateOrderInfoKt : global::Java.Lang.Object {
+    public sealed partial class CreateOrderInfoKt : global::Java.Lang.Object {
     
     	internal static IntPtr class_ref {
     		get {

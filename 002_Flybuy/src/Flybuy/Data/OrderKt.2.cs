@@ -8,7 +8,7 @@ namespace Flybuy.Data {
 	/// through its static methods.
 	/// </summary>
 	[global::Android.Runtime.Register ("com/belderel/flybuy/sdk/data/room/domain/OrderKt", DoNotGenerateAcw=true)]
-	public sealed class OrderKt : global::Java.Lang.Object {
+	public sealed partial class OrderKt : global::Java.Lang.Object {
 		internal static IntPtr class_ref {
 			get {
 				return _members.JniPeerType.PeerReference.Handle;

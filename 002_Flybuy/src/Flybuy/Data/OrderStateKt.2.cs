@@ -6,7 +6,7 @@ namespace Flybuy.Data {
 	/// com/belderel/flybuy/sdk/data/order/OrderStateKt
 	/// </java-type>
 	[global::Android.Runtime.Register ("com/belderel/flybuy/sdk/data/order/OrderStateKt", DoNotGenerateAcw=true)]
-	public sealed class OrderStateKt : global::Java.Lang.Object {
+	public sealed partial class OrderStateKt : global::Java.Lang.Object {
 		internal static IntPtr class_ref {
 			get {
 				return _members.JniPeerType.PeerReference.Handle;

@@ -5,7 +5,7 @@ namespace Flybuy.Data {
 	/// <summary>
 	///  Converts between an API string and the PickupWindow.</summary>
 	[global::Android.Runtime.Register ("com/belderel/flybuy/sdk/data/room/domain/PickupWindowKt", DoNotGenerateAcw=true)]
-	public sealed class PickupWindowKt : global::Java.Lang.Object {
+	public sealed partial class PickupWindowKt : global::Java.Lang.Object {
 		internal static IntPtr class_ref {
 			get {
 				return _members.JniPeerType.PeerReference.Handle;
