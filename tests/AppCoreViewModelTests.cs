@@ -6,6 +6,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using AppCore;
 using AppCore.Configuration;
+using AppCore.Data.Entities;
 using AppCore.Data.Repositories;
 using AppCore.Logging;
 using AppCore.Services;
@@ -149,6 +150,26 @@ namespace Tests
         }
 
         [Fact]
+        public async Task FlyBuyDeepLinkClaimsTheOrderWhichThenWaitsForCheckIn()
+        {
+            Start(Orders(Order("5", "Pending", "Curbside")));
+            _config.CurbsideTrackingProvider = CurbsideTrackingProvider.FlyBuy;
+            _permissions.Status = PermissionStatus.Denied;
+            Mvx.RegisterSingleton<IFlyBuyService>(new FlyBuy());
+            var home = await ResumedHome();
+            Assert.Null(Item(home, "Pending Order"));
+            var state = Mvx.Resolve<IStateManager>();
+            var refreshed = Completed(home, "UpdateMostRecentOrder");
+
+            state.DeepLinkUrl = "https://FlyBuy.Links.Example/r/ABC";
+            home.HandleDeepLinkCommand.Execute(null);
+
+            Assert.True((await refreshed).Successful);
+            Assert.NotNull(Item(home, "Pending Order"));
+            Assert.Equal(("token-ABC", null), (state.FlyBuyCustomerToken, state.DeepLinkUrl));
+        }
+
+        [Fact]
         public async Task LocationFixPicksNearestRestaurantWhoseTapClosesBasketAndAsksForOrderSetup()
         {
             Start(@"{ ""restaurants"": [
@@ -288,6 +309,15 @@ namespace Tests
             public Task<bool> ShouldRequestPermissionAsync(Permission permission) => Task.FromResult(Status != PermissionStatus.Granted);
         }
 
+        sealed class FlyBuy : IFlyBuyService
+        {
+            public Task<FlyBuyOrderRedemptionPayload> ClaimRedemptionCodeAsync(string redemptionCode, string customerToken) =>
+                Task.FromResult(new FlyBuyOrderRedemptionPayload { FlyBuyCustomerToken = "token-" + redemptionCode, OrderId = "olo-5" });
+            public void OnMessageReceived<T>(T data) { }
+            public void OnNewPushToken<T>(T token) { }
+            public Task FetchOrdersAsync(string customerToken) => Task.CompletedTask;
+        }
+
         sealed class Watcher : MvxLocationWatcher
         {
             public void Fix(double latitude, double longitude) =>
@@ -321,9 +351,9 @@ namespace Tests
             public string UrlScheme => "test";
             public string CurbsideToken => "";
             public string CurbsideAccountName => "";
-            public string AppLinks => "links.example";
+            public string AppLinks => "flybuy.links.example";
             public List<DeliveryMode> CurbsideSupportedHandoffModes => new List<DeliveryMode> { DeliveryMode.Curbside };
-            public CurbsideTrackingProvider CurbsideTrackingProvider => CurbsideTrackingProvider.None;
+            public CurbsideTrackingProvider CurbsideTrackingProvider { get; set; } = CurbsideTrackingProvider.None;
             public string FBApplicationId => "";
             public string FBApplicationDisplayName => "";
             public bool ForceWebViewLogin => false;
