@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
@@ -44,6 +45,7 @@ namespace Tests
         // Builds the container the way the app's setup does, over an ordering API seeded with json.
         void Start(string json)
         {
+            CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
             Mvx.Reset();
             Mvx.RegisterSingleton(new OloApi(OloApiServer.FromJson(json)));
             Mvx.RegisterSingleton<IMvxMessenger>(new MvxMessenger());
