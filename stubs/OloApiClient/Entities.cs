@@ -62,7 +62,7 @@ namespace OloApiClient.Entities
         public string OloId { get; set; }
         public long VendorId { get; set; }
         public string VendorName { get; set; }
-        public global::AppCore.Services.OrderState Status { get; set; }
+        public OrderState Status { get; set; }
         public DeliveryMode DeliveryMode { get; set; }
         public TimeMode TimeMode { get; set; }
         public DateTime? TimePlaced { get; set; }
@@ -135,14 +135,12 @@ namespace OloApiClient.Entities
     public enum DeliveryState { NotStarted, InProgress, Complete, Delivered, Cancelled }
 }
 
+namespace OloApiClient.Entities
+{
+    public enum OrderState { Pending, InProgress, Submitted, Completed, Cancelled }
+}
+
 namespace OloApiClient.Entities.Base
 {
     public enum TimeMode { ASAP, Advance }
-}
-
-namespace AppCore.Services
-{
-    // The state of an order. Declared here rather than in OloApiClient.Entities so that it does not
-    // clash with the curbside SDK's OrderState in files that import both.
-    public enum OrderState { Pending, InProgress, Submitted, Completed, Cancelled }
 }

@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Text.Json;
 using System.Text.Json.Serialization;
-using AppCore.Services;
 using OloApiClient.Entities;
 using OloApiClient.Entities.Base;
 
