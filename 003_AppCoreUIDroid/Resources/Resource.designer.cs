@@ -161,6 +161,8 @@ namespace AppCoreUI.DroidResources
 			public const int Toolbar = 2130903074;
 			// aapt resource value: 0x7F030023
 			public const int VersionDeprecation = 2130903075;
+			// aapt resource value: 0x7F030024
+			public const int ModalContentFrame = 2130903076;
 			private Id()
 			{
 			}

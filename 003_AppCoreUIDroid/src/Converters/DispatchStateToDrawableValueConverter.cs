@@ -9,6 +9,8 @@ using OloApiClient.Entities;
 using static AppCoreUI.DroidResources.Resource;
 using Android.Graphics.Drawables;
 using Android.App;
+using Attribute = AppCoreUI.DroidResources.Resource.Attribute;
+using Drawable = Android.Graphics.Drawables.Drawable;
 
 namespace AppCoreUI.Droid.Converters
 {

@@ -4,6 +4,7 @@ using MvvmCross.Platform.Converters;
 using System;
 using System.Globalization;
 using static AppCoreUI.DroidResources.Resource;
+using Attribute = AppCoreUI.DroidResources.Resource.Attribute;
 
 namespace AppCoreUI.Droid.Converters
 {

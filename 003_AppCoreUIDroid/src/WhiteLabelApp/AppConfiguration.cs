@@ -127,7 +127,7 @@ namespace WhiteLabelApp
 
         public override List<DeliveryMode> CurbsideSupportedHandoffModes => new List<DeliveryMode>() { DeliveryMode.Curbside, DeliveryMode.DriveThrough };
 
-        public override CurbsideTrackingProvider CurbsideTrackingProvider => CurbsideTrackingProvider.Flybuy;
+        public override CurbsideTrackingProvider CurbsideTrackingProvider => CurbsideTrackingProvider.FlyBuy;
 
         public override string AppLinks => "flybuy.selmevex.example";
 

@@ -38,6 +38,7 @@ using ThreeTen.BP;
 
 using Customer = Flybuy.Data.Customer;
 using Order = Flybuy.Data.Order;
+using OrderState = Flybuy.Data.OrderState;
 using ViewModelBase = AppCore.ViewModels.Base.ViewModelBase;
 
 namespace AppCoreUI.Droid.Views.Checkout
