@@ -187,13 +187,10 @@ namespace Java.Interop.Emulation
                 case IDictionary _: return "java/util/HashMap";
                 case IList _: return "java/util/ArrayList";
             }
-            var jc = v.GetType().GetCustomAttribute<JavaClassAttribute>(true);
-            if (jc != null)
-                return jc.JniName;
             for (var t = v.GetType(); t != null; t = t.BaseType) {
-                var r = t.GetCustomAttribute<RegisterAttribute>(false);
-                if (r != null)
-                    return r.Name;
+                var name = t.GetCustomAttribute<JavaClassAttribute>(false)?.JniName ?? t.GetCustomAttribute<RegisterAttribute>(false)?.Name;
+                if (name != null)
+                    return name;
             }
             return "java/lang/Object";
         }
