@@ -11,8 +11,13 @@ namespace AndroidX.Room
         {
         }
 
+        [Register("clearAllTables", "()V", "GetClearAllTablesHandler")]
         public abstract void ClearAllTables();
+
+        [Register("createInvalidationTracker", "()Landroidx/room/InvalidationTracker;", "GetCreateInvalidationTrackerHandler")]
         protected abstract InvalidationTracker CreateInvalidationTracker();
+
+        [Register("createOpenHelper", "(Landroidx/room/DatabaseConfiguration;)Landroidx/sqlite/db/SupportSQLiteOpenHelper;", "GetCreateOpenHelper_Landroidx_room_DatabaseConfiguration_Handler")]
         protected abstract AndroidX.Sqlite.Db.ISupportSQLiteOpenHelper CreateOpenHelper(DatabaseConfiguration config);
     }
 

@@ -38,8 +38,8 @@ namespace Java.Interop
             // (type differs from the bound type) the new object is that managed peer, set in FinishCreateInstance.
             public unsafe JniObjectReference StartCreateInstance(string constructorSignature, Type declaringType, JniArgumentValue* args)
             {
-                object created = declaringType == m.ManagedPeerType || Jvm.IsBoundType(declaringType)
-                    ? Jvm.Construct(m.ClassName, m.ManagedPeerType, constructorSignature, args)
+                object created = declaringType == m.ManagedPeerType ? Jvm.Construct(m.ClassName, m.ManagedPeerType, constructorSignature, args)
+                    : Jvm.IsBoundType(declaringType) ? Jvm.Construct(Jvm.ClassName(declaringType), declaringType, constructorSignature, args)
                     : new Jvm.PendingPeer();
                 return new JniObjectReference(Jvm.NewLocalRef(created));
             }

@@ -98,6 +98,7 @@ namespace Java.Interop.Emulation
         }
 
         internal static bool IsBoundType(Type t) => t.GetCustomAttribute<RegisterAttribute>(false)?.DoNotGenerateAcw == true;
+        internal static string ClassName(Type bound) => bound.GetCustomAttribute<RegisterAttribute>(false).Name;
 
         internal static T GetObject<T>(IntPtr handle, JniHandleOwnership transfer) where T : class
         {
@@ -392,7 +393,7 @@ namespace Java.Interop.Emulation
             var t = peer.GetType();
             const BindingFlags all = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
             var m = t.GetMethods(all).Concat(t.GetInterfaces().SelectMany(i => i.GetMethods()))
-                .FirstOrDefault(x => x.GetCustomAttribute<RegisterAttribute>(false)?.Name == name && x.GetParameters().Length == args.Length);
+                .FirstOrDefault(x => x.GetParameters().Length == args.Length && RegisterOf(x)?.Name == name);
             result = null;
             if (m == null)
                 return false;
@@ -402,6 +403,19 @@ namespace Java.Interop.Emulation
                 margs[n] = ToManaged(args[n], ps[n].ParameterType);
             result = ToJava(Run(() => m.Invoke(peer, margs)));
             return true;
+        }
+
+        // The [Register] of a method or of the bound method it overrides.
+        static RegisterAttribute RegisterOf(MethodInfo m)
+        {
+            while (m != null) {
+                var r = m.GetCustomAttribute<RegisterAttribute>(false);
+                if (r != null || m.GetBaseDefinition() == m)
+                    return r;
+                m = m.DeclaringType.BaseType?.GetMethod(m.Name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null,
+                    m.GetParameters().Select(p => p.ParameterType).ToArray(), null);
+            }
+            return null;
         }
 
         static bool TryBuiltin(object target, string name, object[] a, out object r)
