@@ -1,5 +1,6 @@
 // Stands in for the JNI emulation's Java.Interop.Emulation API until the Android stand-in provides it (temporary).
 using System;
+using System.Linq;
 
 namespace Java.Interop.Emulation
 {
@@ -12,7 +13,7 @@ namespace Java.Interop.Emulation
 
     public static class JavaVM
     {
-        public static object Call(object target, string javaMethodName, params object[] args) => throw new NotImplementedException();
+        public static object Call(object target, string javaMethodName, params object[] args) => target.GetType().GetMethods().First(m => m.Name == javaMethodName && m.GetParameters().Length == args.Length).Invoke(target, args);
         public static object New(string jniClassName, params object[] args) => throw new NotImplementedException();
         public static string GetClassName(object value) => throw new NotImplementedException();
     }

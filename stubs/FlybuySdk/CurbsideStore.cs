@@ -58,6 +58,20 @@ namespace FlybuySdk
             Orders.FirstOrDefault(o => o.Id == id && o.CustomerId == customer.Id)
             ?? throw new ApiException($"Order {id} was not found.");
 
+        /// <summary>A push message stands for the service's own change to a customer's order, so the record takes it too.</summary>
+        internal ApiOrder Pushed(int customerId, int orderId, string state, string customerState, string etaAt)
+        {
+            lock (this)
+            {
+                var order = Orders.FirstOrDefault(o => o.Id == orderId && o.CustomerId == customerId);
+                if (order == null) return null;
+                order.State = state ?? order.State;
+                order.CustomerState = customerState ?? order.CustomerState;
+                order.EtaAt = etaAt ?? order.EtaAt;
+                return order.Copy();
+            }
+        }
+
         internal ApiSite Site(int id) =>
             Sites.FirstOrDefault(s => s.Id == id) ?? throw new ApiException($"Site {id} was not found.");
     }

@@ -153,19 +153,19 @@ namespace FlybuySdk.Sdk
         public void @event(int orderId, CustomerState customerState, object callback) =>
             Answer(FlyBuyApi.@event(new OrderEventRequestData { OrderId = orderId, CustomerState = customerState?.ToApi() }), callback, true);
 
-        /// <summary>Applies a push message to the order it names, fetching the orders when it is not known yet.</summary>
+        /// <summary>Applies a push message to the current customer's order it names; null when there is no such order.</summary>
         internal Order Apply(PushData push)
         {
-            var order = orders.FirstOrDefault(o => o.Id == push.getId());
-            if (order == null)
-            {
-                fetch(null);
-                order = orders.FirstOrDefault(o => o.Id == push.getId());
-            }
-            if (order == null) return null;
-            order.State = push.getOrderState() ?? order.State;
-            order.CustomerState = push.getCustomerState() ?? order.CustomerState;
-            order.EtaAt = push.getEtaAt() ?? order.EtaAt;
+            var customer = FlyBuy.INSTANCE.getCustomer()?.getCurrent();
+            var record = customer == null ? null : CurbsideStore.Current.Pushed(customer.Id, push.getId(),
+                push.getOrderState()?.ToApi(), push.getCustomerState()?.ToApi(), push.getEtaAt());
+            return record == null ? null : Keep(Order.From(record));
+        }
+
+        Order Keep(Order order)
+        {
+            orders.RemoveAll(o => o.Id == order.Id);
+            orders.Add(order);
             return order;
         }
 
@@ -177,12 +177,7 @@ namespace FlybuySdk.Sdk
                 return;
             }
             var order = Order.From((ApiOrder) response.Body);
-            if (keep)
-            {
-                orders.RemoveAll(o => o.Id == order.Id);
-                orders.Add(order);
-            }
-            Reply.To(callback, order, null);
+            Reply.To(callback, keep ? Keep(order) : order, null);
         }
     }
 
