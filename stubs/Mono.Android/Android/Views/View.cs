@@ -1,0 +1,234 @@
+// Stand-in for Android.Views.View and ViewGroup: plain objects holding properties, children, listeners and events (no drawing).
+using System;
+using System.Collections.Generic;
+using Android.Content;
+using Android.Content.Res;
+using Android.Emulation;
+using Android.Graphics;
+using Android.Graphics.Drawables;
+using Android.OS;
+using Android.Runtime;
+using Android.Util;
+using Android.Views.Accessibility;
+using Android.Views.Animations;
+
+namespace Android.Views
+{
+    public enum ViewStates { Visible = 0, Invisible = 4, Gone = 8 }
+    public enum ImportantForAccessibility { Auto = 0, Yes = 1, No = 2, NoHideDescendants = 4 }
+    public enum LayerType { None = 0, Software = 1, Hardware = 2 }
+
+    public interface IViewParent { }
+
+    public class View : Java.Lang.Object
+    {
+        protected View(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+        public View(Context context) : this(context, null) { }
+        public View(Context context, IAttributeSet attrs) : this(context, attrs, 0) { }
+        public View(Context context, IAttributeSet attrs, int defStyleAttr)
+        {
+            Context = context;
+            XmlAttributes = attrs;
+            if (attrs == null) return;
+            Id = XmlAttributeSet.Ref(attrs, "id");
+            var vis = XmlAttributeSet.Raw(attrs, "visibility");
+            if (vis != null) Visibility = vis == "gone" ? ViewStates.Gone : vis == "invisible" ? ViewStates.Invisible : ViewStates.Visible;
+            ContentDescription = XmlAttributeSet.Text(context, attrs, "contentDescription");
+            var ifa = XmlAttributeSet.Raw(attrs, "importantForAccessibility");
+            if (ifa != null) ImportantForAccessibility = ifa == "yes" ? ImportantForAccessibility.Yes : ifa == "no" ? ImportantForAccessibility.No : ifa == "noHideDescendants" ? ImportantForAccessibility.NoHideDescendants : ImportantForAccessibility.Auto;
+            Focusable = XmlAttributeSet.Bool(attrs, "focusable", Focusable);
+            Clickable = XmlAttributeSet.Bool(attrs, "clickable", Clickable);
+            Enabled = XmlAttributeSet.Bool(attrs, "enabled", true);
+            LabelFor = XmlAttributeSet.Ref(attrs, "labelFor");
+            Background = XmlAttributeSet.Drawable(context, attrs, "background");
+            int p = XmlAttributeSet.Dim(attrs, "padding", 0);
+            PaddingLeft = XmlAttributeSet.Dim(attrs, "paddingLeft", XmlAttributeSet.Dim(attrs, "paddingStart", XmlAttributeSet.Dim(attrs, "paddingHorizontal", p)));
+            PaddingRight = XmlAttributeSet.Dim(attrs, "paddingRight", XmlAttributeSet.Dim(attrs, "paddingEnd", XmlAttributeSet.Dim(attrs, "paddingHorizontal", p)));
+            PaddingTop = XmlAttributeSet.Dim(attrs, "paddingTop", XmlAttributeSet.Dim(attrs, "paddingVertical", p));
+            PaddingBottom = XmlAttributeSet.Dim(attrs, "paddingBottom", XmlAttributeSet.Dim(attrs, "paddingVertical", p));
+            var tag = XmlAttributeSet.Text(context, attrs, "tag");
+            if (tag != null) TagText = tag;
+        }
+
+        public Context Context { get; }
+        public Resources Resources => Context.Resources;
+        /// <summary>The attributes of the layout element this view was inflated from (null when built in code).</summary>
+        public IAttributeSet XmlAttributes { get; }
+        /// <summary>android:tag as written in the layout.</summary>
+        public string TagText { get; set; }
+
+        public virtual int Id { get; set; }
+        public Java.Lang.Object Tag { get; set; }
+        readonly Dictionary<int, Java.Lang.Object> _tags = new Dictionary<int, Java.Lang.Object>();
+        public Java.Lang.Object GetTag(int key) => _tags.TryGetValue(key, out var v) ? v : null;
+        public void SetTag(int key, Java.Lang.Object tag) => _tags[key] = tag;
+
+        public virtual ViewStates Visibility { get; set; }
+        public virtual bool Enabled { get; set; } = true;
+        public bool Focusable { get; set; }
+        public bool FocusableInTouchMode { get; set; }
+        public bool Clickable { get; set; }
+        public bool LongClickable { get; set; }
+        public virtual bool Selected { get; set; }
+        public bool Activated { get; set; }
+        public float Alpha { get; set; } = 1f;
+        public string ContentDescription { get; set; }
+        public ImportantForAccessibility ImportantForAccessibility { get; set; }
+        public int LabelFor { get; set; }
+        public IViewParent Parent { get; internal set; }
+        public ViewGroup.LayoutParams LayoutParameters { get; set; }
+        public Drawable Background { get; set; }
+        public LayerType LayerType { get; private set; }
+        public void SetLayerType(LayerType layerType, Paint paint) => LayerType = layerType;
+        public void SetBackgroundColor(Color color) => Background = new ColorDrawable(color);
+        public void SetBackgroundResource(int resid) => Background = resid == 0 ? null : Context.Resources.GetDrawable(resid, Context.Theme);
+
+        public int PaddingLeft { get; private set; }
+        public int PaddingTop { get; private set; }
+        public int PaddingRight { get; private set; }
+        public int PaddingBottom { get; private set; }
+        public void SetPadding(int left, int top, int right, int bottom) { PaddingLeft = left; PaddingTop = top; PaddingRight = right; PaddingBottom = bottom; }
+
+        // No layout pass runs: a view is as large as its exact layout size, at the origin.
+        public int Width => Math.Max(0, LayoutParameters?.Width ?? 0);
+        public int Height => Math.Max(0, LayoutParameters?.Height ?? 0);
+        public int Left => 0;
+        public int Top => 0;
+        public int Right => Left + Width;
+        public int Bottom => Top + Height;
+        public int MeasuredWidth => Width;
+        public int MeasuredHeight => Height;
+
+        public bool IsShown
+        {
+            get
+            {
+                for (View v = this; v != null; v = v.Parent as View)
+                    if (v.Visibility != ViewStates.Visible) return false;
+                return true;
+            }
+        }
+
+        public View RootView { get { var v = this; while (v.Parent is View p) v = p; return v; } }
+
+        public View FindViewById(int id) => id == 0 || id == -1 ? null : FindViewTraversal(id);
+        public T FindViewById<T>(int id) where T : View => (T)FindViewById(id);
+        internal virtual View FindViewTraversal(int id) => Id == id ? this : null;
+
+        public static View Inflate(Context context, int resource, ViewGroup root) => LayoutInflater.From(context).Inflate(resource, root);
+
+        public void Invalidate() { }
+        public void PostInvalidate() { }
+        public void RequestLayout() { }
+        public bool Post(Action action) => new Handler(Looper.MainLooper).Post(action);
+        public bool PostDelayed(Action action, long delayMillis) => new Handler(Looper.MainLooper).PostDelayed(action, delayMillis);
+
+        protected virtual void OnFinishInflate() { }
+        internal void FinishInflate() => OnFinishInflate();
+
+        // Clicks
+        public interface IOnClickListener { void OnClick(View v); }
+        IOnClickListener _clickListener;
+        EventHandler _click;
+        public event EventHandler Click { add { _click += value; Clickable = true; } remove { _click -= value; } }
+        public event EventHandler<LongClickEventArgs> LongClick;
+        public event EventHandler<FocusChangeEventArgs> FocusChange;
+        public void SetOnClickListener(IOnClickListener l) { _clickListener = l; if (l != null) Clickable = true; }
+        public bool HasOnClickListeners => _click != null || _clickListener != null;
+
+        /// <summary>Raises Click (and the click listener); false when the view is disabled or nobody listens.</summary>
+        public virtual bool PerformClick()
+        {
+            if (!Enabled) return false;
+            bool handled = HasOnClickListeners;
+            _clickListener?.OnClick(this);
+            _click?.Invoke(this, EventArgs.Empty);
+            return handled;
+        }
+
+        public bool PerformLongClick()
+        {
+            if (!Enabled || LongClick == null) return false;
+            var e = new LongClickEventArgs(true);
+            LongClick(this, e);
+            return e.Handled;
+        }
+
+        public class LongClickEventArgs : EventArgs
+        {
+            public LongClickEventArgs(bool handled) { Handled = handled; }
+            public bool Handled { get; set; }
+        }
+
+        public class FocusChangeEventArgs : EventArgs
+        {
+            public FocusChangeEventArgs(bool hasFocus) { HasFocus = hasFocus; }
+            public bool HasFocus { get; }
+        }
+
+        // Focus: one focused view per window (root).
+        public bool IsFocused => Device.FocusedView == this;
+        public bool RequestFocus()
+        {
+            if (!Focusable && !FocusableInTouchMode || !IsShown) return false;
+            var old = Device.FocusedView;
+            if (old == this) return true;
+            Device.FocusedView = this;
+            old?.FocusChange?.Invoke(old, new FocusChangeEventArgs(false));
+            FocusChange?.Invoke(this, new FocusChangeEventArgs(true));
+            return true;
+        }
+        public void ClearFocus() { if (IsFocused) { Device.FocusedView = null; FocusChange?.Invoke(this, new FocusChangeEventArgs(false)); } }
+
+        // Accessibility
+        public class AccessibilityDelegate : Java.Lang.Object
+        {
+            public virtual void OnInitializeAccessibilityNodeInfo(View host, AccessibilityNodeInfo info) => host.OnInitializeAccessibilityNodeInfo(info);
+            public virtual void SendAccessibilityEvent(View host, EventTypes eventType) => host.SendAccessibilityEventInternal(eventType);
+        }
+
+        AccessibilityDelegate _accessibilityDelegate;
+        public void SetAccessibilityDelegate(AccessibilityDelegate @delegate) => _accessibilityDelegate = @delegate;
+
+        /// <summary>What a screen reader gets for this view: filled by the view, then by its accessibility delegate.</summary>
+        public AccessibilityNodeInfo CreateAccessibilityNodeInfo()
+        {
+            var info = new AccessibilityNodeInfo();
+            if (_accessibilityDelegate != null) _accessibilityDelegate.OnInitializeAccessibilityNodeInfo(this, info);
+            else OnInitializeAccessibilityNodeInfo(info);
+            return info;
+        }
+
+        public virtual void OnInitializeAccessibilityNodeInfo(AccessibilityNodeInfo info)
+        {
+            info.ClassName = GetType().Name;
+            info.ContentDescription = ContentDescription;
+            info.Enabled = Enabled;
+            info.Focusable = Focusable;
+            info.Clickable = Clickable;
+            info.Selected = Selected;
+        }
+
+        public void SendAccessibilityEvent(EventTypes eventType)
+        {
+            if (_accessibilityDelegate != null) _accessibilityDelegate.SendAccessibilityEvent(this, eventType);
+            else SendAccessibilityEventInternal(eventType);
+        }
+
+        internal void SendAccessibilityEventInternal(EventTypes eventType)
+        {
+            Device.AccessibilityEvents.Add((this, eventType));
+            if (eventType == EventTypes.ViewAccessibilityFocused || (eventType == EventTypes.ViewFocused && Device.ScreenReaderOn))
+                Device.AccessibilityFocusedView = this;
+        }
+
+        public bool IsAccessibilityFocused => Device.AccessibilityFocusedView == this;
+
+        // Animation: an animation runs to its end at once.
+        public Animation Animation { get; private set; }
+        public void StartAnimation(Animation animation) { Animation = animation; animation.Run(); }
+        public void ClearAnimation() => Animation = null;
+
+        public override string ToString() => GetType().Name + (Id != 0 && ResourceTable.TryName(Id, out var n) ? "#" + n.Name : "");
+    }
+}

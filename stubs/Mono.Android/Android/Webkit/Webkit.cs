@@ -1,0 +1,120 @@
+// Stand-in for Android.Webkit: a web view that keeps its history and tells its client about page loads (no network).
+using System;
+using System.Collections.Generic;
+using Android.Content;
+using Android.Graphics;
+using Android.Net.Http;
+using Android.OS;
+using Android.Util;
+using Android.Views;
+
+namespace Android.Webkit
+{
+    public enum ClientError { Unknown = -1, HostLookup = -2, Connect = -6, Timeout = -8 }
+
+    public interface IWebResourceRequest
+    {
+        Android.Net.Uri Url { get; }
+        bool IsForMainFrame { get; }
+        bool HasGesture { get; }
+        string Method { get; }
+        IDictionary<string, string> RequestHeaders { get; }
+    }
+
+    sealed class WebResourceRequest : Java.Lang.Object, IWebResourceRequest
+    {
+        public WebResourceRequest(string url, bool gesture) { Url = Android.Net.Uri.Parse(url); HasGesture = gesture; }
+        public Android.Net.Uri Url { get; }
+        public bool IsForMainFrame => true;
+        public bool HasGesture { get; }
+        public string Method => "GET";
+        public IDictionary<string, string> RequestHeaders { get; } = new Dictionary<string, string>();
+    }
+
+    public class ClientCertRequest : Java.Lang.Object { }
+    public class HttpAuthHandler : Java.Lang.Object { }
+    public class SslErrorHandler : Java.Lang.Object { }
+    public class WebResourceError : Java.Lang.Object { }
+    public class WebResourceResponse : Java.Lang.Object { }
+
+    public class WebSettings : Java.Lang.Object
+    {
+        public bool JavaScriptEnabled { get; set; }
+        public bool DomStorageEnabled { get; set; }
+        public bool LoadWithOverviewMode { get; set; }
+        public bool UseWideViewPort { get; set; }
+        public bool BuiltInZoomControls { get; set; }
+        public bool DisplayZoomControls { get; set; }
+        public string UserAgentString { get; set; }
+    }
+
+    public class WebView : Android.Widget.FrameLayout
+    {
+        readonly List<string> _history = new List<string>();
+        int _index = -1;
+        WebViewClient _client = new WebViewClient();
+
+        public WebView(Context context) : this(context, null) { }
+        public WebView(Context context, IAttributeSet attrs) : base(context, attrs) { }
+
+        public WebSettings Settings { get; } = new WebSettings();
+        public string Url => _index >= 0 ? _history[_index] : null;
+        public void SetWebViewClient(WebViewClient client) => _client = client ?? new WebViewClient();
+        public WebViewClient WebViewClient => _client;
+
+        public void LoadUrl(string url)
+        {
+            _history.RemoveRange(_index + 1, _history.Count - _index - 1);
+            _history.Add(url);
+            _index = _history.Count - 1;
+            Load(url, false);
+        }
+
+        /// <summary>The user follows a link on the page: the client may take it over, otherwise it loads.</summary>
+        public void FollowLink(string url)
+        {
+            var request = new WebResourceRequest(url, true);
+            if (!_client.ShouldOverrideUrlLoading(this, request)) LoadUrl(url);
+        }
+
+        void Load(string url, bool isReload)
+        {
+            _client.OnPageStarted(this, url, null);
+            _client.DoUpdateVisitedHistory(this, url, isReload);
+            _client.OnPageFinished(this, url);
+        }
+
+        public bool CanGoBack() => _index > 0;
+        public bool CanGoForward() => _index < _history.Count - 1;
+        public void GoBack() { if (CanGoBack()) Load(_history[--_index], false); }
+        public void GoForward() { if (CanGoForward()) Load(_history[++_index], false); }
+        public void Reload() { if (Url != null) Load(Url, true); }
+        public void StopLoading() { }
+    }
+
+    public class WebViewClient : Java.Lang.Object
+    {
+        [Obsolete] public virtual bool ShouldOverrideUrlLoading(WebView view, string url) => false;
+        public virtual bool ShouldOverrideUrlLoading(WebView view, IWebResourceRequest request) => ShouldOverrideUrlLoading(view, request.Url.ToString());
+        public virtual void OnPageStarted(WebView view, string url, Bitmap favicon) { }
+        [Obsolete] public virtual void OnReceivedError(WebView view, ClientError errorCode, string description, string failingUrl) { }
+        public virtual void OnPageFinished(WebView view, string url) { }
+        public virtual void DoUpdateVisitedHistory(WebView view, string url, bool isReload) { }
+        public virtual void OnLoadResource(WebView view, string url) { }
+        public virtual void OnFormResubmission(WebView view, Message dontResend, Message resend) { }
+        public virtual void OnReceivedClientCertRequest(WebView view, ClientCertRequest request) { }
+        public virtual void OnReceivedError(WebView view, IWebResourceRequest request, WebResourceError error) { }
+        public virtual void OnPageCommitVisible(WebView view, string url) { }
+        public virtual void OnReceivedHttpAuthRequest(WebView view, HttpAuthHandler handler, string host, string realm) { }
+        public virtual void OnReceivedHttpError(WebView view, IWebResourceRequest request, WebResourceResponse errorResponse) { }
+        public virtual void OnReceivedLoginRequest(WebView view, string realm, string account, string args) { }
+        public virtual void OnReceivedSslError(WebView view, SslErrorHandler handler, SslError error) { }
+        [Obsolete] public virtual void OnTooManyRedirects(WebView view, Message cancelMsg, Message continueMsg) { }
+        public virtual void OnScaleChanged(WebView view, float oldScale, float newScale) { }
+        public virtual void OnUnhandledInputEvent(WebView view, InputEvent e) { }
+        public virtual void OnUnhandledKeyEvent(WebView view, KeyEvent e) { }
+        public virtual WebResourceResponse ShouldInterceptRequest(WebView view, IWebResourceRequest request) => null;
+        [Obsolete] public virtual WebResourceResponse ShouldInterceptRequest(WebView view, string url) => null;
+        public virtual bool ShouldOverrideKeyEvent(WebView view, KeyEvent e) => false;
+    }
+}

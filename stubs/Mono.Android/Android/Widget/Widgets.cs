@@ -1,0 +1,250 @@
+// Stand-in for Android.Widget: text, image, button and layout widgets holding their state and raising their events.
+using System;
+using System.Collections.Generic;
+using Android.Content;
+using Android.Emulation;
+using Android.Graphics;
+using Android.Graphics.Drawables;
+using Android.Runtime;
+using Android.Text;
+using Android.Util;
+using Android.Views;
+
+namespace Android.Widget
+{
+    public enum Orientation { Horizontal = 0, Vertical = 1 }
+    public enum ToastLength { Short = 0, Long = 1 }
+
+    public class TextView : View
+    {
+        protected TextView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+        public TextView(Context context) : this(context, null) { }
+        public TextView(Context context, IAttributeSet attrs) : this(context, attrs, 0) { }
+        public TextView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
+        {
+            _text = XmlAttributeSet.Text(context, attrs, "text") ?? "";
+            Hint = XmlAttributeSet.Text(context, attrs, "hint");
+            TextSize = XmlAttributeSet.Dim(attrs, "textSize", (int)(14 * Device.Density));
+            var color = attrs == null ? null : XmlAttributeSet.Color(context, attrs, "textColor");
+            if (color != null) CurrentTextColor = color.Value;
+        }
+
+        string _text = "";
+        public virtual string Text
+        {
+            get => _text;
+            set
+            {
+                var old = _text;
+                _text = value ?? "";
+                if (old != _text) OnTextChanged(old);
+            }
+        }
+
+        internal virtual void OnTextChanged(string old) => TextChanged?.Invoke(this, new TextChangedEventArgs(_text, 0, old.Length, _text.Length));
+
+        public event EventHandler<TextChangedEventArgs> TextChanged;
+        public string Hint { get; set; }
+        public void SetHint(int resid) => Hint = Context.GetString(resid);
+        public void SetText(int resid) => Text = Context.GetString(resid);
+        public InputTypes InputType { get; set; } = InputTypes.ClassText;
+        public float TextSize { get; set; }
+        public int CurrentTextColor { get; private set; } = Color.Black;
+        public void SetTextColor(Color color) => CurrentTextColor = color;
+
+        public override void OnInitializeAccessibilityNodeInfo(Android.Views.Accessibility.AccessibilityNodeInfo info)
+        {
+            base.OnInitializeAccessibilityNodeInfo(info);
+            info.Text = string.IsNullOrEmpty(Text) ? Hint : Text;
+        }
+    }
+
+    public class EditText : TextView
+    {
+        protected EditText(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+        public EditText(Context context) : this(context, null) { }
+        public EditText(Context context, IAttributeSet attrs) : this(context, attrs, 0) { }
+        public EditText(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { Focusable = true; FocusableInTouchMode = true; Clickable = true; }
+        public void SetSelection(int index) { }
+    }
+
+    public class Button : TextView
+    {
+        protected Button(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+        public Button(Context context) : this(context, null) { }
+        public Button(Context context, IAttributeSet attrs) : this(context, attrs, 0) { }
+        public Button(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { Focusable = true; Clickable = true; }
+    }
+
+    public class CompoundButton : Button
+    {
+        protected CompoundButton(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+        public CompoundButton(Context context, IAttributeSet attrs) : this(context, attrs, 0) { }
+        public CompoundButton(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { _checked = XmlAttributeSet.Bool(attrs, "checked", false); }
+        bool _checked;
+        public bool Checked
+        {
+            get => _checked;
+            set { if (_checked == value) return; _checked = value; CheckedChange?.Invoke(this, new CheckedChangeEventArgs(value)); }
+        }
+        public void Toggle() => Checked = !Checked;
+        public override bool PerformClick() { if (!Enabled) return false; Toggle(); base.PerformClick(); return true; }
+        public event EventHandler<CheckedChangeEventArgs> CheckedChange;
+        public class CheckedChangeEventArgs : EventArgs
+        {
+            public CheckedChangeEventArgs(bool isChecked) { IsChecked = isChecked; }
+            public bool IsChecked { get; }
+        }
+    }
+
+    public class CheckBox : CompoundButton
+    {
+        public CheckBox(Context context) : this(context, null) { }
+        public CheckBox(Context context, IAttributeSet attrs) : base(context, attrs) { }
+    }
+
+    public class Switch : CompoundButton
+    {
+        public Switch(Context context) : this(context, null) { }
+        public Switch(Context context, IAttributeSet attrs) : base(context, attrs) { }
+    }
+
+    public class ImageView : View
+    {
+        protected ImageView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+        public ImageView(Context context) : this(context, null) { }
+        public ImageView(Context context, IAttributeSet attrs) : this(context, attrs, 0) { }
+        public ImageView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
+        {
+            if (attrs != null) Drawable = XmlAttributeSet.Drawable(context, attrs, "src") ?? XmlAttributeSet.Drawable(context, attrs, "srcCompat");
+        }
+        public Drawable Drawable { get; private set; }
+        public void SetImageResource(int resId) => Drawable = resId == 0 ? null : Context.Resources.GetDrawable(resId, Context.Theme);
+        public void SetImageDrawable(Drawable drawable) => Drawable = drawable;
+        public void SetImageBitmap(Bitmap bm) => Drawable = new BitmapDrawable();
+        public void SetColorFilter(Color color) => Drawable?.SetColorFilter(color, PorterDuff.Mode.SrcAtop);
+    }
+
+    public class ImageButton : ImageView
+    {
+        protected ImageButton(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+        public ImageButton(Context context) : this(context, null) { }
+        public ImageButton(Context context, IAttributeSet attrs) : this(context, attrs, 0) { }
+        public ImageButton(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { Focusable = true; Clickable = true; }
+    }
+
+    public class ProgressBar : View
+    {
+        public ProgressBar(Context context) : this(context, null) { }
+        public ProgressBar(Context context, IAttributeSet attrs) : base(context, attrs) { Indeterminate = XmlAttributeSet.Bool(attrs, "indeterminate", true); }
+        public bool Indeterminate { get; set; }
+        public int Progress { get; set; }
+        public int Max { get; set; } = 100;
+    }
+
+    public class Space : View
+    {
+        public Space(Context context) : this(context, null) { }
+        public Space(Context context, IAttributeSet attrs) : base(context, attrs) { }
+    }
+
+    public class FrameLayout : ViewGroup
+    {
+        protected FrameLayout(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+        public FrameLayout(Context context) : this(context, null) { }
+        public FrameLayout(Context context, IAttributeSet attrs) : this(context, attrs, 0) { }
+        public FrameLayout(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
+
+        protected override ViewGroup.LayoutParams GenerateDefaultLayoutParams() => new LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent);
+        public override ViewGroup.LayoutParams GenerateLayoutParams(IAttributeSet attrs) => new LayoutParams(Context, attrs);
+
+        public new class LayoutParams : ViewGroup.MarginLayoutParams
+        {
+            public LayoutParams(int width, int height) : base(width, height) { }
+            public LayoutParams(Context c, IAttributeSet attrs) : base(c, attrs) { }
+            public LayoutParams(ViewGroup.LayoutParams source) : base(source) { }
+        }
+    }
+
+    public class LinearLayout : ViewGroup
+    {
+        protected LinearLayout(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+        public LinearLayout(Context context) : this(context, null) { }
+        public LinearLayout(Context context, IAttributeSet attrs) : this(context, attrs, 0) { }
+        public LinearLayout(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
+        {
+            Orientation = XmlAttributeSet.Raw(attrs, "orientation") == "vertical" ? Orientation.Vertical : Orientation.Horizontal;
+        }
+
+        public Orientation Orientation { get; set; }
+
+        protected override ViewGroup.LayoutParams GenerateDefaultLayoutParams() =>
+            Orientation == Orientation.Horizontal ? new LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent) : new LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent);
+        public override ViewGroup.LayoutParams GenerateLayoutParams(IAttributeSet attrs) => new LayoutParams(Context, attrs);
+
+        public new class LayoutParams : ViewGroup.MarginLayoutParams
+        {
+            public LayoutParams(int width, int height) : base(width, height) { }
+            public LayoutParams(int width, int height, float weight) : base(width, height) { Weight = weight; }
+            public LayoutParams(Context c, IAttributeSet attrs) : base(c, attrs) { float.TryParse(XmlAttributeSet.Raw(attrs, "layout_weight"), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out var w); Weight = w; }
+            public LayoutParams(ViewGroup.LayoutParams source) : base(source) { }
+            public float Weight { get; set; }
+        }
+    }
+
+    public class RelativeLayout : ViewGroup
+    {
+        public RelativeLayout(Context context) : this(context, null) { }
+        public RelativeLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
+    }
+
+    public class ScrollView : FrameLayout
+    {
+        public ScrollView(Context context) : this(context, null) { }
+        public ScrollView(Context context, IAttributeSet attrs) : base(context, attrs) { }
+        public int ScrollY { get; private set; }
+        public void ScrollTo(int x, int y) => ScrollY = y;
+        public bool FullScroll(FocusSearchDirection direction) { ScrollY = direction == FocusSearchDirection.Down ? int.MaxValue : 0; return true; }
+    }
+
+    public enum FocusSearchDirection { Up = 33, Down = 130 }
+
+    public class HorizontalScrollView : FrameLayout
+    {
+        protected HorizontalScrollView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+        public HorizontalScrollView(Context context) : this(context, null) { }
+        public HorizontalScrollView(Context context, IAttributeSet attrs) : this(context, attrs, 0) { }
+        public HorizontalScrollView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
+    }
+
+    public class Toast : Java.Lang.Object
+    {
+        Toast(Context context, string text, ToastLength duration) { Text = text; Duration = duration; }
+        public string Text { get; }
+        public ToastLength Duration { get; }
+        public static Toast MakeText(Context context, string text, ToastLength duration) => new Toast(context, text, duration);
+        public static Toast MakeText(Context context, int resId, ToastLength duration) => new Toast(context, context.GetString(resId), duration);
+        public void Show() => Device.Toasts.Add(Text);
+        public void Cancel() => Device.Toasts.Remove(Text);
+    }
+}
+
+namespace Android.Text
+{
+    [Flags]
+    public enum InputTypes
+    {
+        Null = 0, ClassText = 1, ClassNumber = 2, ClassPhone = 3, ClassDatetime = 4,
+        TextVariationEmailAddress = 32, TextVariationPassword = 128, TextVariationVisiblePassword = 144,
+        TextFlagCapWords = 8192, TextFlagCapSentences = 16384, TextFlagMultiLine = 131072
+    }
+
+    public class TextChangedEventArgs : EventArgs
+    {
+        public TextChangedEventArgs(IEnumerable<char> text, int start, int beforeCount, int afterCount) { Text = text; Start = start; BeforeCount = beforeCount; AfterCount = afterCount; }
+        public IEnumerable<char> Text { get; }
+        public int Start { get; }
+        public int BeforeCount { get; }
+        public int AfterCount { get; }
+    }
+}

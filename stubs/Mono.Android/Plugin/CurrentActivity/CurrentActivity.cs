@@ -1,0 +1,45 @@
+// Stand-in for Plugin.CurrentActivity: tracks the activity in front through the application's lifecycle callbacks.
+using System;
+using Android.App;
+using Android.OS;
+
+namespace Plugin.CurrentActivity
+{
+    public interface ICurrentActivity
+    {
+        Activity Activity { get; set; }
+        Android.Content.Context AppContext { get; }
+        void Init(Application application);
+        void Init(Activity activity, Bundle bundle);
+    }
+
+    public static class CrossCurrentActivity
+    {
+        public static ICurrentActivity Current { get; } = new CurrentActivityImplementation();
+    }
+
+    sealed class CurrentActivityImplementation : Java.Lang.Object, ICurrentActivity, Application.IActivityLifecycleCallbacks
+    {
+        Application _app;
+        public Activity Activity { get; set; }
+        public Android.Content.Context AppContext => _app;
+
+        public void Init(Application application)
+        {
+            if (_app == application) return;
+            _app?.UnregisterActivityLifecycleCallbacks(this);
+            _app = application;
+            application.RegisterActivityLifecycleCallbacks(this);
+        }
+
+        public void Init(Activity activity, Bundle bundle) { Init(activity.Application); Activity = activity; }
+
+        public void OnActivityCreated(Activity activity, Bundle savedInstanceState) => Activity = activity;
+        public void OnActivityStarted(Activity activity) { }
+        public void OnActivityResumed(Activity activity) => Activity = activity;
+        public void OnActivityPaused(Activity activity) { }
+        public void OnActivityStopped(Activity activity) { }
+        public void OnActivitySaveInstanceState(Activity activity, Bundle outState) { }
+        public void OnActivityDestroyed(Activity activity) { if (Activity == activity) Activity = null; }
+    }
+}
