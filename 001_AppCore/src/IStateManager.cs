@@ -28,5 +28,7 @@ namespace AppCore
         IReadOnlyCollection<string> OrderIdsPendingCheckIn { get; }
 
         void AddOrderIdPendingCheckIn(string orderId);
+
+        void RemoveOrderIdPendingCheckIn(string orderId);
     }
 }

@@ -60,6 +60,14 @@ namespace AppCore
             OnPropertyChanged(nameof(OrderIdsPendingCheckIn));
         }
 
+        public void RemoveOrderIdPendingCheckIn(string orderId)
+        {
+            var orderIds = new List<string>(OrderIdsPendingCheckIn);
+            if (!orderIds.Remove(orderId)) return;
+            _keyValueStore.Store(StoreKey.OrderIdsPendingCheckIn, orderIds);
+            OnPropertyChanged(nameof(OrderIdsPendingCheckIn));
+        }
+
         private void OnPropertyChanged([CallerMemberName] string propertyName = null)
         {
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
 using AppCore.ViewModels.Base;
 using OloApiClient.Entities;
@@ -30,8 +32,15 @@ namespace AppCore.ViewModels.User
             {
                 _deliveryStatus = value;
                 RaisePropertyChanged(() => DeliveryStatus);
+                RaisePropertyChanged(() => Deliveries);
             }
         }
+
+        /// <summary>
+        /// Each delivery's progress, for the step icons and colours.
+        /// </summary>
+        public IList<DispatchStatusViewModel> Deliveries =>
+            DeliveryStatus?.Deliveries?.Select(delivery => new DispatchStatusViewModel(delivery)).ToList() ?? new List<DispatchStatusViewModel>();
 
         public void Init(NavigationParameters parameters)
         {

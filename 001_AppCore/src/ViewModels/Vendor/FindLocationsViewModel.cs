@@ -6,7 +6,7 @@ namespace AppCore.ViewModels.Vendor
     /// <summary>
     /// Finds a restaurant to start an order of the given mode at.
     /// </summary>
-    public class FindLocationsViewModel : ViewModelBase
+    public class FindLocationsViewModel : FindLocationsViewModelBase
     {
         public class NavigationParameters
         {
