@@ -247,6 +247,22 @@ namespace Tests
             Assert.Equal(new[] { "Harbor", "Hill" }, find.Restaurants.Select(r => r.Name));
         }
 
+        [Fact]
+        public async Task RestaurantTextsGiveAddressAndWhatItOffers()
+        {
+            var harbor = (await Mvx.Resolve<ISearchService>().GetRestaurantsNear(40.0, -75.0)).First();
+            harbor.StreetAddress = "1 Quay St";
+            harbor.City = "Lewes";
+            harbor.State = "DE";
+            harbor.ExternalReference = "site-1";
+            var attributes = new VendorAttributesValueConverter(_config.Object, Mvx.Resolve<IMvxLanguageBinder>());
+
+            Assert.Equal("1 Quay St\nLewes, DE", new RestaurantAddressValueConverter().Convert(harbor, typeof(string), null, null));
+            Assert.Equal("0.0 miles away\nOnline ordering\nCheck in when you arrive", attributes.Convert(harbor, typeof(string), null, null));
+            _config.Returns["CurbsideTrackingProvider"] = _ => CurbsideTrackingProvider.FlyBuy;
+            Assert.Contains("Curbside pickup", (string)attributes.Convert(harbor, typeof(string), null, null));
+        }
+
         static string Root([System.Runtime.CompilerServices.CallerFilePath] string path = null) => Path.GetDirectoryName(Path.GetDirectoryName(path));
 
         // An interface whose members answer defaults (completed tasks for async ones) unless Returns names them.

@@ -1,4 +1,3 @@
-using AppCore.ViewModels.Base;
 using OloApiClient.Entities;
 
 namespace AppCore.ViewModels.Vendor

@@ -21,7 +21,7 @@ namespace AppCore.ViewModels.Vendor
         /// <summary>
         /// How long a search near the device waits for a first location fix.
         /// </summary>
-        public static TimeSpan LocationTimeout = TimeSpan.FromSeconds(10);
+        private static readonly TimeSpan LocationTimeout = TimeSpan.FromSeconds(10);
 
         private LocationViewType _locationViewType;
         private string _address;
