@@ -1,4 +1,3 @@
-using AppCore.ViewModels.Base;
 using OloApiClient.Entities;
 
 namespace AppCore.ViewModels.Vendor
@@ -6,7 +5,7 @@ namespace AppCore.ViewModels.Vendor
     /// <summary>
     /// Finds a restaurant to start an order of the given mode at.
     /// </summary>
-    public class FindLocationsViewModel : ViewModelBase
+    public class FindLocationsViewModel : FindLocationsViewModelBase
     {
         public class NavigationParameters
         {
