@@ -24,7 +24,21 @@ namespace Java.Lang
                 SetHandle(handle, transfer);
         }
 
-        public IntPtr Handle { get; protected set; }
+        IntPtr handle;
+        bool disposed;
+
+        // A managed peer activated with a zero handle (as the host does for the Application) gets its own
+        // Java-side object on first use; a bound class keeps zero until its constructor sets the handle.
+        public IntPtr Handle {
+            get {
+                if (handle == IntPtr.Zero && !disposed && !Jvm.IsBoundType(GetType())) {
+                    handle = Jvm.NewLocalRef(this);
+                    Jvm.Bind(this, handle);
+                }
+                return handle;
+            }
+            protected set { handle = value; }
+        }
 
         public JniObjectReference PeerReference => new JniObjectReference(Handle);
 
@@ -53,9 +67,10 @@ namespace Java.Lang
         public void Dispose()
         {
             Dispose(true);
-            if (Handle != IntPtr.Zero)
-                Jvm.Unbind(this, Handle);
-            Handle = IntPtr.Zero;
+            disposed = true;
+            if (handle != IntPtr.Zero)
+                Jvm.Unbind(this, handle);
+            handle = IntPtr.Zero;
         }
 
         protected virtual void Dispose(bool disposing)
@@ -65,7 +80,7 @@ namespace Java.Lang
         // The Java object's toString(); a managed peer has no other Java object to ask.
         public override string ToString()
         {
-            var java = Handle == IntPtr.Zero ? this : Jvm.Deref(Handle);
+            var java = handle == IntPtr.Zero ? this : Jvm.Deref(handle);
             return java == this ? base.ToString() : Jvm.CallMethod(java, "toString", new object[0], null, "toString.()Ljava/lang/String;")?.ToString();
         }
     }

@@ -97,7 +97,8 @@ namespace Java.Interop.Emulation
                     refs[h] = self;
         }
 
-        internal static bool IsBoundType(Type t) => t.GetCustomAttribute<RegisterAttribute>(false)?.DoNotGenerateAcw == true;
+        static readonly System.Collections.Concurrent.ConcurrentDictionary<Type, bool> bound = new System.Collections.Concurrent.ConcurrentDictionary<Type, bool>();
+        internal static bool IsBoundType(Type t) => bound.GetOrAdd(t, x => x.GetCustomAttribute<RegisterAttribute>(false)?.DoNotGenerateAcw == true);
         internal static string ClassName(Type bound) => bound.GetCustomAttribute<RegisterAttribute>(false).Name;
 
         internal static T GetObject<T>(IntPtr handle, JniHandleOwnership transfer) where T : class
