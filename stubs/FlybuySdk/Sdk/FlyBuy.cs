@@ -144,8 +144,8 @@ namespace FlybuySdk.Sdk
             data.SiteId = siteID;
             data.PartnerIdentifier = partnerIdentifier;
             data.State = orderState?.ToApi();
-            data.PickupWindowStart = pickupWindow?.getStart()?.ToString();
-            data.PickupWindowEnd = pickupWindow?.getEnd()?.ToString();
+            data.PickupWindowStart = Text(pickupWindow?.getStart());
+            data.PickupWindowEnd = Text(pickupWindow?.getEnd());
             data.PushToken = FlyBuyApi.INSTANCE.getPushToken();
             Answer(FlyBuyApi.createOrder(data), callback, true);
         }
@@ -161,6 +161,8 @@ namespace FlybuySdk.Sdk
                 push.getOrderState()?.ToApi(), push.getCustomerState()?.ToApi(), push.getEtaAt());
             return record == null ? null : Keep(Order.From(record));
         }
+
+        static string Text(object instant) => instant == null ? null : (string) JavaVM.Call(instant, "toString");
 
         Order Keep(Order order)
         {
