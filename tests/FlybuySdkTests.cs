@@ -1,0 +1,197 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Android.Runtime;
+using AppCoreUI.Droid.DependencyGlue;
+using Flybuy;
+using Flybuy.Data;
+using FlybuySdk;
+using Xunit;
+using FlyBuyApi = Com.Belderel.Flybuy.Api.FlyBuyApi;
+using UpdateOrderRequestData = Com.Belderel.Flybuy.Api.Model.UpdateOrderRequestData;
+
+namespace Tests
+{
+    /// <summary>The curbside SDK reached through the 002/004 bindings as the app calls them, over the seeded service.</summary>
+    [Collection("FlybuySdk")]
+    public class FlybuySdkTests
+    {
+        const string SeededToken = "c7f3a9e2b4d64e1d9a0b5c3e8f217d46";
+        readonly CurbsideStore store;
+
+        public FlybuySdkTests()
+        {
+            store = CurbsideStore.Load(Path.Combine(AppContext.BaseDirectory, "flybuy-data.json"));
+            FlyBuy.Configure(null, "app-token");
+        }
+
+        /// <summary>Runs one SDK call with a KotlinCallback and returns what the callback received (it must be called at once).</summary>
+        static KotlinEventArgs Call(Action<KotlinCallback> call)
+        {
+            KotlinEventArgs received = null;
+            var callback = new KotlinCallback("failed - ");
+            callback.OnInvoke += (sender, e) => received = e;
+            call(callback);
+            Assert.True(callback.tcs.Task.IsCompleted);
+            return received;
+        }
+
+        static CustomerInfo Info(string name) => new CustomerInfo(name, "207-555-0100", "Ford Focus", "Red", "9AB 123");
+
+        static Customer Login(string token) => (Customer) Call(cb => FlyBuy.Instance.Customer.LoginWithToken(token, cb)).Obj1;
+
+        static Customer Create(string name) =>
+            (Customer) Call(cb => FlyBuy.Instance.Customer.Create(Info(name), new CustomerConsent(true, true), cb)).Obj1;
+
+        [Fact]
+        public void ClaimsAnOrderByItsRedemptionCode()
+        {
+            var order = Call(cb => FlyBuy.Instance.Orders.Fetch("HX7Q2P", cb)).Obj1 as Order;
+            var info = new CustomerInfo(order.Customer.Name, order.Customer.Phone, order.Customer.CarType, order.Customer.CarColor, order.Customer.LicensePlate);
+            var customer = (Customer) Call(cb => FlyBuy.Instance.Customer.Create(info, new CustomerConsent(true, true), cb)).Obj1;
+
+            var claimed = Call(cb => FlyBuy.Instance.Orders.Claim("HX7Q2P", info, order.PickupType, cb)).Obj1 as Order;
+
+            Assert.Equal("Sam Ortiz", info.Name);
+            Assert.Equal("58231774", claimed.PartnerIdentifier);
+            Assert.Equal(store.Customers.Single(c => c.Name == "Sam Ortiz").ApiToken, customer.ApiToken);
+            Assert.Equal(store.Customers.Last().Id, store.Orders.Single(o => o.Id == 501).CustomerId);
+        }
+
+        [Fact]
+        public void LogsInWithTheTokenOfACreatedCustomerOnAFreshSdk()
+        {
+            var token = Create("Lee Park").ApiToken;
+            FlyBuy.Configure(null, "app-token");
+            Assert.Null(FlyBuy.Instance.Customer.Current);
+
+            var customer = Login(token);
+
+            Assert.Equal(token, customer.ApiToken);
+            Assert.Equal(token, FlyBuy.Instance.Customer.Current.ApiToken);
+            Assert.Equal(token, FlyBuyApi.Instance.CustomerApiToken);
+        }
+
+        [Fact]
+        public void UnknownTokenGivesAnSdkErrorAndNoCustomer()
+        {
+            var received = Call(cb => FlyBuy.Instance.Customer.LoginWithToken("no-such-token", cb));
+
+            Assert.Null(received.Obj1);
+            Assert.Equal("The customer token is not valid.", (received.Obj2 as SdkError).UserError());
+            Assert.Null(FlyBuy.Instance.Customer.Current);
+        }
+
+        [Fact]
+        public void ACustomerIsNotCreatedWithoutAcceptedTerms()
+        {
+            var received = Call(cb => FlyBuy.Instance.Customer.Create(Info("Lee Park"), new CustomerConsent(false, true), cb));
+
+            Assert.Equal("The terms of service must be accepted.", (received.Obj2 as SdkError).UserError());
+            Assert.Single(store.Customers);
+        }
+
+        [Fact]
+        public void FetchesAllOfTheCustomersOrdersAsAnArrayList()
+        {
+            Login(SeededToken);
+
+            var orders = Call(cb => FlyBuy.Instance.Orders.Fetch(cb)).Obj1.JavaCast<Java.Util.ArrayList>().ToArray();
+
+            Assert.Equal(new[] { "58231802", "58229145" }, orders.Select(o => (o as Order).PartnerIdentifier));
+        }
+
+        [Fact]
+        public void CreatesAnOrderForAFetchedSiteAndChecksInAsWaiting()
+        {
+            var customer = Create("Lee Park");
+            var sites = Call(cb => FlyBuy.Instance.Sites.Fetch("4117", new Java.Lang.Integer(1), cb));
+            var site = sites.Obj1.JavaCast<Java.Util.ArrayList>().ToArray().Single() as Site;
+            Assert.Null(sites.Obj3);
+            Assert.Equal(site.Id, FlyBuy.Instance.Sites.All.Single(s => s.PartnerIdentifier == "4117").Id);
+
+            var window = new PickupWindow(ThreeTen.BP.Instant.Parse("2026-12-13T18:00:00Z"), ThreeTen.BP.Instant.Parse("2026-12-13T18:15:00Z"));
+            var created = Call(cb => FlyBuy.Instance.Orders.Create(site.Id, "OLO-7731", Info("Lee Park"), window, OrderState.Ready, cb)).Obj1 as Order;
+            var checkedIn = Call(cb => FlyBuy.Instance.Orders.Event(created.Id, CustomerState.Waiting, cb)).Obj1 as Order;
+
+            Assert.True(checkedIn.CustomerState == CustomerState.Waiting);
+            var stored = store.Orders.Single(o => o.PartnerIdentifier == "OLO-7731");
+            Assert.Equal((12, "ready", "waiting", "2026-12-13T18:00:00Z"), (stored.SiteId, stored.State, stored.CustomerState, stored.PickupWindowStart));
+            Assert.Equal("waiting", store.Events.Single(e => e.OrderId == created.Id).CustomerState);
+        }
+
+        [Fact]
+        public void UnknownRedemptionCodeGivesAnSdkError()
+        {
+            var received = Call(cb => FlyBuy.Instance.Orders.Fetch("ZZZZZZ", cb));
+
+            Assert.Null(received.Obj1);
+            Assert.Equal("No order has the redemption code ZZZZZZ.", (received.Obj2 as SdkError).UserError());
+        }
+
+        [Fact]
+        public void AnOrderClaimedByAnotherCustomerCannotBeClaimed()
+        {
+            Create("Lee Park");
+
+            var received = Call(cb => FlyBuy.Instance.Orders.Claim("M4RT9K", Info("Lee Park"), "curbside", cb));
+
+            Assert.IsType<SdkError>(received.Obj2);
+            Assert.Equal(1, store.Orders.Single(o => o.Id == 502).CustomerId);
+        }
+
+        [Fact]
+        public void ACompletedOrderTakesNoMoreCustomerStateEvents()
+        {
+            Login(SeededToken);
+
+            var received = Call(cb => FlyBuy.Instance.Orders.Event(503, CustomerState.Waiting, cb));
+
+            Assert.Equal("Order 503 is completed.", (received.Obj2 as SdkError).UserError());
+            Assert.Empty(store.Events);
+        }
+
+        [Fact]
+        public void APushMessageUpdatesTheOrderAndReportsTheEvent()
+        {
+            Login(SeededToken);
+            var data = new Dictionary<string, string> { ["message_source"] = "curbside", ["order_id"] = "502", ["customer_state"] = "waiting" };
+
+            var received = Call(cb => FlyBuy.OnMessageReceived(data, cb));
+
+            Assert.IsNotType<SdkError>(received.Obj1);
+            Assert.True(FlyBuy.Instance.Orders.All.Single(o => o.Id == 502).CustomerState == CustomerState.Waiting);
+        }
+
+        [Fact]
+        public void AMessageOfAnotherServiceGivesAnSdkError()
+        {
+            var received = Call(cb => FlyBuy.OnMessageReceived(new Dictionary<string, string> { ["title"] = "Hello" }, cb));
+
+            Assert.IsType<SdkError>(received.Obj1);
+        }
+
+        [Fact]
+        public void ANewPushTokenIsKeptWithTheCurrentCustomer()
+        {
+            Login(SeededToken);
+
+            FlyBuy.OnNewPushToken("push-token-1");
+
+            Assert.Equal("push-token-1", store.Customers.Single(c => c.Id == 1).PushToken);
+            Assert.Equal("push-token-1", FlyBuyApi.Instance.PushToken);
+        }
+
+        [Fact]
+        public void AnOrderUpdatedThroughTheApiClientIsWhatTheSdkFetches()
+        {
+            Login(SeededToken);
+
+            FlyBuyApi.UpdateOrder("M4RT9K", new UpdateOrderRequestData(0, "Dana R.", null, "Blue", null, null, null));
+            var order = Call(cb => FlyBuy.Instance.Orders.Fetch("M4RT9K", cb)).Obj1 as Order;
+
+            Assert.Equal(("Dana R.", "Blue", "Subaru Outback"), (order.Customer.Name, order.Customer.CarColor, order.Customer.CarType));
+        }
+    }
+}
