@@ -24,7 +24,7 @@ namespace MvvmCross.Binding.Droid.Views
     // Item views are inflated from ItemTemplateId and bound to their item; a recycled view is rebound.
     public class MvxAdapter : BaseAdapter, IMvxAdapter
     {
-        readonly ConditionalWeakTable<View, MvxAndroidBindingContext> _itemContexts = new ConditionalWeakTable<View, MvxAndroidBindingContext>();
+        readonly ConditionalWeakTable<View, Tuple<MvxAndroidBindingContext, int>> _itemContexts = new ConditionalWeakTable<View, Tuple<MvxAndroidBindingContext, int>>();
         IEnumerable _itemsSource;
 
         public MvxAdapter(Context context) : this(context, new MvxAndroidBindingContext(context))
@@ -73,15 +73,14 @@ namespace MvvmCross.Binding.Droid.Views
 
         protected virtual View GetBindableView(View convertView, object dataContext, ViewGroup parent, int templateId)
         {
-            if (convertView != null && _itemContexts.TryGetValue(convertView, out var existing) && Equals(convertView.Tag, templateId))
+            if (convertView != null && _itemContexts.TryGetValue(convertView, out var existing) && existing.Item2 == templateId)
             {
-                existing.DataContext = dataContext;
+                existing.Item1.DataContext = dataContext;
                 return convertView;
             }
             var itemContext = new MvxAndroidBindingContext(() => Context ?? parent?.Context, dataContext);
             var view = itemContext.BindingInflate(templateId, parent, false);
-            view.Tag = templateId;
-            _itemContexts.AddOrUpdate(view, itemContext);
+            _itemContexts.AddOrUpdate(view, Tuple.Create(itemContext, templateId));
             return view;
         }
     }

@@ -1,54 +1,82 @@
-// Stand-in for the MvvmCross location plugin's Android watcher: fixes come from the device through OnLocationChanged.
+// Stand-in for the MvvmCross location plugin's Android watcher: fixes come from the device's LocationManager.
 using System;
-using System.Collections.Generic;
+using System.Linq;
+using Android.Content;
+using Android.Locations;
+using Android.OS;
+using MvvmCross.Platform;
+using MvvmCross.Platform.Droid.Platform;
 
 namespace MvvmCross.Plugins.Location.Droid
 {
-    // The device side (the host) reports fixes with ReportFix; every started watcher receives them.
-    // The last fix is kept, like Android's last known location, and is sent when a watcher starts.
     public class MvxAndroidLocationWatcher : MvxLocationWatcher
     {
-        static readonly List<MvxAndroidLocationWatcher> Started = new List<MvxAndroidLocationWatcher>();
-        static MvxGeoLocation _lastKnown;
+        readonly Func<Context> _context;
+        LocationManager _manager;
+        Listener _listener;
 
-        public static void ReportFix(double latitude, double longitude, double? accuracy = null)
+        public MvxAndroidLocationWatcher(Context context) : this(() => context)
         {
-            var fix = new MvxGeoLocation
-            {
-                Coordinates = new MvxCoordinates { Latitude = latitude, Longitude = longitude, Accuracy = accuracy },
-                Timestamp = DateTimeOffset.Now
-            };
-            MvxAndroidLocationWatcher[] watchers;
-            lock (Started)
-            {
-                _lastKnown = fix;
-                watchers = Started.ToArray();
-            }
-            foreach (var w in watchers) w.SendLocation(fix);
         }
 
-        // The device has no location provider (or it was switched off): started watchers get an error.
-        public static void ReportUnavailable()
+        public MvxAndroidLocationWatcher(Func<Context> context)
         {
-            MvxAndroidLocationWatcher[] watchers;
-            lock (Started) watchers = Started.ToArray();
-            foreach (var w in watchers) w.SendError(new MvxLocationError(MvxLocationErrorCode.PositionUnavailable));
+            _context = context;
         }
 
+        public MvxAndroidLocationWatcher() : this(() => Mvx.Resolve<IMvxAndroidCurrentTopActivity>().Activity)
+        {
+        }
+
+        // Listens to the provider the accuracy asks for (gps for Fine, network for Coarse), and sends the last known fix first.
         protected override void PlatformSpecificStart(MvxLocationOptions options)
         {
-            MvxGeoLocation last;
-            lock (Started)
+            _manager = (LocationManager)_context().GetSystemService(Context.LocationService);
+            var provider = options.Accuracy == MvxLocationAccuracy.Fine ? LocationManager.GpsProvider : LocationManager.NetworkProvider;
+            if (!_manager.GetProviders(true).Contains(provider))
             {
-                Started.Add(this);
-                last = _lastKnown;
+                SendError(new MvxLocationError(MvxLocationErrorCode.ServiceUnavailable));
+                return;
             }
-            if (last != null) SendLocation(last);
+            _listener = new Listener(this);
+            _manager.RequestLocationUpdates(provider, (long)options.TimeBetweenUpdates.TotalMilliseconds, options.MovementThresholdInM, _listener);
+            var last = _manager.GetLastKnownLocation(provider);
+            if (last != null) SendLocation(ToGeoLocation(last));
         }
 
         protected override void PlatformSpecificStop()
         {
-            lock (Started) Started.Remove(this);
+            if (_listener != null) _manager?.RemoveUpdates(_listener);
+            _listener = null;
+        }
+
+        static MvxGeoLocation ToGeoLocation(Android.Locations.Location location) => new MvxGeoLocation
+        {
+            Coordinates = new MvxCoordinates
+            {
+                Latitude = location.Latitude,
+                Longitude = location.Longitude,
+                Altitude = location.HasAltitude ? location.Altitude : (double?)null,
+                Accuracy = location.HasAccuracy ? location.Accuracy : (double?)null,
+                Heading = location.HasBearing ? location.Bearing : (double?)null,
+                Speed = location.HasSpeed ? location.Speed : (double?)null
+            },
+            Timestamp = DateTimeOffset.FromUnixTimeMilliseconds(location.Time)
+        };
+
+        sealed class Listener : Java.Lang.Object, ILocationListener
+        {
+            readonly MvxAndroidLocationWatcher _owner;
+
+            public Listener(MvxAndroidLocationWatcher owner)
+            {
+                _owner = owner;
+            }
+
+            public void OnLocationChanged(Android.Locations.Location location) => _owner.SendLocation(ToGeoLocation(location));
+            public void OnProviderDisabled(string provider) => _owner.SendError(new MvxLocationError(MvxLocationErrorCode.ServiceUnavailable));
+            public void OnProviderEnabled(string provider) { }
+            public void OnStatusChanged(string provider, Availability status, Bundle extras) { }
         }
     }
 }

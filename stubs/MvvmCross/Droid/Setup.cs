@@ -85,7 +85,7 @@ namespace MvvmCross.Droid.Platform
         }
 
         protected virtual IMvxMainThreadDispatcher CreateMainThreadDispatcher() => new MvxAndroidMainThreadDispatcher();
-        protected virtual IMvxLocationWatcher CreateLocationWatcher() => new MvxAndroidLocationWatcher();
+        protected virtual IMvxLocationWatcher CreateLocationWatcher() => new MvxAndroidLocationWatcher(ApplicationContext);
 
         protected virtual void InitializeFirstChance()
         {
