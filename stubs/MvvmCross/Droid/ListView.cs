@@ -130,7 +130,6 @@ namespace MvvmCross.Binding.Droid.Views
         }
 
         public new ICommand ItemClick { get; set; }
-        public new ICommand ItemLongClick { get; set; }
 
         void OnItemClick(object sender, AdapterView.ItemClickEventArgs e)
         {

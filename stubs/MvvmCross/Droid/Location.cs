@@ -4,8 +4,6 @@ using System.Linq;
 using Android.Content;
 using Android.Locations;
 using Android.OS;
-using MvvmCross.Platform;
-using MvvmCross.Platform.Droid.Platform;
 
 namespace MvvmCross.Plugins.Location.Droid
 {
@@ -22,10 +20,6 @@ namespace MvvmCross.Plugins.Location.Droid
         public MvxAndroidLocationWatcher(Func<Context> context)
         {
             _context = context;
-        }
-
-        public MvxAndroidLocationWatcher() : this(() => Mvx.Resolve<IMvxAndroidCurrentTopActivity>().Activity)
-        {
         }
 
         // Listens to the provider the accuracy asks for (gps for Fine, network for Coarse), and sends the last known fix first.

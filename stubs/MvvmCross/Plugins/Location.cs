@@ -64,24 +64,6 @@ namespace MvvmCross.Plugins.Location
         bool Started { get; }
         MvxGeoLocation CurrentLocation { get; }
         MvxGeoLocation LastSeenLocation { get; }
-        event EventHandler<MvxValueEventArgs<MvxLocationPermission>> OnPermissionChanged;
-    }
-
-    public enum MvxLocationPermission
-    {
-        Unknown,
-        Denied,
-        Granted
-    }
-
-    public class MvxValueEventArgs<T> : EventArgs
-    {
-        public MvxValueEventArgs(T value)
-        {
-            Value = value;
-        }
-
-        public T Value { get; }
     }
 
     // The platform-neutral part of a watcher: keeps the callbacks and hands fixes and errors to them.
@@ -89,8 +71,6 @@ namespace MvvmCross.Plugins.Location
     {
         Action<MvxGeoLocation> _success;
         Action<MvxLocationError> _error;
-
-        public event EventHandler<MvxValueEventArgs<MvxLocationPermission>> OnPermissionChanged;
 
         public bool Started { get; private set; }
         public MvxLocationOptions Options { get; private set; }
@@ -145,8 +125,5 @@ namespace MvvmCross.Plugins.Location
             lock (this) callback = Started ? _error : null;
             callback?.Invoke(error);
         }
-
-        protected void SendPermission(MvxLocationPermission permission)
-            => OnPermissionChanged?.Invoke(this, new MvxValueEventArgs<MvxLocationPermission>(permission));
     }
 }

@@ -44,7 +44,6 @@ namespace MvvmCross.Plugins.Messenger
         MvxSubscriptionToken SubscribeOnMainThread<TMessage>(Action<TMessage> deliveryAction, MvxReference reference = MvxReference.Weak, string tag = null) where TMessage : MvxMessage;
         void Unsubscribe<TMessage>(MvxSubscriptionToken subscriptionToken) where TMessage : MvxMessage;
         void Publish<TMessage>(TMessage message) where TMessage : MvxMessage;
-        bool HasSubscriptionsFor<TMessage>() where TMessage : MvxMessage;
     }
 
     public class MvxMessenger : IMvxMessenger
@@ -89,11 +88,6 @@ namespace MvvmCross.Plugins.Messenger
         {
             lock (_gate)
                 if (_subscriptions.TryGetValue(messageType, out var list)) list.RemoveAll(s => s.Id == id);
-        }
-
-        public bool HasSubscriptionsFor<TMessage>() where TMessage : MvxMessage
-        {
-            lock (_gate) return _subscriptions.TryGetValue(typeof(TMessage), out var list) && list.Any(s => s.IsAlive);
         }
 
         // Delivers to the subscribers of the message's type and of its base message types.
