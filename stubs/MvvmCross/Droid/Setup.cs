@@ -184,6 +184,16 @@ namespace MvvmCross.Droid.Platform
 
         public MvxAndroidSetup Setup { get; private set; }
 
+        // The setup class to run; when null it is looked up in the loaded assemblies and those beside the app.
+        public static Type SetupType { get; set; }
+
+        // Forgets the setup and every IoC registration, so a host or test can start the app again in one process.
+        public static void Reset()
+        {
+            lock (Gate) _instance = null;
+            Mvx.Reset();
+        }
+
         public static MvxAndroidSetupSingleton EnsureSingletonAvailable(Context applicationContext)
         {
             lock (Gate) return _instance ??= new MvxAndroidSetupSingleton(applicationContext);
@@ -195,7 +205,7 @@ namespace MvvmCross.Droid.Platform
             lock (Gate)
             {
                 if (_initialized) return;
-                var type = FindSetupType();
+                var type = SetupType ?? FindSetupType();
                 Setup = (MvxAndroidSetup)Activator.CreateInstance(type, _applicationContext);
                 Setup.Initialize();
                 _initialized = true;
