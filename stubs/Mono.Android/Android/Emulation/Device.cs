@@ -258,6 +258,7 @@ namespace Android.Emulation
             AccessibilityFocusedView = null; FocusedView = null;
             SharedPreferences.ForgetAll();
             ResourceTable.Reset();
+            Looper.ResetMain();
         }
     }
 }

@@ -81,6 +81,9 @@ namespace Android.OS
             }
         }
 
+        /// <summary>Binds the main looper to the calling thread anew (a host or test starting over).</summary>
+        internal static void ResetMain() { lock (MainGate) _main = null; var _ = MainLooper; }
+
         public static Looper MyLooper() => MainLooper.IsCurrentThread ? MainLooper : null;
         public bool IsCurrentThread => Thread.CurrentThread == _thread;
 

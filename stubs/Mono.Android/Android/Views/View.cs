@@ -1,6 +1,7 @@
 // Stand-in for Android.Views.View and ViewGroup: plain objects holding properties, children, listeners and events (no drawing).
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Android.Content;
 using Android.Content.Res;
 using Android.Emulation;
@@ -89,11 +90,11 @@ namespace Android.Views
         public int PaddingBottom { get; private set; }
         public void SetPadding(int left, int top, int right, int bottom) { PaddingLeft = left; PaddingTop = top; PaddingRight = right; PaddingBottom = bottom; }
 
-        // No layout pass runs: a view is as large as its exact layout size, at the origin.
-        public int Width => Math.Max(0, LayoutParameters?.Width ?? 0);
-        public int Height => Math.Max(0, LayoutParameters?.Height ?? 0);
-        public int Left => 0;
-        public int Top => 0;
+        // No drawing happens; sizes and positions are estimated from the layout parameters and the content.
+        public int Width => Layout.Size(this, true);
+        public int Height => Layout.Size(this, false);
+        public int Left => Layout.Offset(this, true);
+        public int Top => Layout.Offset(this, false);
         public int Right => Left + Width;
         public int Bottom => Top + Height;
         public int MeasuredWidth => Width;
@@ -230,5 +231,74 @@ namespace Android.Views
         public void ClearAnimation() => Animation = null;
 
         public override string ToString() => GetType().Name + (Id != 0 && ResourceTable.TryName(Id, out var n) ? "#" + n.Name : "");
+    }
+
+    /// <summary>A one-pass size estimate: exact sizes, match_parent from the parent, wrap_content from the content (text, image, children).</summary>
+    static class Layout
+    {
+        internal static int Size(View v, bool w)
+        {
+            var lp = v.LayoutParameters;
+            int spec = lp == null ? ViewGroup.LayoutParams.WrapContent : (w ? lp.Width : lp.Height);
+            if (spec >= 0) return spec;
+            if (spec == ViewGroup.LayoutParams.MatchParent)
+            {
+                if (!(v.Parent is ViewGroup p)) return w ? Device.ScreenWidth : Device.ScreenHeight;
+                var m = lp as ViewGroup.MarginLayoutParams;
+                int margins = m == null ? 0 : (w ? m.LeftMargin + m.RightMargin : m.TopMargin + m.BottomMargin);
+                return Math.Max(0, Size(p, w) - (w ? p.PaddingLeft + p.PaddingRight : p.PaddingTop + p.PaddingBottom) - margins);
+            }
+            return Content(v, w);
+        }
+
+        static int Exact(View v, bool w)
+        {
+            var lp = v.LayoutParameters;
+            int spec = lp == null ? -2 : (w ? lp.Width : lp.Height);
+            return spec >= 0 ? spec : Content(v, w);
+        }
+
+        static int Content(View v, bool w)
+        {
+            int pad = w ? v.PaddingLeft + v.PaddingRight : v.PaddingTop + v.PaddingBottom;
+            switch (v)
+            {
+                case Android.Widget.TextView t:
+                    var text = string.IsNullOrEmpty(t.Text) ? t.Hint ?? "" : t.Text;
+                    var lines = text.Split('\n');
+                    return pad + (int)Math.Ceiling(w ? lines.Max(l => l.Length) * t.TextSize * 0.5f : lines.Length * t.TextSize * 1.2f);
+                case Android.Widget.ImageView i:
+                    return pad + Math.Max(0, w ? i.Drawable?.IntrinsicWidth ?? 0 : i.Drawable?.IntrinsicHeight ?? 0);
+                case ViewGroup g:
+                    bool along = g is Android.Widget.LinearLayout ll && (ll.Orientation == Android.Widget.Orientation.Horizontal) == w;
+                    int total = 0;
+                    for (int i = 0; i < g.ChildCount; i++)
+                    {
+                        var c = g.GetChildAt(i);
+                        if (c.Visibility == ViewStates.Gone) continue;
+                        int size = Exact(c, w) + Margins(c, w);
+                        total = along ? total + size : Math.Max(total, size);
+                    }
+                    return pad + total;
+                default:
+                    return pad + Math.Max(0, w ? v.Background?.IntrinsicWidth ?? 0 : v.Background?.IntrinsicHeight ?? 0);
+            }
+        }
+
+        static int Margins(View c, bool w) => c.LayoutParameters is ViewGroup.MarginLayoutParams m ? (w ? m.LeftMargin + m.RightMargin : m.TopMargin + m.BottomMargin) : 0;
+
+        internal static int Offset(View v, bool w)
+        {
+            if (!(v.Parent is ViewGroup p)) return 0;
+            var m = v.LayoutParameters as ViewGroup.MarginLayoutParams;
+            int at = (w ? p.PaddingLeft : p.PaddingTop) + (m == null ? 0 : (w ? m.LeftMargin : m.TopMargin));
+            if (p is Android.Widget.LinearLayout ll && (ll.Orientation == Android.Widget.Orientation.Horizontal) == w)
+                for (int i = 0; i < p.ChildCount && p.GetChildAt(i) != v; i++)
+                {
+                    var c = p.GetChildAt(i);
+                    if (c.Visibility != ViewStates.Gone) at += Size(c, w) + Margins(c, w);
+                }
+            return at;
+        }
     }
 }

@@ -95,7 +95,9 @@ namespace Android.Webkit
     public class WebViewClient : Java.Lang.Object
     {
         [Obsolete] public virtual bool ShouldOverrideUrlLoading(WebView view, string url) => false;
+#pragma warning disable CS0612
         public virtual bool ShouldOverrideUrlLoading(WebView view, IWebResourceRequest request) => ShouldOverrideUrlLoading(view, request.Url.ToString());
+#pragma warning restore CS0612
         public virtual void OnPageStarted(WebView view, string url, Bitmap favicon) { }
         [Obsolete] public virtual void OnReceivedError(WebView view, ClientError errorCode, string description, string failingUrl) { }
         public virtual void OnPageFinished(WebView view, string url) { }
