@@ -18,7 +18,7 @@ namespace Firebase
 
 namespace Firebase.Iid
 {
-    public interface IInstanceIdResult
+    public interface IInstanceIdResult : Android.Runtime.IJavaObject
     {
         string Id { get; }
         string Token { get; }

@@ -9,7 +9,7 @@ using Android.Emulation;
 
 namespace Android.Util
 {
-    public interface IAttributeSet
+    public interface IAttributeSet : Android.Runtime.IJavaObject
     {
         int AttributeCount { get; }
         string GetAttributeName(int index);

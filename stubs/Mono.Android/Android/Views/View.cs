@@ -19,7 +19,7 @@ namespace Android.Views
     public enum ImportantForAccessibility { Auto = 0, Yes = 1, No = 2, NoHideDescendants = 4 }
     public enum LayerType { None = 0, Software = 1, Hardware = 2 }
 
-    public interface IViewParent { }
+    public interface IViewParent : IJavaObject { }
 
     public class View : Java.Lang.Object
     {
@@ -128,7 +128,7 @@ namespace Android.Views
         internal void FinishInflate() => OnFinishInflate();
 
         // Clicks
-        public interface IOnClickListener { void OnClick(View v); }
+        public interface IOnClickListener : IJavaObject { void OnClick(View v); }
         IOnClickListener _clickListener;
         EventHandler _click;
         public event EventHandler Click { add { _click += value; Clickable = true; } remove { _click -= value; } }

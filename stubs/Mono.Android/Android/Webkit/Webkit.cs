@@ -12,7 +12,7 @@ namespace Android.Webkit
 {
     public enum ClientError { Unknown = -1, HostLookup = -2, Connect = -6, Timeout = -8 }
 
-    public interface IWebResourceRequest
+    public interface IWebResourceRequest : Android.Runtime.IJavaObject
     {
         Android.Net.Uri Url { get; }
         bool IsForMainFrame { get; }
