@@ -287,7 +287,7 @@ namespace AndroidX.DrawerLayout.Widget
         public DrawerLayout(Context context, IAttributeSet attrs) : this(context, attrs, 0) { }
         public DrawerLayout(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
 
-        public interface IDrawerListener
+        public interface IDrawerListener : IJavaObject
         {
             void OnDrawerClosed(View drawerView);
             void OnDrawerOpened(View drawerView);

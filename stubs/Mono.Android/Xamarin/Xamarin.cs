@@ -27,7 +27,7 @@ namespace Xamarin.Facebook
     public sealed class FacebookSdk : Java.Lang.Object
     {
         FacebookSdk() { }
-        public interface IInitializeCallback
+        public interface IInitializeCallback : Android.Runtime.IJavaObject
         {
             void OnInitialized();
         }

@@ -31,7 +31,7 @@ namespace Android.App
         public virtual void OnCreate() { }
         public virtual void OnTerminate() { }
 
-        public interface IActivityLifecycleCallbacks
+        public interface IActivityLifecycleCallbacks : IJavaObject
         {
             void OnActivityCreated(Activity activity, Bundle savedInstanceState);
             void OnActivityStarted(Activity activity);

@@ -63,7 +63,7 @@ namespace Android.Gms.Extensions
 {
     public static class TasksExtensions
     {
-        public static async Task<TResult> AsAsync<TResult>(this Android.Gms.Tasks.Task task) where TResult : class
+        public static async Task<TResult> AsAsync<TResult>(this Android.Gms.Tasks.Task task) where TResult : class, Android.Runtime.IJavaObject
         {
             var r = await task.AsTask.ConfigureAwait(false);
             return (TResult)(object)r;

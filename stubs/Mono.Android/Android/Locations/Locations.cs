@@ -26,7 +26,7 @@ namespace Android.Locations
         public bool HasSpeed => Speed != 0;
     }
 
-    public interface ILocationListener
+    public interface ILocationListener : Android.Runtime.IJavaObject
     {
         void OnLocationChanged(Location location);
         void OnProviderDisabled(string provider);

@@ -17,7 +17,7 @@ namespace Android.Views
 
     public class LayoutInflater : Java.Lang.Object
     {
-        public interface IFactory { View OnCreateView(string name, Context context, IAttributeSet attrs); }
+        public interface IFactory : Android.Runtime.IJavaObject { View OnCreateView(string name, Context context, IAttributeSet attrs); }
         public interface IFactory2 : IFactory { View OnCreateView(View parent, string name, Context context, IAttributeSet attrs); }
 
         protected LayoutInflater(Context context) { Context = context; }

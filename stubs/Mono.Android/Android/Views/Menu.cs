@@ -14,7 +14,7 @@ namespace Android.Views
     [Flags]
     public enum ShowAsAction { Never = 0, IfRoom = 1, Always = 2, WithText = 4, CollapseActionView = 8 }
 
-    public interface IMenu
+    public interface IMenu : IJavaObject
     {
         IMenuItem FindItem(int id);
         IMenuItem GetItem(int index);
@@ -26,7 +26,7 @@ namespace Android.Views
         bool HasVisibleItems { get; }
     }
 
-    public interface IMenuItem
+    public interface IMenuItem : IJavaObject
     {
         int ItemId { get; }
         int GroupId { get; }

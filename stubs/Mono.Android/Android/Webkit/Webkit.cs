@@ -12,7 +12,7 @@ namespace Android.Webkit
 {
     public enum ClientError { Unknown = -1, HostLookup = -2, Connect = -6, Timeout = -8 }
 
-    public interface IWebResourceRequest
+    public interface IWebResourceRequest : Android.Runtime.IJavaObject
     {
         Android.Net.Uri Url { get; }
         bool IsForMainFrame { get; }
@@ -95,7 +95,9 @@ namespace Android.Webkit
     public class WebViewClient : Java.Lang.Object
     {
         [Obsolete] public virtual bool ShouldOverrideUrlLoading(WebView view, string url) => false;
+#pragma warning disable CS0612
         public virtual bool ShouldOverrideUrlLoading(WebView view, IWebResourceRequest request) => ShouldOverrideUrlLoading(view, request.Url.ToString());
+#pragma warning restore CS0612
         public virtual void OnPageStarted(WebView view, string url, Bitmap favicon) { }
         [Obsolete] public virtual void OnReceivedError(WebView view, ClientError errorCode, string description, string failingUrl) { }
         public virtual void OnPageFinished(WebView view, string url) { }

@@ -11,7 +11,7 @@ using Android.Views;
 
 namespace Android.Widget
 {
-    public interface IAdapter
+    public interface IAdapter : IJavaObject
     {
         int Count { get; }
         Java.Lang.Object GetItem(int position);
@@ -207,7 +207,7 @@ namespace Android.Widget
         public DatePicker(Context context, IAttributeSet attrs) : this(context, attrs, 0) { }
         public DatePicker(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
 
-        public interface IOnDateChangedListener { void OnDateChanged(DatePicker view, int year, int monthOfYear, int dayOfMonth); }
+        public interface IOnDateChangedListener : IJavaObject { void OnDateChanged(DatePicker view, int year, int monthOfYear, int dayOfMonth); }
         IOnDateChangedListener _listener;
 
         public int Year => _date.Year;
@@ -257,7 +257,7 @@ namespace Android.Widget
         public TimePicker(Context context, IAttributeSet attrs) : this(context, attrs, 0) { }
         public TimePicker(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
 
-        public interface IOnTimeChangedListener { void OnTimeChanged(TimePicker view, int hourOfDay, int minute); }
+        public interface IOnTimeChangedListener : IJavaObject { void OnTimeChanged(TimePicker view, int hourOfDay, int minute); }
         IOnTimeChangedListener _listener;
         public void SetOnTimeChangedListener(IOnTimeChangedListener listener) => _listener = listener;
 

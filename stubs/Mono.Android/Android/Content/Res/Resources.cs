@@ -19,9 +19,9 @@ namespace Android.Content.Res
         internal static readonly Resources System = new Resources();
         internal Resources() { }
 
-        public class NotFoundException : Exception
+        public class NotFoundException : Java.Lang.Exception
         {
-            public NotFoundException() { }
+            public NotFoundException() : base(null) { }
             public NotFoundException(string name) : base(name) { }
         }
 
