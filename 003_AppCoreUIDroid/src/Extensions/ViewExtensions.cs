@@ -64,7 +64,7 @@ namespace AppCoreUI.Droid.Extensions
                 var itemView = container.FindViewById(item.ItemId);
                 if (itemView != null)
                 {
-                    itemView.ContentDescription = item.TitleFormatted?.ToString();
+                    itemView.ContentDescription = item.Title;
                 }
             }
         }

@@ -1,4 +1,3 @@
-using System.Linq;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
@@ -24,14 +23,15 @@ namespace AppCoreUI.Droid.Views.Platform
         public static ImageFlipperViewFragment GetInstance(ImageFlipperMenuItem item)
         {
             var arguments = new Bundle();
-            arguments.PutStringArray(ImagePathsKey, item.ImagePaths.ToArray());
+            arguments.PutString(ImagePathsKey, string.Join("\n", item.ImagePaths));
             arguments.PutString(TitleKey, item.Text);
             return new ImageFlipperViewFragment { Arguments = arguments };
         }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
-            _imagePaths = Arguments.GetStringArray(ImagePathsKey) ?? new string[0];
+            var imagePaths = Arguments.GetString(ImagePathsKey);
+            _imagePaths = string.IsNullOrEmpty(imagePaths) ? new string[0] : imagePaths.Split('\n');
 
             var layout = new LinearLayout(Activity) { Orientation = Orientation.Vertical };
             layout.AddView(new TextView(Activity) { Text = Arguments.GetString(TitleKey) });
