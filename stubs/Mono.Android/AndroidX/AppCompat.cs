@@ -192,6 +192,7 @@ namespace AndroidX.AppCompat.Widget
         public Toolbar(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
         {
             MenuInternal = new Android.Views.Menu(context) { OnItemClick = OnMenuItem };
+            MenuInternal.Changed += ShowActionItems;
             var title = XmlAttributeSet.Text(context, attrs, "title");
             if (title != null) Title = title;
             var nav = attrs == null ? null : XmlAttributeSet.Drawable(context, attrs, "navigationIcon");
@@ -260,6 +261,27 @@ namespace AndroidX.AppCompat.Widget
             public MenuItemClickEventArgs(bool handled, IMenuItem item) { Handled = handled; Item = item; }
             public bool Handled { get; set; }
             public IMenuItem Item { get; }
+        }
+
+        LinearLayout _actions;
+
+        /// <summary>Items shown as actions get a view each (id = item id), as the action menu view does; the rest stay in the overflow.</summary>
+        void ShowActionItems()
+        {
+            if (_actions == null) { _actions = new LinearLayout(Context) { Id = ResourceTable.Id("id", "action_menu_view") }; AddView(_actions); }
+            _actions.RemoveAllViews();
+            for (int i = 0; i < MenuInternal.Size(); i++)
+            {
+                var item = MenuInternal.GetItem(i);
+                if (!item.IsVisible || (((MenuItem)item).ShowAsAction & (ShowAsAction.Always | ShowAsAction.IfRoom)) == 0) continue;
+                View v = item.Icon != null
+                    ? new ImageButton(Context) { Id = item.ItemId, ContentDescription = item.ContentDescription ?? item.Title }
+                    : new Button(Context) { Id = item.ItemId, Text = item.Title, ContentDescription = item.ContentDescription };
+                (v as ImageButton)?.SetImageDrawable(item.Icon);
+                v.Enabled = item.IsEnabled;
+                v.Click += (s, e) => MenuInternal.Click(item);
+                _actions.AddView(v);
+            }
         }
 
         bool OnMenuItem(IMenuItem item)

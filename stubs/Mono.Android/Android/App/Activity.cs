@@ -77,7 +77,7 @@ namespace Android.App
         public View FindViewById(int id) => Window.DecorView.FindViewById(id);
         public T FindViewById<T>(int id) where T : View => (T)FindViewById(id);
 
-        public void RunOnUiThread(Action action)
+        public void RunOnUiThread(System.Action action)
         {
             if (Looper.MainLooper.IsCurrentThread) action();
             else Looper.MainLooper.Post(action, 0);

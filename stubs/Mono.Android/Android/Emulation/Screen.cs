@@ -61,8 +61,10 @@ namespace Android.Emulation
                 if (w != Windows.First()) lines.Add("--- dialog ---");
                 Walk(w, 0, lines);
             }
-            var items = MenuItems().Where(i => i.IsVisible).Select(i => i.Title ?? i.ContentDescription).ToList();
-            if (items.Count > 0) lines.Add("menu: " + string.Join(" | ", items));
+            var toolbarMenus = Windows.SelectMany(Visible).OfType<global::AndroidX.AppCompat.Widget.Toolbar>().Select(t => t.Menu).ToList();
+            var overflow = MenuItems().Where(i => i.IsVisible && !(toolbarMenus.Contains(((MenuItem)i).Menu) && (((MenuItem)i).ShowAsAction & (ShowAsAction.Always | ShowAsAction.IfRoom)) != 0))
+                .Select(i => i.Title ?? i.ContentDescription).ToList();
+            if (overflow.Count > 0) lines.Add("menu: " + string.Join(" | ", overflow));
             foreach (var t in Device.Toasts) lines.Add("toast: " + t);
             return lines;
         }

@@ -11,6 +11,8 @@ namespace Android.Views.Accessibility
         WindowStateChanged = 32, Announcement = 16384, ViewAccessibilityFocused = 32768, ViewAccessibilityFocusCleared = 65536
     }
 
+    public enum Action { Focus = 1, ClearFocus = 2, Select = 4, Click = 16, LongClick = 32, AccessibilityFocus = 64, ClearAccessibilityFocus = 128 }
+
     public class AccessibilityNodeInfo : Java.Lang.Object
     {
         public string ContentDescription { get; set; }

@@ -55,6 +55,8 @@ namespace Android.Views
         readonly Context _context;
         readonly List<MenuItem> _items = new List<MenuItem>();
         internal Func<IMenuItem, bool> OnItemClick;
+        internal event System.Action Changed;
+        internal void RaiseChanged() => Changed?.Invoke();
         internal Menu(Context context) { _context = context; }
 
         public IMenuItem FindItem(int id) => _items.FirstOrDefault(i => i.ItemId == id);
@@ -66,10 +68,11 @@ namespace Android.Views
             var item = new MenuItem(this, _context, groupId, itemId, order) { TitleText = title };
             int at = _items.FindLastIndex(i => i.Order <= order) + 1;
             _items.Insert(at, item);
+            RaiseChanged();
             return item;
         }
-        public void RemoveItem(int id) => _items.RemoveAll(i => i.ItemId == id);
-        public void Clear() => _items.Clear();
+        public void RemoveItem(int id) { _items.RemoveAll(i => i.ItemId == id); RaiseChanged(); }
+        public void Clear() { _items.Clear(); RaiseChanged(); }
         public bool HasVisibleItems => _items.Any(i => i.IsVisible);
         internal bool Click(IMenuItem item) => item.IsEnabled && OnItemClick != null && OnItemClick(item);
     }
@@ -84,19 +87,20 @@ namespace Android.Views
         public int GroupId { get; }
         public int Order { get; }
         public string Title => TitleText;
-        public IMenuItem SetTitle(string title) { TitleText = title; return this; }
+        T Changed<T>(T x) { Menu.RaiseChanged(); return x; }
+        public IMenuItem SetTitle(string title) { TitleText = title; return Changed(this); }
         public IMenuItem SetTitle(int title) { TitleText = _context.GetString(title); return this; }
         public bool IsVisible { get; private set; } = true;
-        public IMenuItem SetVisible(bool visible) { IsVisible = visible; return this; }
+        public IMenuItem SetVisible(bool visible) { IsVisible = visible; return Changed(this); }
         public bool IsEnabled { get; private set; } = true;
-        public IMenuItem SetEnabled(bool enabled) { IsEnabled = enabled; return this; }
+        public IMenuItem SetEnabled(bool enabled) { IsEnabled = enabled; return Changed(this); }
         public Drawable Icon { get; private set; }
-        public IMenuItem SetIcon(Drawable icon) { Icon = icon; return this; }
+        public IMenuItem SetIcon(Drawable icon) { Icon = icon; return Changed(this); }
         public IMenuItem SetIcon(int iconRes) { Icon = iconRes == 0 ? null : _context.GetDrawable(iconRes); return this; }
         public string ContentDescription { get; private set; }
-        public IMenuItem SetContentDescription(string contentDescription) { ContentDescription = contentDescription; return this; }
+        public IMenuItem SetContentDescription(string contentDescription) { ContentDescription = contentDescription; return Changed(this); }
         public ShowAsAction ShowAsAction { get; private set; }
-        public void SetShowAsAction(ShowAsAction actionEnum) => ShowAsAction = actionEnum;
+        public void SetShowAsAction(ShowAsAction actionEnum) { ShowAsAction = actionEnum; Menu.RaiseChanged(); }
         public View ActionView { get; private set; }
         public IMenuItem SetActionView(View view) { ActionView = view; return this; }
         public override string ToString() => TitleText;

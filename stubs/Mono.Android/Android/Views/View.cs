@@ -121,8 +121,8 @@ namespace Android.Views
         public void Invalidate() { }
         public void PostInvalidate() { }
         public void RequestLayout() { }
-        public bool Post(Action action) => new Handler(Looper.MainLooper).Post(action);
-        public bool PostDelayed(Action action, long delayMillis) => new Handler(Looper.MainLooper).PostDelayed(action, delayMillis);
+        public bool Post(System.Action action) => new Handler(Looper.MainLooper).Post(action);
+        public bool PostDelayed(System.Action action, long delayMillis) => new Handler(Looper.MainLooper).PostDelayed(action, delayMillis);
 
         protected virtual void OnFinishInflate() { }
         internal void FinishInflate() => OnFinishInflate();
@@ -224,6 +224,25 @@ namespace Android.Views
         }
 
         public bool IsAccessibilityFocused => Device.AccessibilityFocusedView == this;
+
+        /// <summary>What a screen reader asks of a view: accessibility focus, click, focus.</summary>
+        public virtual bool PerformAccessibilityAction(Android.Views.Accessibility.Action action, Bundle arguments)
+        {
+            switch (action)
+            {
+                case Android.Views.Accessibility.Action.AccessibilityFocus:
+                    if (!IsShown) return false;
+                    Device.AccessibilityFocusedView = this;
+                    Device.AccessibilityEvents.Add((this, EventTypes.ViewAccessibilityFocused));
+                    return true;
+                case Android.Views.Accessibility.Action.ClearAccessibilityFocus:
+                    if (IsAccessibilityFocused) Device.AccessibilityFocusedView = null;
+                    return true;
+                case Android.Views.Accessibility.Action.Click: return PerformClick();
+                case Android.Views.Accessibility.Action.Focus: return RequestFocus();
+                default: return false;
+            }
+        }
 
         // Animation: an animation runs to its end at once.
         public Animation Animation { get; private set; }
