@@ -21,6 +21,7 @@ namespace Android.App
         {
             Attach(Device.AppContext);
             if (Device.Application == null) Device.Application = this;
+            var mainThread = Looper.MainLooper;
         }
 
         /// <summary>The application context (the first Application created).</summary>

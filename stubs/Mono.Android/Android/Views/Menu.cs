@@ -164,7 +164,7 @@ namespace Android.Views
 
     public class Window : Java.Lang.Object
     {
-        internal Window(Context context) { DecorView = new Android.Widget.FrameLayout(context); }
+        internal Window(Context context) { DecorView = new Android.Widget.FrameLayout(context) { IsDecor = true }; }
         /// <summary>The root of everything the window shows.</summary>
         public View DecorView { get; }
         public SoftInput SoftInputMode { get; private set; }

@@ -21,6 +21,11 @@ namespace Android.Views
 
     public interface IViewParent : IJavaObject { }
 
+    public class CalledFromWrongThreadException : Java.Lang.Exception
+    {
+        public CalledFromWrongThreadException(string message) : base(message) { }
+    }
+
     public class View : Java.Lang.Object
     {
         protected View(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
@@ -108,6 +113,15 @@ namespace Android.Views
                     if (v.Visibility != ViewStates.Visible) return false;
                 return true;
             }
+        }
+
+        internal bool IsDecor;
+
+        /// <summary>A view shown in a window may only be changed on the main thread, as on Android.</summary>
+        internal void CheckThread()
+        {
+            if (!RootView.IsDecor || Looper.MainLooper.IsCurrentThread) return;
+            throw new CalledFromWrongThreadException("Only the original thread that created a view hierarchy can touch its views.");
         }
 
         public View RootView { get { var v = this; while (v.Parent is View p) v = p; return v; } }

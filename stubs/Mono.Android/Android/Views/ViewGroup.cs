@@ -26,6 +26,7 @@ namespace Android.Views
         public void AddView(View child, int width, int height) { var p = GenerateDefaultLayoutParams(); p.Width = width; p.Height = height; AddView(child, -1, p); }
         public virtual void AddView(View child, int index, LayoutParams @params)
         {
+            CheckThread();
             if (child.Parent != null) throw new InvalidOperationException("The specified child already has a parent. You must call RemoveView() on the child's parent first.");
             child.LayoutParameters = @params;
             child.Parent = this;
@@ -35,6 +36,7 @@ namespace Android.Views
 
         public virtual void RemoveView(View view)
         {
+            CheckThread();
             if (_children.Remove(view)) { view.Parent = null; OnViewRemoved(view); }
         }
         public void RemoveViewAt(int index) => RemoveView(_children[index]);
