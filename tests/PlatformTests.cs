@@ -54,6 +54,14 @@ namespace Tests
             public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) => inflater.Inflate(R.Layout.Row, container, false);
         }
 
+        public class Confirm : DialogFragment
+        {
+            public int Dismissed;
+            public override Dialog OnCreateDialog(Bundle savedInstanceState) =>
+                new AndroidX.AppCompat.App.AlertDialog.Builder(Activity).SetTitle("Update").SetPositiveButton("Ok", null).Create();
+            public override void OnDismiss(IDialogInterface dialog) { Dismissed++; base.OnDismiss(dialog); }
+        }
+
         static ScreenActivity Start()
         {
             Device.Reset();
@@ -125,6 +133,23 @@ namespace Tests
 
             Assert.Equal(PermissionStatus.Granted, request.Result[Permission.Location]);
             Assert.Equal(PermissionStatus.Granted, CrossPermissions.Current.CheckPermissionStatusAsync(Permission.Location).Result);
+        }
+
+        [Fact]
+        public void DialogFragmentShowsByTagAndBackDismissesIt()
+        {
+            var activity = Start();
+            new Confirm().Show(activity.SupportFragmentManager, "warning");
+            Device.Pump();
+            var dialog = (Confirm)activity.SupportFragmentManager.FindFragmentByTag("warning");
+            Assert.Contains("Update", Screen.Read());
+
+            Device.Back();
+            Device.Pump();
+
+            Assert.Equal(1, dialog.Dismissed);
+            Assert.Empty(Device.Dialogs);
+            Assert.Null(activity.SupportFragmentManager.FindFragmentByTag("warning"));
         }
     }
 }
