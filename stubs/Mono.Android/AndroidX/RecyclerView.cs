@@ -169,10 +169,4 @@ namespace AndroidX.RecyclerView.Widget
         public int Orientation { get; set; }
         public bool ReverseLayout { get; set; }
     }
-
-    public class GridLayoutManager : LinearLayoutManager
-    {
-        public GridLayoutManager(Context context, int spanCount) : base(context) { SpanCount = spanCount; }
-        public int SpanCount { get; set; }
-    }
 }

@@ -42,7 +42,6 @@ namespace Android.Emulation
             var parts = new List<string>();
             switch (v)
             {
-                case CompoundButton cb: parts.Add((cb.Checked ? "[x] " : "[ ] ") + cb.Text); break;
                 case EditText e: parts.Add($"[{e.Text}]" + (string.IsNullOrEmpty(e.Text) && e.Hint != null ? $" ({e.Hint})" : "")); break;
                 case TextView t when !string.IsNullOrEmpty(t.Text): parts.Add(t.Text); break;
                 case ImageView i when i.Drawable != null: parts.Add($"<{i.Drawable}>"); break;
@@ -105,7 +104,7 @@ namespace Android.Emulation
                     int pos = av.GetPositionForView(x);
                     if (pos >= 0) return av.PerformItemClick(x, pos, (av as ListView)?.Adapter?.GetItemId(pos) ?? pos);
                 }
-                if (x.Enabled && (x.HasOnClickListeners || x is CompoundButton)) return x.PerformClick();
+                if (x.Enabled && x.HasOnClickListeners) return x.PerformClick();
                 if (!x.Enabled && x.Clickable) return false;
             }
             return false;

@@ -44,7 +44,6 @@ namespace Android.Views.Animations
         public bool HasEnded { get; private set; }
         public event EventHandler<AnimationStartEventArgs> AnimationStart;
         public event EventHandler<AnimationEndEventArgs> AnimationEnd;
-        public event EventHandler<AnimationRepeatEventArgs> AnimationRepeat;
 
         public class AnimationStartEventArgs : EventArgs
         {
@@ -56,12 +55,6 @@ namespace Android.Views.Animations
             public AnimationEndEventArgs(Animation animation) { Animation = animation; }
             public Animation Animation { get; }
         }
-        public class AnimationRepeatEventArgs : EventArgs
-        {
-            public AnimationRepeatEventArgs(Animation animation) { Animation = animation; }
-            public Animation Animation { get; }
-        }
-
         /// <summary>Plays the animation: nothing is drawn, so it starts and ends at once.</summary>
         internal void Run()
         {

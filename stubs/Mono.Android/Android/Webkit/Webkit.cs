@@ -37,17 +37,6 @@ namespace Android.Webkit
     public class WebResourceError : Java.Lang.Object { }
     public class WebResourceResponse : Java.Lang.Object { }
 
-    public class WebSettings : Java.Lang.Object
-    {
-        public bool JavaScriptEnabled { get; set; }
-        public bool DomStorageEnabled { get; set; }
-        public bool LoadWithOverviewMode { get; set; }
-        public bool UseWideViewPort { get; set; }
-        public bool BuiltInZoomControls { get; set; }
-        public bool DisplayZoomControls { get; set; }
-        public string UserAgentString { get; set; }
-    }
-
     public class WebView : Android.Widget.FrameLayout
     {
         readonly List<string> _history = new List<string>();
@@ -57,7 +46,6 @@ namespace Android.Webkit
         public WebView(Context context) : this(context, null) { }
         public WebView(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
-        public WebSettings Settings { get; } = new WebSettings();
         public string Url => _index >= 0 ? _history[_index] : null;
         public void SetWebViewClient(WebViewClient client) => _client = client ?? new WebViewClient();
         public WebViewClient WebViewClient => _client;

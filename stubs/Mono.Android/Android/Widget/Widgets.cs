@@ -77,39 +77,6 @@ namespace Android.Widget
         public Button(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { Focusable = true; Clickable = true; }
     }
 
-    public class CompoundButton : Button
-    {
-        protected CompoundButton(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-        public CompoundButton(Context context, IAttributeSet attrs) : this(context, attrs, 0) { }
-        public CompoundButton(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { _checked = XmlAttributeSet.Bool(attrs, "checked", false); }
-        bool _checked;
-        public bool Checked
-        {
-            get => _checked;
-            set { if (_checked == value) return; _checked = value; CheckedChange?.Invoke(this, new CheckedChangeEventArgs(value)); }
-        }
-        public void Toggle() => Checked = !Checked;
-        public override bool PerformClick() { if (!Enabled) return false; Toggle(); base.PerformClick(); return true; }
-        public event EventHandler<CheckedChangeEventArgs> CheckedChange;
-        public class CheckedChangeEventArgs : EventArgs
-        {
-            public CheckedChangeEventArgs(bool isChecked) { IsChecked = isChecked; }
-            public bool IsChecked { get; }
-        }
-    }
-
-    public class CheckBox : CompoundButton
-    {
-        public CheckBox(Context context) : this(context, null) { }
-        public CheckBox(Context context, IAttributeSet attrs) : base(context, attrs) { }
-    }
-
-    public class Switch : CompoundButton
-    {
-        public Switch(Context context) : this(context, null) { }
-        public Switch(Context context, IAttributeSet attrs) : base(context, attrs) { }
-    }
-
     public class ImageView : View
     {
         protected ImageView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
@@ -141,12 +108,6 @@ namespace Android.Widget
         public bool Indeterminate { get; set; }
         public int Progress { get; set; }
         public int Max { get; set; } = 100;
-    }
-
-    public class Space : View
-    {
-        public Space(Context context) : this(context, null) { }
-        public Space(Context context, IAttributeSet attrs) : base(context, attrs) { }
     }
 
     public class FrameLayout : ViewGroup
@@ -192,23 +153,6 @@ namespace Android.Widget
             public float Weight { get; set; }
         }
     }
-
-    public class RelativeLayout : ViewGroup
-    {
-        public RelativeLayout(Context context) : this(context, null) { }
-        public RelativeLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
-    }
-
-    public class ScrollView : FrameLayout
-    {
-        public ScrollView(Context context) : this(context, null) { }
-        public ScrollView(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        public int ScrollY { get; private set; }
-        public void ScrollTo(int x, int y) => ScrollY = y;
-        public bool FullScroll(FocusSearchDirection direction) { ScrollY = direction == FocusSearchDirection.Down ? int.MaxValue : 0; return true; }
-    }
-
-    public enum FocusSearchDirection { Up = 33, Down = 130 }
 
     public class HorizontalScrollView : FrameLayout
     {
