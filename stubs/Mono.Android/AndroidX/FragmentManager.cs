@@ -38,7 +38,7 @@ namespace AndroidX.Fragment.App
         public int BackStackEntryCount => _backStack.Count;
         public IBackStackEntry GetBackStackEntryAt(int index) => _backStack[index];
         public IList<Fragment> Fragments => _added.ToList();
-        public bool IsDestroyed => State == Fragment.Initializing && (Parent?.State ?? Host?.State ?? 0) < 0;
+        public bool IsDestroyed => Parent != null ? Parent.State == Fragment.Initializing && Parent.Activity == null : Host.IsDestroyed;
         public bool IsStateSaved => false;
         internal bool IsAdded(Fragment f) => _added.Contains(f);
 

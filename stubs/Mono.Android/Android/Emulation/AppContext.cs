@@ -16,7 +16,7 @@ namespace Android.Emulation
         Resources.Theme _theme;
         readonly Dictionary<string, Java.Lang.Object> _services = new Dictionary<string, Java.Lang.Object>();
 
-        public override Resources Resources => Resources.System;
+        public override Resources Resources => Resources.Shared;
         public override Resources.Theme Theme
         {
             get

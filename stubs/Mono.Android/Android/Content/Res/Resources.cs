@@ -16,7 +16,7 @@ namespace Android.Content.Res
 
     public class Resources : Java.Lang.Object
     {
-        internal static readonly Resources System = new Resources();
+        internal static readonly Resources Shared = new Resources();
         internal Resources() { }
 
         public class NotFoundException : Java.Lang.Exception
