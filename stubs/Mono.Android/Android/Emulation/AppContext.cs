@@ -30,7 +30,8 @@ namespace Android.Emulation
                 return _theme;
             }
         }
-        public override void SetTheme(int resid) { _theme = Resources.NewTheme(); _theme.ApplyStyle(resid, true); }
+        // The same theme object changes, so activities already falling back to it see the new style.
+        public override void SetTheme(int resid) => Theme.Replace(resid);
         public override string PackageName => ResourceTable.Package;
         public override Context ApplicationContext => (Context)Device.Application ?? this;
         public override ISharedPreferences GetSharedPreferences(string name, FileCreationMode mode) =>

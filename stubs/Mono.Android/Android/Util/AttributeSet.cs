@@ -120,7 +120,7 @@ namespace Android.Util
         internal static int? Color(Context c, IAttributeSet a, string name)
         {
             var raw = Raw(a, name);
-            return raw == null ? (int?)null : Android.Content.Res.Resources.ColorValue(raw, c.Theme);
+            return raw == null || raw.StartsWith("@android:") ? (int?)null : Android.Content.Res.Resources.ColorValue(raw, c.Theme);
         }
     }
 }

@@ -75,6 +75,7 @@ namespace Android.Content.Res
             internal Theme Fallback;
 
             public void ApplyStyle(int resId, bool force) => _styles.Add(ResourceTable.Name(resId).Name);
+            internal void Replace(int resId) { _styles.Clear(); ApplyStyle(resId, true); }
             public void SetTo(Theme other) { _styles.Clear(); _styles.AddRange(other._styles); Fallback = other.Fallback; }
             internal bool IsEmpty => _styles.Count == 0;
 
