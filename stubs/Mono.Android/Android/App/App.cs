@@ -21,6 +21,7 @@ namespace Android.App
         {
             Attach(Device.AppContext);
             if (Device.Application == null) Device.Application = this;
+            var mainThread = Looper.MainLooper;
         }
 
         /// <summary>The application context (the first Application created).</summary>
@@ -31,7 +32,7 @@ namespace Android.App
         public virtual void OnCreate() { }
         public virtual void OnTerminate() { }
 
-        public interface IActivityLifecycleCallbacks
+        public interface IActivityLifecycleCallbacks : IJavaObject
         {
             void OnActivityCreated(Activity activity, Bundle savedInstanceState);
             void OnActivityStarted(Activity activity);

@@ -35,6 +35,7 @@ namespace Android.Content
         public abstract string DataPath { get; }
 
         public string FilesDirPath => System.IO.Directory.CreateDirectory(System.IO.Path.Combine(DataPath, "files")).FullName;
+        public Java.IO.File FilesDir => new Java.IO.File(FilesDirPath);
         public string GetString(int resId) => Resources.GetString(resId);
         public string GetString(int resId, params object[] formatArgs) => Resources.GetString(resId, formatArgs);
         public Drawable GetDrawable(int id) => Resources.GetDrawable(id, Theme);
@@ -110,13 +111,13 @@ namespace Android.Content
         public override string ToString() => $"Intent {{ act={Action} dat={Data} cmp={Component?.Name} }}";
     }
 
-    public class ActivityNotFoundException : Exception
+    public class ActivityNotFoundException : Java.Lang.Exception
     {
-        public ActivityNotFoundException() { }
+        public ActivityNotFoundException() : base(null) { }
         public ActivityNotFoundException(string message) : base(message) { }
     }
 
-    public interface ISharedPreferences
+    public interface ISharedPreferences : IJavaObject
     {
         IDictionary<string, object> All { get; }
         bool Contains(string key);
@@ -128,7 +129,7 @@ namespace Android.Content
         string GetString(string key, string defValue);
     }
 
-    public interface ISharedPreferencesEditor
+    public interface ISharedPreferencesEditor : IJavaObject
     {
         ISharedPreferencesEditor PutBoolean(string key, bool value);
         ISharedPreferencesEditor PutFloat(string key, float value);
@@ -141,7 +142,7 @@ namespace Android.Content
         void Apply();
     }
 
-    public interface IDialogInterface
+    public interface IDialogInterface : IJavaObject
     {
         void Cancel();
         void Dismiss();

@@ -42,7 +42,6 @@ namespace Android.Emulation
             var parts = new List<string>();
             switch (v)
             {
-                case CompoundButton cb: parts.Add((cb.Checked ? "[x] " : "[ ] ") + cb.Text); break;
                 case EditText e: parts.Add($"[{e.Text}]" + (string.IsNullOrEmpty(e.Text) && e.Hint != null ? $" ({e.Hint})" : "")); break;
                 case TextView t when !string.IsNullOrEmpty(t.Text): parts.Add(t.Text); break;
                 case ImageView i when i.Drawable != null: parts.Add($"<{i.Drawable}>"); break;
@@ -61,8 +60,10 @@ namespace Android.Emulation
                 if (w != Windows.First()) lines.Add("--- dialog ---");
                 Walk(w, 0, lines);
             }
-            var items = MenuItems().Where(i => i.IsVisible).Select(i => i.Title ?? i.ContentDescription).ToList();
-            if (items.Count > 0) lines.Add("menu: " + string.Join(" | ", items));
+            var toolbarMenus = Windows.SelectMany(Visible).OfType<global::AndroidX.AppCompat.Widget.Toolbar>().Select(t => t.Menu).ToList();
+            var overflow = MenuItems().Where(i => i.IsVisible && !(toolbarMenus.Contains(((MenuItem)i).Menu) && (((MenuItem)i).ShowAsAction & (ShowAsAction.Always | ShowAsAction.IfRoom)) != 0))
+                .Select(i => i.Title ?? i.ContentDescription).ToList();
+            if (overflow.Count > 0) lines.Add("menu: " + string.Join(" | ", overflow));
             foreach (var t in Device.Toasts) lines.Add("toast: " + t);
             return lines;
         }
@@ -103,7 +104,7 @@ namespace Android.Emulation
                     int pos = av.GetPositionForView(x);
                     if (pos >= 0) return av.PerformItemClick(x, pos, (av as ListView)?.Adapter?.GetItemId(pos) ?? pos);
                 }
-                if (x.Enabled && (x.HasOnClickListeners || x is CompoundButton)) return x.PerformClick();
+                if (x.Enabled && x.HasOnClickListeners) return x.PerformClick();
                 if (!x.Enabled && x.Clickable) return false;
             }
             return false;

@@ -11,6 +11,8 @@ namespace Android.Views.Accessibility
         WindowStateChanged = 32, Announcement = 16384, ViewAccessibilityFocused = 32768, ViewAccessibilityFocusCleared = 65536
     }
 
+    public enum Action { Focus = 1, ClearFocus = 2, Select = 4, Click = 16, LongClick = 32, AccessibilityFocus = 64, ClearAccessibilityFocus = 128 }
+
     public class AccessibilityNodeInfo : Java.Lang.Object
     {
         public string ContentDescription { get; set; }
@@ -42,7 +44,6 @@ namespace Android.Views.Animations
         public bool HasEnded { get; private set; }
         public event EventHandler<AnimationStartEventArgs> AnimationStart;
         public event EventHandler<AnimationEndEventArgs> AnimationEnd;
-        public event EventHandler<AnimationRepeatEventArgs> AnimationRepeat;
 
         public class AnimationStartEventArgs : EventArgs
         {
@@ -54,12 +55,6 @@ namespace Android.Views.Animations
             public AnimationEndEventArgs(Animation animation) { Animation = animation; }
             public Animation Animation { get; }
         }
-        public class AnimationRepeatEventArgs : EventArgs
-        {
-            public AnimationRepeatEventArgs(Animation animation) { Animation = animation; }
-            public Animation Animation { get; }
-        }
-
         /// <summary>Plays the animation: nothing is drawn, so it starts and ends at once.</summary>
         internal void Run()
         {

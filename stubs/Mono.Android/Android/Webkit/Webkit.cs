@@ -12,7 +12,7 @@ namespace Android.Webkit
 {
     public enum ClientError { Unknown = -1, HostLookup = -2, Connect = -6, Timeout = -8 }
 
-    public interface IWebResourceRequest
+    public interface IWebResourceRequest : Android.Runtime.IJavaObject
     {
         Android.Net.Uri Url { get; }
         bool IsForMainFrame { get; }
@@ -37,17 +37,6 @@ namespace Android.Webkit
     public class WebResourceError : Java.Lang.Object { }
     public class WebResourceResponse : Java.Lang.Object { }
 
-    public class WebSettings : Java.Lang.Object
-    {
-        public bool JavaScriptEnabled { get; set; }
-        public bool DomStorageEnabled { get; set; }
-        public bool LoadWithOverviewMode { get; set; }
-        public bool UseWideViewPort { get; set; }
-        public bool BuiltInZoomControls { get; set; }
-        public bool DisplayZoomControls { get; set; }
-        public string UserAgentString { get; set; }
-    }
-
     public class WebView : Android.Widget.FrameLayout
     {
         readonly List<string> _history = new List<string>();
@@ -57,7 +46,6 @@ namespace Android.Webkit
         public WebView(Context context) : this(context, null) { }
         public WebView(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
-        public WebSettings Settings { get; } = new WebSettings();
         public string Url => _index >= 0 ? _history[_index] : null;
         public void SetWebViewClient(WebViewClient client) => _client = client ?? new WebViewClient();
         public WebViewClient WebViewClient => _client;
@@ -95,7 +83,9 @@ namespace Android.Webkit
     public class WebViewClient : Java.Lang.Object
     {
         [Obsolete] public virtual bool ShouldOverrideUrlLoading(WebView view, string url) => false;
+#pragma warning disable CS0612
         public virtual bool ShouldOverrideUrlLoading(WebView view, IWebResourceRequest request) => ShouldOverrideUrlLoading(view, request.Url.ToString());
+#pragma warning restore CS0612
         public virtual void OnPageStarted(WebView view, string url, Bitmap favicon) { }
         [Obsolete] public virtual void OnReceivedError(WebView view, ClientError errorCode, string description, string failingUrl) { }
         public virtual void OnPageFinished(WebView view, string url) { }
