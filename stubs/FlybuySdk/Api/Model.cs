@@ -84,7 +84,7 @@ namespace FlybuySdk.Api
     [JavaClass("com/belderel/flybuy/api/model/CustomerData")]
     public sealed class CustomerData : CustomerFields
     {
-        internal bool TermsOfService, AgeVerification;
+        internal bool TermsOfService;
         internal string PushToken;
     }
 

@@ -99,13 +99,9 @@ namespace FlybuySdk.Sdk
     [JavaClass("com/belderel/flybuy/sdk/data/customer/CustomerConsent")]
     public sealed class CustomerConsent
     {
-        internal readonly bool TermsOfService, AgeVerification;
+        internal readonly bool TermsOfService;
 
-        public CustomerConsent(bool termsOfService, bool ageVerification)
-        {
-            TermsOfService = termsOfService;
-            AgeVerification = ageVerification;
-        }
+        public CustomerConsent(bool termsOfService, bool ageVerification) { TermsOfService = termsOfService; }
     }
 
     [JavaClass("com/belderel/flybuy/sdk/data/room/domain/PickupWindow")]
@@ -124,9 +120,9 @@ namespace FlybuySdk.Sdk
     public sealed class Customer
     {
         internal int Id;
-        internal string ApiToken, PushToken;
+        internal string ApiToken;
 
-        internal static Customer From(ApiCustomer c) => new Customer { Id = c.Id, ApiToken = c.ApiToken, PushToken = c.PushToken };
+        internal static Customer From(ApiCustomer c) => new Customer { Id = c.Id, ApiToken = c.ApiToken };
 
         public string getApiToken() => ApiToken;
     }

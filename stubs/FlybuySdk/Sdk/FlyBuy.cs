@@ -50,9 +50,8 @@ namespace FlybuySdk.Sdk
         public static void onNewPushToken(string token)
         {
             FlyBuyApi.INSTANCE.setPushToken(token);
-            var current = INSTANCE.customer?.getCurrent();
-            if (current != null && FlyBuyApi.updateCustomer(new UpdateCustomerRequestData { PushToken = token }).Error == null)
-                current.PushToken = token;
+            if (INSTANCE.customer?.getCurrent() != null)
+                FlyBuyApi.updateCustomer(new UpdateCustomerRequestData { PushToken = token });
         }
     }
 
@@ -86,7 +85,7 @@ namespace FlybuySdk.Sdk
             }
             var found = (ApiCustomer) response.Body;
             if (api.getPushToken() != null && found.PushToken != api.getPushToken())
-                found = (ApiCustomer) FlyBuyApi.updateCustomer(new UpdateCustomerRequestData { PushToken = api.getPushToken() }).Body ?? found;
+                FlyBuyApi.updateCustomer(new UpdateCustomerRequestData { PushToken = api.getPushToken() });
             current = Customer.From(found);
             Reply.To(callback, current, null);
         }
@@ -95,7 +94,6 @@ namespace FlybuySdk.Sdk
         {
             var data = info?.Fill(new CustomerData()) ?? new CustomerData();
             data.TermsOfService = consent?.TermsOfService ?? false;
-            data.AgeVerification = consent?.AgeVerification ?? false;
             data.PushToken = FlyBuyApi.INSTANCE.getPushToken();
             var response = FlyBuyApi.createCustomer(data);
             if (response.Error != null)
