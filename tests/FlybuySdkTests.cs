@@ -1,8 +1,12 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using Android.Runtime;
+using AppCore.Logging;
+using AppCoreUI.Droid.CurbsideSupport;
 using AppCoreUI.Droid.DependencyGlue;
 using Flybuy;
 using Flybuy.Data;
@@ -13,17 +17,27 @@ using UpdateOrderRequestData = Com.Belderel.Flybuy.Api.Model.UpdateOrderRequestD
 
 namespace Tests
 {
-    /// <summary>The curbside SDK reached through the 002/004 bindings as the app calls them, over the seeded service.</summary>
+    /// <summary>The curbside SDK reached through the app's curbside service and the 002/004 bindings, over the seeded service.</summary>
     [Collection("FlybuySdk")]
     public class FlybuySdkTests
     {
         const string SeededToken = "c7f3a9e2b4d64e1d9a0b5c3e8f217d46";
         readonly CurbsideStore store;
+        readonly Log log = new Log();
+        readonly FlyBuyService service;
+
+        class Log : ILogger
+        {
+            public readonly List<string> Errors = new List<string>();
+            public void Error(Exception ex, IDictionary customData = null) => Errors.Add(ex.Message);
+            public void Trace(string message) { }
+        }
 
         public FlybuySdkTests()
         {
             store = CurbsideStore.Load(Path.Combine(AppContext.BaseDirectory, "flybuy-data.json"));
             FlyBuy.Configure(null, "app-token");
+            service = new FlyBuyService(log);
         }
 
         /// <summary>Runs one SDK call with a KotlinCallback and returns what the callback received (it must be called at once).</summary>
@@ -45,18 +59,14 @@ namespace Tests
             (Customer) Call(cb => FlyBuy.Instance.Customer.Create(Info(name), new CustomerConsent(true, true), cb)).Obj1;
 
         [Fact]
-        public void ClaimsAnOrderByItsRedemptionCode()
+        public async Task ClaimsAnOrderByItsRedemptionCodeForANewCustomer()
         {
-            var order = Call(cb => FlyBuy.Instance.Orders.Fetch("HX7Q2P", cb)).Obj1 as Order;
-            var info = new CustomerInfo(order.Customer.Name, order.Customer.Phone, order.Customer.CarType, order.Customer.CarColor, order.Customer.LicensePlate);
-            var customer = (Customer) Call(cb => FlyBuy.Instance.Customer.Create(info, new CustomerConsent(true, true), cb)).Obj1;
+            var payload = await service.ClaimRedemptionCodeAsync("HX7Q2P", null);
 
-            var claimed = Call(cb => FlyBuy.Instance.Orders.Claim("HX7Q2P", info, order.PickupType, cb)).Obj1 as Order;
-
-            Assert.Equal("Sam Ortiz", info.Name);
-            Assert.Equal("58231774", claimed.PartnerIdentifier);
-            Assert.Equal(store.Customers.Single(c => c.Name == "Sam Ortiz").ApiToken, customer.ApiToken);
-            Assert.Equal(store.Customers.Last().Id, store.Orders.Single(o => o.Id == 501).CustomerId);
+            var customer = store.Customers.Single(c => c.Name == "Sam Ortiz");
+            Assert.Equal(("58231774", customer.ApiToken), (payload.OrderId, payload.FlyBuyCustomerToken));
+            Assert.Equal(customer.Id, store.Orders.Single(o => o.Id == 501).CustomerId);
+            Assert.Empty(log.Errors);
         }
 
         [Fact]
@@ -122,12 +132,11 @@ namespace Tests
         }
 
         [Fact]
-        public void UnknownRedemptionCodeGivesAnSdkError()
+        public async Task UnknownRedemptionCodeGivesAnSdkError()
         {
-            var received = Call(cb => FlyBuy.Instance.Orders.Fetch("ZZZZZZ", cb));
+            Assert.Null(await service.ClaimRedemptionCodeAsync("ZZZZZZ", null));
 
-            Assert.Null(received.Obj1);
-            Assert.Equal("No order has the redemption code ZZZZZZ.", (received.Obj2 as SdkError).UserError());
+            Assert.Equal("FlyBuy Tracking Exception - Fetch Order - No order has the redemption code ZZZZZZ.", log.Errors.Single());
         }
 
         [Fact]
@@ -153,23 +162,32 @@ namespace Tests
         }
 
         [Fact]
+        public async Task FetchesTheOrdersOfTheCustomerWithTheToken()
+        {
+            await service.FetchOrdersAsync(SeededToken);
+
+            Assert.Equal(new[] { 502, 503 }, FlyBuy.Instance.Orders.All.Select(o => o.Id));
+        }
+
+        [Fact]
         public void APushMessageUpdatesTheOrderAndReportsTheEvent()
         {
             Login(SeededToken);
-            var data = new Dictionary<string, string> { ["message_source"] = "curbside", ["order_id"] = "502", ["customer_state"] = "waiting" };
 
-            var received = Call(cb => FlyBuy.OnMessageReceived(data, cb));
+            service.OnMessageReceived<IDictionary<string, string>>(new Dictionary<string, string>
+                { ["message_source"] = "curbside", ["order_id"] = "502", ["customer_state"] = "waiting" });
 
-            Assert.IsNotType<SdkError>(received.Obj1);
+            Assert.Empty(log.Errors);
             Assert.True(FlyBuy.Instance.Orders.All.Single(o => o.Id == 502).CustomerState == CustomerState.Waiting);
+            Assert.Equal("waiting", store.Orders.Single(o => o.Id == 502).CustomerState);
         }
 
         [Fact]
         public void AMessageOfAnotherServiceGivesAnSdkError()
         {
-            var received = Call(cb => FlyBuy.OnMessageReceived(new Dictionary<string, string> { ["title"] = "Hello" }, cb));
+            service.OnMessageReceived<IDictionary<string, string>>(new Dictionary<string, string> { ["title"] = "Hello" });
 
-            Assert.IsType<SdkError>(received.Obj1);
+            Assert.Equal("The message is not a curbside order message.", log.Errors.Single());
         }
 
         [Fact]
@@ -177,7 +195,7 @@ namespace Tests
         {
             Login(SeededToken);
 
-            FlyBuy.OnNewPushToken("push-token-1");
+            service.OnNewPushToken("push-token-1");
 
             Assert.Equal("push-token-1", store.Customers.Single(c => c.Id == 1).PushToken);
             Assert.Equal("push-token-1", FlyBuyApi.Instance.PushToken);
