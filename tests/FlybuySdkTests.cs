@@ -63,8 +63,8 @@ namespace Tests
         {
             var payload = await service.ClaimRedemptionCodeAsync("HX7Q2P", null);
 
-            var customer = store.Customers.Single(c => c.Name == "Sam Ortiz");
-            Assert.Equal(("58231774", customer.ApiToken), (payload.OrderId, payload.FlyBuyCustomerToken));
+            var customer = store.Customers.Single(c => c.Name == "Ari Lind");
+            Assert.Equal(("70004", customer.ApiToken), (payload.OrderId, payload.FlyBuyCustomerToken));
             Assert.Equal(customer.Id, store.Orders.Single(o => o.Id == 501).CustomerId);
             Assert.Empty(log.Errors);
         }
@@ -109,17 +109,17 @@ namespace Tests
 
             var orders = Call(cb => FlyBuy.Instance.Orders.Fetch(cb)).Obj1.JavaCast<Java.Util.ArrayList>().ToArray();
 
-            Assert.Equal(new[] { "58231802", "58229145" }, orders.Select(o => (o as Order).PartnerIdentifier));
+            Assert.Equal(new[] { "70001", "69874" }, orders.Select(o => (o as Order).PartnerIdentifier));
         }
 
         [Fact]
         public void CreatesAnOrderForAFetchedSiteAndChecksInAsWaiting()
         {
             var customer = Create("Lee Park");
-            var sites = Call(cb => FlyBuy.Instance.Sites.Fetch("4117", new Java.Lang.Integer(1), cb));
+            var sites = Call(cb => FlyBuy.Instance.Sites.Fetch("SV-BACKCOVE", new Java.Lang.Integer(1), cb));
             var site = sites.Obj1.JavaCast<Java.Util.ArrayList>().ToArray().Single() as Site;
             Assert.Null(sites.Obj3);
-            Assert.Equal(site.Id, FlyBuy.Instance.Sites.All.Single(s => s.PartnerIdentifier == "4117").Id);
+            Assert.Equal(site.Id, FlyBuy.Instance.Sites.All.Single(s => s.PartnerIdentifier == "SV-BACKCOVE").Id);
 
             var window = new PickupWindow(ThreeTen.BP.Instant.Parse("2026-12-13T18:00:00Z"), ThreeTen.BP.Instant.Parse("2026-12-13T18:15:00Z"));
             var created = Call(cb => FlyBuy.Instance.Orders.Create(site.Id, "OLO-7731", Info("Lee Park"), window, OrderState.Ready, cb)).Obj1 as Order;
