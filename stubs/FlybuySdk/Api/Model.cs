@@ -20,7 +20,6 @@ namespace FlybuySdk.Api
         public int Id { get; set; }
         public string PartnerIdentifier { get; set; }
         public string Name { get; set; }
-        public string Address { get; set; }
     }
 
     [JavaClass("com/belderel/flybuy/api/model/Customer")]

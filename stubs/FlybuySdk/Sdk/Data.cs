@@ -6,52 +6,49 @@ using Java.Interop.Emulation;
 
 namespace FlybuySdk.Sdk
 {
-    /// <summary>A Java enum constant: name and ordinal.</summary>
+    /// <summary>A Java enum constant, known by its name.</summary>
     public abstract class JavaEnum
     {
-        readonly string enumName;
-        readonly int enumOrdinal;
+        internal readonly string Name;
 
-        protected JavaEnum(string name, int ordinal) { enumName = name; enumOrdinal = ordinal; }
+        protected JavaEnum(string name) { Name = name; }
 
-        public string name() => enumName;
-        public int ordinal() => enumOrdinal;
-        public override string ToString() => enumName;
-        internal string ToApi() => enumName.ToLowerInvariant();
+        public override string ToString() => Name;
+        internal string ToApi() => Name.ToLowerInvariant();
     }
 
     [JavaClass("com/belderel/flybuy/sdk/data/customer/CustomerState")]
     public sealed class CustomerState : JavaEnum
     {
-        public static readonly CustomerState CREATED = new CustomerState("CREATED", 0);
-        public static readonly CustomerState EN_ROUTE = new CustomerState("EN_ROUTE", 1);
-        public static readonly CustomerState ARRIVED = new CustomerState("ARRIVED", 2);
-        public static readonly CustomerState WAITING = new CustomerState("WAITING", 3);
-        public static readonly CustomerState COMPLETED = new CustomerState("COMPLETED", 4);
+        public static readonly CustomerState CREATED = new CustomerState("CREATED");
+        public static readonly CustomerState EN_ROUTE = new CustomerState("EN_ROUTE");
+        public static readonly CustomerState ARRIVED = new CustomerState("ARRIVED");
+        public static readonly CustomerState WAITING = new CustomerState("WAITING");
+        public static readonly CustomerState COMPLETED = new CustomerState("COMPLETED");
         static readonly CustomerState[] all = { CREATED, EN_ROUTE, ARRIVED, WAITING, COMPLETED };
 
-        CustomerState(string name, int ordinal) : base(name, ordinal) { }
+        CustomerState(string name) : base(name) { }
 
         internal static CustomerState FromApi(string value) =>
-            all.FirstOrDefault(x => string.Equals(x.name(), value, StringComparison.OrdinalIgnoreCase));
+            all.FirstOrDefault(x => string.Equals(x.Name, value, StringComparison.OrdinalIgnoreCase));
     }
 
     [JavaClass("com/belderel/flybuy/sdk/data/order/OrderState")]
     public sealed class OrderState : JavaEnum
     {
-        public static readonly OrderState CREATED = new OrderState("CREATED", 0);
-        public static readonly OrderState READY = new OrderState("READY", 1);
-        public static readonly OrderState DELAYED = new OrderState("DELAYED", 2);
-        public static readonly OrderState CANCELLED = new OrderState("CANCELLED", 3);
-        public static readonly OrderState COMPLETED = new OrderState("COMPLETED", 4);
-        public static readonly OrderState GONE = new OrderState("GONE", 5);
-        public static readonly OrderState UNKNOWN = new OrderState("UNKNOWN", 6);
+        public static readonly OrderState CREATED = new OrderState("CREATED");
+        public static readonly OrderState READY = new OrderState("READY");
+        public static readonly OrderState DELAYED = new OrderState("DELAYED");
+        public static readonly OrderState CANCELLED = new OrderState("CANCELLED");
+        public static readonly OrderState COMPLETED = new OrderState("COMPLETED");
+        public static readonly OrderState GONE = new OrderState("GONE");
+        public static readonly OrderState UNKNOWN = new OrderState("UNKNOWN");
         static readonly OrderState[] all = { CREATED, READY, DELAYED, CANCELLED, COMPLETED, GONE, UNKNOWN };
 
-        OrderState(string name, int ordinal) : base(name, ordinal) { }
+        OrderState(string name) : base(name) { }
 
         internal static OrderState FromApi(string value) =>
-            all.FirstOrDefault(x => string.Equals(x.name(), value, StringComparison.OrdinalIgnoreCase)) ?? UNKNOWN;
+            all.FirstOrDefault(x => string.Equals(x.Name, value, StringComparison.OrdinalIgnoreCase)) ?? UNKNOWN;
     }
 
     [JavaClass("com/belderel/flybuy/sdk/data/common/SdkError")]
