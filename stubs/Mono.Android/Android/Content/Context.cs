@@ -29,6 +29,7 @@ namespace Android.Content
         public abstract Context ApplicationContext { get; }
         public abstract ISharedPreferences GetSharedPreferences(string name, FileCreationMode mode);
         public abstract Java.Lang.Object GetSystemService(string name);
+        public Android.Content.PM.PackageManager PackageManager => new Android.Content.PM.PackageManager();
         public abstract void StartActivity(Intent intent);
         public abstract Permission CheckSelfPermission(string permission);
         /// <summary>The app's private data folder (the parent of FilesDir and shared_prefs).</summary>
@@ -175,4 +176,20 @@ namespace Android.Content
 namespace Android.Content.PM
 {
     public enum Permission { Granted = 0, Denied = -1 }
+
+    [System.Flags]
+    public enum PackageInfoFlags { None = 0 }
+
+    /// <summary>The installed app's package, as its manifest describes it.</summary>
+    public class PackageManager : Java.Lang.Object
+    {
+        public PackageInfo GetPackageInfo(string packageName, PackageInfoFlags flags) =>
+            new PackageInfo { PackageName = packageName, VersionName = Android.Emulation.ResourceTable.ManifestVersionName };
+    }
+
+    public class PackageInfo : Java.Lang.Object
+    {
+        public string PackageName { get; set; }
+        public string VersionName { get; set; }
+    }
 }

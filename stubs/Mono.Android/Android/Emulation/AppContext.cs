@@ -50,6 +50,7 @@ namespace Android.Emulation
                     case NotificationService: s = new Android.App.NotificationManager(); break;
                     case LayoutInflaterService: s = Android.Views.LayoutInflater.Create(ApplicationContext); break;
                     case LocationService: s = new Android.Locations.LocationManager(); break;
+                    case AccessibilityService: s = new Android.Views.Accessibility.AccessibilityManager(); break;
                     default: return null;
                 }
                 return _services[name] = s;

@@ -45,6 +45,8 @@ namespace Android.Emulation
         // What the app did that the host may read.
         public static List<Intent> ExternalIntents { get; } = new List<Intent>();
         public static List<string> Toasts { get; } = new List<string>();
+        /// <summary>Texts announced to the screen reader.</summary>
+        public static List<string> Announcements { get; } = new List<string>();
         public static List<(View View, EventTypes Type)> AccessibilityEvents { get; } = new List<(View, EventTypes)>();
         public static View AccessibilityFocusedView { get; internal set; }
         internal static View FocusedView;
@@ -253,7 +255,7 @@ namespace Android.Emulation
         {
             Stack.Clear(); ShownDialogs.Clear(); Pending.Clear(); LocationManagers.Clear();
             lock (Permissions) Permissions.Clear();
-            ExternalIntents.Clear(); Toasts.Clear(); AccessibilityEvents.Clear();
+            ExternalIntents.Clear(); Toasts.Clear(); Announcements.Clear(); AccessibilityEvents.Clear();
             Application = null; _appContext = null; _messagingService = null; PackageName = null; LastLocation = null;
             AccessibilityFocusedView = null; FocusedView = null;
             SharedPreferences.ForgetAll();

@@ -272,6 +272,9 @@ namespace Android.Emulation
             }
         }
 
+        internal static string ManifestVersionName =>
+            File.Exists(Device.ManifestPath) ? (string)XDocument.Load(Device.ManifestPath).Root.Attribute(AndroidNs + "versionName") : null;
+
         internal static XElement ManifestApplication =>
             File.Exists(Device.ManifestPath) ? XDocument.Load(Device.ManifestPath).Root.Element("application") : null;
 

@@ -8,7 +8,7 @@ namespace Android.Views.Accessibility
     public enum EventTypes
     {
         ViewClicked = 1, ViewLongClicked = 2, ViewSelected = 4, ViewFocused = 8, ViewTextChanged = 16,
-        WindowStateChanged = 32, Announcement = 16384, ViewAccessibilityFocused = 32768, ViewAccessibilityFocusCleared = 65536
+        WindowStateChanged = 32, WindowContentChanged = 2048, Announcement = 16384, ViewAccessibilityFocused = 32768, ViewAccessibilityFocusCleared = 65536
     }
 
     public enum Action { Focus = 1, ClearFocus = 2, Select = 4, Click = 16, LongClick = 32, AccessibilityFocus = 64, ClearAccessibilityFocus = 128 }
@@ -25,6 +25,13 @@ namespace Android.Views.Accessibility
         public bool Checkable { get; set; }
         public bool Checked { get; set; }
         public bool Heading { get; set; }
+    }
+
+    /// <summary>The system accessibility service: on while the device's screen reader is.</summary>
+    public sealed class AccessibilityManager : Java.Lang.Object
+    {
+        public bool IsEnabled => Device.ScreenReaderOn;
+        public bool IsTouchExplorationEnabled => Device.ScreenReaderOn;
     }
 
     public class AccessibilityEvent : Java.Lang.Object

@@ -230,6 +230,13 @@ namespace Android.Views
             else SendAccessibilityEventInternal(eventType);
         }
 
+        /// <summary>Speaks the text at once; the device keeps what was announced.</summary>
+        public void AnnounceForAccessibility(string text)
+        {
+            Device.Announcements.Add(text);
+            SendAccessibilityEventInternal(EventTypes.Announcement);
+        }
+
         internal void SendAccessibilityEventInternal(EventTypes eventType)
         {
             Device.AccessibilityEvents.Add((this, eventType));
