@@ -7,6 +7,7 @@ using Android.Graphics;
 using Android.Runtime;
 using Android.Views;
 using Android.Views.Accessibility;
+using Android.Webkit;
 using Android.Widget;
 using AppCore.Logging;
 using AppCore.Services;
@@ -282,6 +283,28 @@ namespace Tests
             {
                 Device.SdkInt = 29;
             }
+        }
+    
+        [Fact]
+        public void WebPagesLoadBehindTheIndicatorAndPhoneLinksOpenTheDialer()
+        {
+            StartHome();
+            var messages = new List<ModalViewChangedMessage>();
+            var token = Mvx.Resolve<IMvxMessenger>().Subscribe<ModalViewChangedMessage>(messages.Add);
+            var webView = new WebView(App);
+            var client = new OloWebViewClient(Presenter.CurrentNonModalFragment, webView);
+            var historyChanges = 0;
+            client.NavigationHistoryChanged = () => historyChanges++;
+            webView.SetWebViewClient(client);
+
+            webView.LoadUrl("https://selmevex.ordering.example/user-agreement");
+            webView.LoadUrl("https://selmevex.ordering.example/privacy-policy");
+            webView.FollowLink("tel:2075550142");
+            Settle();
+
+            Assert.Equal(new[] { (true, true), (true, false), (true, true), (true, false) }, messages.ConvertAll(m => (m.IsBlocking, m.IsStarted)));
+            Assert.Equal(1, historyChanges);
+            Assert.Equal("tel:2075550142", Assert.Single(Device.ExternalIntents).Data.ToString());
         }
     }
 }
