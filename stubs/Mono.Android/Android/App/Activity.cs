@@ -123,7 +123,8 @@ namespace Android.App
         public virtual bool DispatchPopulateAccessibilityEvent(AccessibilityEvent e) => false;
         public virtual void OnConfigurationChanged(Configuration newConfig) { }
 
-        protected virtual void OnCreate(Bundle savedInstanceState) { }
+        // As on Android, the base OnCreate tells the application's lifecycle callbacks.
+        protected virtual void OnCreate(Bundle savedInstanceState) => Application?.Callbacks(c => c.OnActivityCreated(this, savedInstanceState));
         protected virtual void OnPostCreate(Bundle savedInstanceState) { }
         protected virtual void OnStart() { }
         protected virtual void OnRestart() { }
@@ -144,7 +145,6 @@ namespace Android.App
             State = Created;
             OnCreate(saved);
             DispatchFragmentState(Created);
-            Application?.Callbacks(c => c.OnActivityCreated(this, saved));
         }
 
         internal void PerformStart(bool restart)
