@@ -20,13 +20,7 @@ namespace Example
                 Console.Error.WriteLine("usage: Example <ordering-data.json> <curbside-data.json> <app-data-folder>");
                 return 2;
             }
-            Environment.SetEnvironmentVariable("OLOAPI_DATA_FILE", System.IO.Path.GetFullPath(args[0]));
-            Environment.SetEnvironmentVariable("FLYBUY_DATA_FILE", System.IO.Path.GetFullPath(args[1]));
-            Device.DataDirectory = System.IO.Path.GetFullPath(args[2]);
-
-            var app = new OloApp(IntPtr.Zero, JniHandleOwnership.DoNotTransfer);
-            app.OnCreate();
-            Device.Launch<HomeView>();
+            Start(args[0], args[1], args[2]);
             Show();
 
             string line;
@@ -50,7 +44,20 @@ namespace Example
             return 0;
         }
 
-        static bool Act(string line)
+        /// <summary>Points the server stand-ins at their data files, then starts the app as Android does: the application, then the launcher activity.</summary>
+        public static void Start(string orderingData, string curbsideData, string dataFolder)
+        {
+            Environment.SetEnvironmentVariable("OLOAPI_DATA_FILE", System.IO.Path.GetFullPath(orderingData));
+            Environment.SetEnvironmentVariable("FLYBUY_DATA_FILE", System.IO.Path.GetFullPath(curbsideData));
+            Device.DataDirectory = System.IO.Path.GetFullPath(dataFolder);
+
+            var app = new OloApp(IntPtr.Zero, JniHandleOwnership.DoNotTransfer);
+            app.OnCreate();
+            Device.Launch<HomeView>();
+        }
+
+        /// <summary>One device action; false when it is not understood.</summary>
+        public static bool Act(string line)
         {
             var word = line.Split(' ')[0];
             var rest = line.Substring(word.Length).Trim();
@@ -119,8 +126,14 @@ namespace Example
 
         static void Show()
         {
+            foreach (var l in Read()) Console.WriteLine(l);
+        }
+
+        /// <summary>What the screen shows once the app has done all it was asked.</summary>
+        public static IList<string> Read()
+        {
             Device.RunUntilIdle();
-            foreach (var l in Screen.Read()) Console.WriteLine(l);
+            return Screen.Read();
         }
     }
 }
