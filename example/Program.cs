@@ -20,6 +20,9 @@ namespace Example
                 Console.Error.WriteLine("usage: Example <ordering-data.json> <curbside-data.json> <app-data-folder>");
                 return 2;
             }
+            // Device settings a host may give: the Android SDK level, and URI schemes that some installed app opens (market ...).
+            if (int.TryParse(Environment.GetEnvironmentVariable("DEVICE_SDK_INT"), out var sdk)) Device.SdkInt = sdk;
+            foreach (var scheme in (Environment.GetEnvironmentVariable("DEVICE_APPS") ?? "").Split(',', StringSplitOptions.RemoveEmptyEntries)) Device.InstalledSchemes.Add(scheme);
             Start(args[0], args[1], args[2]);
             Show();
 
