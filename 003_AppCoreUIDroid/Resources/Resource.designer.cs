@@ -200,6 +200,20 @@ namespace AppCoreUI.DroidResources
 			public const int Vendor_FindLocations_Toolbar = 2130968589;
 			// aapt resource value: 0x7F04000E
 			public const int Vendor_LegendAndDisclaimers = 2130968590;
+			// aapt resource value: 0x7F0400A0
+			public const int SubMenu = 2130968736;
+			// aapt resource value: 0x7F0400A1
+			public const int Vendor_FindLocations = 2130968737;
+			// aapt resource value: 0x7F0400A2
+			public const int Vendor_FindLocations_Item = 2130968738;
+			// aapt resource value: 0x7F0400A3
+			public const int Vendor_Info = 2130968739;
+			// aapt resource value: 0x7F0400A4
+			public const int Vendor_Menu = 2130968740;
+			// aapt resource value: 0x7F0400A5
+			public const int Vendor_Menu_Item = 2130968741;
+			// aapt resource value: 0x7F0400A6
+			public const int WebPage = 2130968742;
 			private Layout()
 			{
 			}

@@ -1,3 +1,6 @@
+using System.Windows.Input;
+using AppCore.ViewModels.Checkout;
+using MvvmCross.Core.ViewModels;
 using OloApiClient.Entities;
 
 namespace AppCore.ViewModels.Vendor
@@ -18,6 +21,21 @@ namespace AppCore.ViewModels.Vendor
         }
 
         public OrderMode Mode { get; private set; }
+
+        /// <summary>
+        /// As for the closest location on the home page: order setup, else the national menu,
+        /// else the restaurant's info popup.
+        /// </summary>
+        public ICommand SelectRestaurantCommand => new MvxCommand<Restaurant>(restaurant =>
+        {
+            BasketService.CloseBasket();
+            if (restaurant.SupportsOnlineOrdering)
+                ShowViewModel<OrderSetupViewModel>(OrderSetupViewModel.NavigationParameters.CreateOrderSetup(Mode, restaurant.Id));
+            else if (restaurant.SupportsNationalMenu)
+                ShowViewModel<VendorMenuViewModel>(new VendorMenuViewModel.NavigationParameters(restaurant.Id));
+            else
+                ShowPopupViewModel<VendorInfoViewModel>(new VendorInfoViewModel.NavigationParameters(restaurant.Id));
+        });
 
         public void Init(NavigationParameters parameters)
         {

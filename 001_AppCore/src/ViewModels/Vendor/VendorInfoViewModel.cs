@@ -1,4 +1,8 @@
+using System.Threading.Tasks;
+using AppCore.Services;
 using AppCore.ViewModels.Base;
+using MvvmCross.Platform;
+using OloApiClient.Entities;
 
 namespace AppCore.ViewModels.Vendor
 {
@@ -7,6 +11,8 @@ namespace AppCore.ViewModels.Vendor
     /// </summary>
     public class VendorInfoViewModel : ViewModelBase
     {
+        private Restaurant _restaurant;
+
         public class NavigationParameters
         {
             public NavigationParameters(long restaurantId)
@@ -19,9 +25,25 @@ namespace AppCore.ViewModels.Vendor
 
         public long RestaurantId { get; private set; }
 
+        public Restaurant Restaurant
+        {
+            get => _restaurant;
+            private set
+            {
+                _restaurant = value;
+                RaisePropertyChanged(() => Restaurant);
+            }
+        }
+
         public void Init(NavigationParameters parameters)
         {
             RestaurantId = parameters.RestaurantId;
+            SafeOperation(LoadRestaurant(), showLoading: true);
+        }
+
+        private async Task LoadRestaurant()
+        {
+            Restaurant = await Mvx.Resolve<ISearchService>().GetRestaurant(RestaurantId);
         }
     }
 }

@@ -1,4 +1,12 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Input;
+using AppCore.Services;
 using AppCore.ViewModels.Base;
+using MvvmCross.Core.ViewModels;
+using MvvmCross.Platform;
+using OloApiClient.Entities;
 
 namespace AppCore.ViewModels.Vendor
 {
@@ -7,6 +15,9 @@ namespace AppCore.ViewModels.Vendor
     /// </summary>
     public class VendorMenuViewModel : ViewModelBase
     {
+        private Restaurant _restaurant;
+        private IList<Category> _categories = new List<Category>();
+
         public class NavigationParameters
         {
             public NavigationParameters(long restaurantId)
@@ -19,9 +30,39 @@ namespace AppCore.ViewModels.Vendor
 
         public long RestaurantId { get; private set; }
 
+        public Restaurant Restaurant
+        {
+            get => _restaurant;
+            private set
+            {
+                _restaurant = value;
+                RaisePropertyChanged(() => Restaurant);
+            }
+        }
+
+        public IList<Category> Categories
+        {
+            get => _categories;
+            private set
+            {
+                _categories = value;
+                RaisePropertyChanged(() => Categories);
+            }
+        }
+
+        public ICommand SelectCategoryCommand => new MvxCommand<Category>(category =>
+            ShowViewModel<CategoryViewModel>(new CategoryViewModel.NavigationParameters(RestaurantId, category.Id)));
+
         public void Init(NavigationParameters parameters)
         {
             RestaurantId = parameters.RestaurantId;
+            SafeOperation(LoadMenu(), showLoading: true);
+        }
+
+        private async Task LoadMenu()
+        {
+            Restaurant = await Mvx.Resolve<ISearchService>().GetRestaurant(RestaurantId);
+            Categories = (await Mvx.Resolve<IMenuService>().GetCategories(RestaurantId)).ToList();
         }
     }
 }
