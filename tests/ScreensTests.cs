@@ -1,9 +1,14 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using Android.Emulation;
 using Android.Views;
 using AppCore.ViewModels.Vendor;
+using AppCoreUI.Droid.Controls;
 using AppCoreUI.Droid.Views;
+using AppCoreUI.Droid.Views.Vendor;
+using AppCoreUI.DroidResources;
+using MvvmCross.Core.ViewModels;
 using MvvmCross.Droid.Views;
 using MvvmCross.Platform;
 using Xunit;
@@ -17,6 +22,14 @@ namespace Tests
     public class ScreensTests
     {
         static Presenter Presenter => (Presenter)Mvx.Resolve<IMvxAndroidViewPresenter>();
+
+        /// <summary>Runs the actions, then reads the screen again until it shows the line: answers from the stand-in servers come on other threads.</summary>
+        static IList<string> DoUntil(string shown, params string[] actions)
+        {
+            var screen = AppDriver.Do(actions);
+            for (var i = 0; i < 50 && !screen.Any(l => l.Trim() == shown); i++) screen = AppDriver.Do("screen");
+            return screen;
+        }
 
         static bool TabSelected(string title) => ((View)Screen.Find(title).Parent).CreateAccessibilityNodeInfo().Selected;
 
@@ -32,7 +45,7 @@ namespace Tests
             Assert.True(viewModel.IsSearchingByLocation);
             Assert.DoesNotContain("Selme Vex Bangor Depot", screen);
 
-            screen = AppDriver.Do("location 43.6795 -70.2648");
+            screen = DoUntil("Selme Vex Bangor Depot", "location 43.6795 -70.2648");
             Assert.Equal(new[] { "Selme Vex Bangor Depot", "Selme Vex Bangor Pop-up" }, viewModel.Restaurants.Select(r => r.Name));
             Assert.Contains("Selme Vex Bangor Depot", screen.Select(l => l.Trim()));
             Assert.True(TabSelected("List"));
@@ -49,6 +62,36 @@ namespace Tests
             Assert.True(TabSelected("List"));
             Assert.False(TabSelected("Map"));
             Assert.Equal(1, searches);
+        }
+            [Fact]
+        public void VendorInfoOpensAsAModalTitledByItsScreenAndTheCloseItemClearsTheStack()
+        {
+            AppDriver.Start();
+            AppDriver.Do("permission location deny", "tap Start new order");
+            DoUntil("Selme Vex Bangor Pop-up", "type City Bangor\\n");
+            var home = (HomeView)Device.CurrentActivity;
+            var screen = DoUntil("207-555-0105", "tap Selme Vex Bangor Pop-up");
+
+            var info = Assert.IsType<VendorInfoView>(Presenter.CurrentModalFragment);
+            var modal = Assert.IsType<ModalContainerFragment>(info.ParentFragment);
+            var toolbar = (OloToolbar)modal.Toolbar;
+            Assert.Equal("Selme Vex Bangor Pop-up", toolbar.Title);
+            Assert.Null(toolbar.NavigationIcon);
+            Assert.Equal("Close Selme Vex Bangor Pop-up", toolbar.Menu.FindItem(Resource.Id.CloseModal).Title);
+            Assert.Contains("207-555-0105", screen);
+            Assert.Equal(ImportantForAccessibility.NoHideDescendants, home.FindViewById(Resource.Id.MainAppContainer).ImportantForAccessibility);
+
+            Mvx.Resolve<IMvxViewDispatcher>().ShowViewModel(new MvxViewModelRequest(typeof(VendorInfoViewModel), new VendorInfoViewModel.NavigationParameters(1004)));
+            AppDriver.Do("screen");
+            Assert.Equal("Selme Vex Bangor Depot", toolbar.Title);
+            Assert.NotNull(toolbar.NavigationIcon);
+            Assert.Equal("Close Selme Vex Bangor Pop-up", toolbar.Menu.FindItem(Resource.Id.CloseModal).Title);
+
+            screen = AppDriver.Do("tap Close");
+            Assert.Null(Presenter.CurrentModalFragment);
+            Assert.Equal(ImportantForAccessibility.Auto, home.FindViewById(Resource.Id.MainAppContainer).ImportantForAccessibility);
+            Assert.Contains("Selme Vex Bangor Pop-up", screen.Select(l => l.Trim()));
+            Assert.IsType<FindLocationsView>(Presenter.CurrentNonModalFragment);
         }
     }
 }
