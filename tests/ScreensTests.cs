@@ -3,6 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using Android.Emulation;
 using Android.Views;
+using Android.Webkit;
+using AppCore.Messaging.Messages;
+using AppCoreUI.Droid;
 using AppCore.ViewModels.Vendor;
 using AppCoreUI.Droid.Controls;
 using AppCoreUI.Droid.Views;
@@ -11,6 +14,7 @@ using AppCoreUI.DroidResources;
 using MvvmCross.Core.ViewModels;
 using MvvmCross.Droid.Views;
 using MvvmCross.Platform;
+using MvvmCross.Plugins.Messenger;
 using Xunit;
 
 namespace Tests
@@ -92,6 +96,70 @@ namespace Tests
             Assert.Equal(ImportantForAccessibility.Auto, home.FindViewById(Resource.Id.MainAppContainer).ImportantForAccessibility);
             Assert.Contains("Selme Vex Bangor Pop-up", screen.Select(l => l.Trim()));
             Assert.IsType<FindLocationsView>(Presenter.CurrentNonModalFragment);
+        }
+
+        [Fact]
+        public void CategoryFromARestaurantsMenuListsItsProductsAndTheDisclaimerFooterAndOnlyProductsNavigate()
+        {
+            AppDriver.Start();
+            AppDriver.Do("permission location deny", "tap Start new order");
+            DoUntil("Selme Vex Bangor Depot", "type City 04401\\n");
+            DoUntil("Sandwiches", "tap Selme Vex Bangor Depot");
+            var screen = DoUntil("Lobster Roll", "tap Sandwiches");
+
+            var category = Assert.IsType<CategoryView>(Presenter.CurrentNonModalFragment);
+            Assert.Equal("Sandwiches", ((HomeView)Device.CurrentActivity).CurrentTitle);
+            var rows = screen.Select(l => l.Trim()).SkipWhile(l => l != "Lobster Roll").ToList();
+            Assert.Equal(new[] { "Lobster Roll", "Butter-toasted roll", "Grilled Cheese", "Disclaimers", "2,000 calories a day is used for general nutrition advice, but calorie needs vary." }, rows);
+
+            Assert.Equal(screen, AppDriver.Do("tap Disclaimers"));
+            Assert.Same(category, Presenter.CurrentNonModalFragment);
+
+            AppDriver.Do("back");
+            screen = DoUntil("Kettle Chips", "tap Sides");
+            Assert.Equal("Kettle Chips", screen.Last().Trim());
+
+            string shown;
+            try { shown = string.Join(" ", AppDriver.Do("tap Kettle Chips")); }
+            catch (Exception e) { shown = e.Message; }
+            Assert.Contains("ProductViewModel", shown);
+        }
+
+        [Fact]
+        public void WebItemsOfThePrivacySubmenuOpenTheirPagesThroughTheAppsWebClient()
+        {
+            AppDriver.Start();
+            AppDriver.Do("tap Open menu", "tap Privacy & Agreements");
+            AppDriver.Do("tap Open Source Licenses");
+            Assert.Equal("file:///android_asset/LicenseInfo.txt", Screen.Windows.SelectMany(Screen.Visible).OfType<WebView>().Single().Url);
+            AppDriver.Do("back");
+
+            var messages = new List<ModalViewChangedMessage>();
+            var token = Mvx.Resolve<IMvxMessenger>().Subscribe<ModalViewChangedMessage>(messages.Add);
+            var screen = AppDriver.Do("tap User Agreement");
+            var webView = Screen.Windows.SelectMany(Screen.Visible).OfType<WebView>().Single();
+            Assert.Equal("User Agreement", ((HomeView)Device.CurrentActivity).CurrentTitle);
+            Assert.Equal("https://selmevex.ordering.example/user-agreement?restrictedFlow=true", webView.Url);
+            Assert.Equal(new[] { (true, true), (true, false) }, messages.Select(m => (m.IsBlocking, m.IsStarted)).Skip(messages.Count - 2));
+
+            var client = Assert.IsType<OloWebViewClient>(webView.WebViewClient);
+            var historyChanges = 0;
+            client.NavigationHistoryChanged = () => historyChanges++;
+            client.OverrideUrlLoading = url => url.Contains("/app/");
+            webView.FollowLink("https://selmevex.ordering.example/app/menu");
+            webView.FollowLink("tel:2075550101");
+            AppDriver.Do("screen");
+            Assert.Equal("https://selmevex.ordering.example/user-agreement?restrictedFlow=true", webView.Url);
+            Assert.Equal("tel:2075550101", Assert.Single(Device.ExternalIntents).Data.ToString());
+            Assert.Equal(0, historyChanges);
+
+            webView.FollowLink("https://selmevex.ordering.example/terms");
+            webView.FollowLink("https://selmevex.ordering.example/terms/2");
+            AppDriver.Do("screen");
+            Assert.Equal(1, historyChanges);
+            webView.GoBack();
+            AppDriver.Do("screen");
+            Assert.Equal(2, historyChanges);
         }
     }
 }
