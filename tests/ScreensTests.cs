@@ -6,6 +6,7 @@ using Android.Views;
 using Android.Webkit;
 using AppCore.Messaging.Messages;
 using AppCoreUI.Droid;
+using AppCore.Services;
 using AppCore.ViewModels.Vendor;
 using AppCoreUI.Droid.Controls;
 using AppCoreUI.Droid.Views;
@@ -160,6 +161,61 @@ namespace Tests
             webView.GoBack();
             AppDriver.Do("screen");
             Assert.Equal(2, historyChanges);
+        }
+
+        [Fact]
+        public void WantedTimeDialogOpensOnTheRoundedTimeInsideItsBoundsPullsBackOutOfRangeTimesAndAnswersThePick()
+        {
+            AppDriver.Start();
+            var service = Mvx.Resolve<IDialogInputService>();
+            var ten = DateTime.Today.AddDays(1).AddHours(10);
+            var bounds = new DateTimeDialogParameters { Title = "Wanted time", MinDate = ten.AddMinutes(7), MaxDate = ten.AddHours(8) };
+
+            bounds.SelectedDate = ten.AddMinutes(37);
+            var answer = service.GetDateTimeAsync(bounds);
+            var screen = AppDriver.Do("screen");
+            var date = Screen.Find<OloDatePicker>(Resource.Id.DatePicker);
+            var time = Screen.Find<OloTimePicker>(Resource.Id.TimePicker);
+            Assert.Equal(new[] { "--- dialog ---", "Wanted time", "Date", "Time" }, screen.SkipWhile(l => l != "--- dialog ---").Take(4).Select(l => l.Trim()));
+            Assert.Equal((ten.Year, ten.Month - 1, ten.Day, 10, 45), (date.Year, date.Month, date.DayOfMonth, time.Hour, time.Minute));
+
+            time.Hour = 9;
+            Assert.Equal((10, 0), (time.Hour, time.Minute));
+            time.Hour = 12;
+            time.Minute = 15;
+            AppDriver.Do("tap OK");
+            Assert.True(answer.IsCompleted);
+            Assert.Equal(ten.AddHours(2).AddMinutes(15), answer.Result);
+            Assert.Empty(Device.Dialogs);
+
+            bounds.SelectedDate = ten.AddHours(11);
+            answer = service.GetDateTimeAsync(bounds);
+            AppDriver.Do("screen");
+            time = Screen.Find<OloTimePicker>(Resource.Id.TimePicker);
+            Assert.Equal((18, 0), (time.Hour, time.Minute));
+            AppDriver.Do("back");
+            Assert.Null(answer.Result);
+        }
+
+        [Fact]
+        public void TextInputKeepsItsDialogOpenUntilTheTextPassesAndChoiceAnswersTheButton()
+        {
+            AppDriver.Start();
+            var service = Mvx.Resolve<IDialogInputService>();
+
+            var text = service.GetStringAsync(new InputDialogParameters { Title = "Save favorite", Hint = "Nickname" }, t => t.Length >= 3);
+            AppDriver.Do("screen");
+            AppDriver.Do("type Nickname ab", "tap OK");
+            Assert.False(text.IsCompleted);
+            AppDriver.Do("type Nickname Friday", "tap OK");
+            Assert.Equal("Friday", text.Result);
+
+            var choice = service.GetChoiceAsync(new DialogParameters { Title = "Cancel this order?" });
+            var screen = AppDriver.Do("screen");
+            Assert.Contains("Cancel this order?", screen.Select(l => l.Trim()));
+            AppDriver.Do("tap Yes");
+            Assert.Equal(ButtonType.Positive, choice.Result);
+            Assert.Empty(Device.Dialogs);
         }
     }
 }

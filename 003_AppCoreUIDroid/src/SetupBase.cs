@@ -57,6 +57,7 @@ namespace AppCoreUI.Droid
             Mvx.RegisterSingleton<IKeyValueStore>(new KeyValueStore(ApplicationContext));
             Mvx.RegisterSingleton<IPermissionsService>(new PermissionsService());
             Mvx.RegisterSingleton<IAccessibilityManager>(new AccessibilityManager(Mvx.Resolve<IMvxAndroidCurrentTopActivity>(), Mvx.Resolve<IMvxMessenger>()));
+            Mvx.RegisterSingleton<IDialogInputService>(new DialogInputService(Mvx.Resolve<IMvxAndroidCurrentTopActivity>()));
 
             var api = new OloApi();
             Mvx.RegisterSingleton<IUserService>(new UserService(api));
