@@ -64,6 +64,7 @@ namespace Tests
             viewModel.PropertyChanged += (s, e) => searches += e.PropertyName == nameof(viewModel.Restaurants) ? 1 : 0;
             viewModel.SetLocationViewTypeCommand.Execute(LocationViewType.List);
             AppDriver.Do("pause", "resume");
+            for (var i = 0; i < 50 && searches == 0; i++) AppDriver.Do("screen");
             Assert.True(TabSelected("List"));
             Assert.False(TabSelected("Map"));
             Assert.Equal(1, searches);
@@ -87,7 +88,7 @@ namespace Tests
             Assert.Equal(ImportantForAccessibility.NoHideDescendants, home.FindViewById(Resource.Id.MainAppContainer).ImportantForAccessibility);
 
             Mvx.Resolve<IMvxViewDispatcher>().ShowViewModel(new MvxViewModelRequest(typeof(VendorInfoViewModel), new VendorInfoViewModel.NavigationParameters(1004)));
-            AppDriver.Do("screen");
+            DoUntil("207-555-0104");
             Assert.Equal("Selme Vex Bangor Depot", toolbar.Title);
             Assert.NotNull(toolbar.NavigationIcon);
             Assert.Equal("Close Selme Vex Bangor Pop-up", toolbar.Menu.FindItem(Resource.Id.CloseModal).Title);

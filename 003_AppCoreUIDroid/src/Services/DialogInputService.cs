@@ -34,19 +34,13 @@ namespace AppCoreUI.Droid.Services
             dialog.AutoDismissOnButtonClick = false;
             return Show<string>(dialog, (result, button) =>
             {
-                if (button != DialogButtonConstants.Positive)
-                {
-                    result.TrySetResult(null);
-                }
-                else if (validateHandler == null || validateHandler(dialog.InputText))
-                {
-                    result.TrySetResult(dialog.InputText);
-                }
-                else
+                var text = dialog.InputText;
+                if (button == DialogButtonConstants.Positive && validateHandler != null && !validateHandler(text))
                 {
                     return;
                 }
 
+                result.TrySetResult(button == DialogButtonConstants.Positive ? text : null);
                 dialog.Dismiss();
             }, null);
         }
