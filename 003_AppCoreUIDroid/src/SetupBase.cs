@@ -57,12 +57,14 @@ namespace AppCoreUI.Droid
             Mvx.RegisterSingleton<IKeyValueStore>(new KeyValueStore(ApplicationContext));
             Mvx.RegisterSingleton<IPermissionsService>(new PermissionsService());
             Mvx.RegisterSingleton<IAccessibilityManager>(new AccessibilityManager(Mvx.Resolve<IMvxAndroidCurrentTopActivity>(), Mvx.Resolve<IMvxMessenger>()));
+            Mvx.RegisterSingleton<IDialogInputService>(new DialogInputService(Mvx.Resolve<IMvxAndroidCurrentTopActivity>()));
 
             var api = new OloApi();
             Mvx.RegisterSingleton<IUserService>(new UserService(api));
             Mvx.RegisterSingleton<ISearchService>(new SearchService(api));
             Mvx.RegisterSingleton<IMenuService>(new MenuService(api));
             Mvx.RegisterSingleton<IBasketService>(new BasketService(api));
+            Mvx.RegisterSingleton<IGeocoder>(new Geocoder(api));
 
             Mvx.LazyConstructAndRegisterSingleton<IStateManager, StateManager>();
             Mvx.LazyConstructAndRegisterSingleton<IAnalyticsDispatcher, AnalyticsDispatcher>();
