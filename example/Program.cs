@@ -54,6 +54,7 @@ namespace Example
             Environment.SetEnvironmentVariable("FLYBUY_DATA_FILE", System.IO.Path.GetFullPath(curbsideData));
             Device.DataDirectory = System.IO.Path.GetFullPath(dataFolder);
 
+            _busyAtStart = BusyWorkers();
             var app = new OloApp(IntPtr.Zero, JniHandleOwnership.DoNotTransfer);
             app.OnCreate();
             Device.Launch<HomeView>();
@@ -135,8 +136,20 @@ namespace Example
         /// <summary>What the screen shows once the app has done all it was asked.</summary>
         public static IList<string> Read()
         {
-            Device.RunUntilIdle();
+            // Work the app runs on worker threads (a search, a server call) ends before the screen is read, as a person waits for it.
+            var end = DateTime.UtcNow.AddSeconds(10);
+            do Device.RunUntilIdle();
+            while ((BusyWorkers() > _busyAtStart || System.Threading.ThreadPool.PendingWorkItemCount > 0) && DateTime.UtcNow < end);
             return Screen.Read();
+        }
+
+        static int _busyAtStart;
+
+        static int BusyWorkers()
+        {
+            System.Threading.ThreadPool.GetMaxThreads(out var max, out _);
+            System.Threading.ThreadPool.GetAvailableThreads(out var free, out _);
+            return max - free;
         }
     }
 }
