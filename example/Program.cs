@@ -78,6 +78,7 @@ namespace Example
                 case "back": Device.Back(); return true;
                 case "open": return Open(rest);
                 case "push": Device.DeliverPush(Pairs(rest)).Wait(); return true;
+                case "token": Device.RefreshPushToken().Wait(); return true;
                 case "notify":
                     var intent = new Intent(Device.Application, typeof(HomeView));
                     foreach (var pair in Pairs(rest)) intent.PutExtra(pair.Key, pair.Value);

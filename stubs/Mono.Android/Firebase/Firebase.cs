@@ -45,6 +45,19 @@ namespace Firebase.Iid
             }
         }));
 
+        /// <summary>A new push token for the install, as Firebase issues when it rotates one; kept in place of the old.</summary>
+        internal string NewToken()
+        {
+            var prefs = Device.AppContext.GetSharedPreferences("com.google.android.gms.appid", FileCreationMode.Private);
+            lock (prefs)
+            {
+                var id = prefs.GetString("id", null) ?? Guid.NewGuid().ToString("N").Substring(0, 11);
+                var token = id + ":" + Guid.NewGuid().ToString("N");
+                prefs.Edit().PutString("id", id).PutString("token", token).Commit();
+                return token;
+            }
+        }
+
         sealed class Result : Java.Lang.Object, IInstanceIdResult
         {
             public Result(string id, string token) { Id = id; Token = token; }

@@ -204,6 +204,14 @@ namespace Android.Emulation
             return Task.Run(() => ((Firebase.Messaging.FirebaseMessagingService)service).OnMessageReceived(new Firebase.Messaging.RemoteMessage(data)));
         }
 
+        /// <summary>Firebase rotates the push token: the app's messaging service gets the new one on a worker thread.</summary>
+        public static Task RefreshPushToken()
+        {
+            var service = MessagingService();
+            var token = Firebase.Iid.FirebaseInstanceId.Instance.NewToken();
+            return Task.Run(() => ((Firebase.Messaging.FirebaseMessagingService)service).OnNewToken(token));
+        }
+
         static Service MessagingService()
         {
             if (_messagingService != null) return _messagingService;

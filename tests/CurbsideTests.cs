@@ -1,0 +1,277 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text.Json;
+using System.Text.Json.Nodes;
+using System.Threading.Tasks;
+using System.Xml.Linq;
+using Android.Content;
+using Android.Emulation;
+using AppCore.Data.Repositories;
+using AppCore.ViewModels.User;
+using AppCoreUI.Droid.Views.Checkout;
+using FlybuySdk;
+using FlybuySdk.Api;
+using MvvmCross.Droid.Platform;
+using MvvmCross.Platform;
+using OloApiClient;
+using Xunit;
+using FlyBuyApi = Com.Belderel.Flybuy.Api.FlyBuyApi;
+using StoreKey = AppCore.Data.Entities.KeyValuePair.StoreKey;
+
+namespace Tests
+{
+    /// <summary>The curbside flows run from the app's start: push tokens, redemption links, push messages, the resume fetch, pending check-in, tracking and check-in.</summary>
+    [Collection("Mvx")]
+    public class CurbsideTests : IDisposable
+    {
+        const string Link = "open https://flybuy.selmevex.example/r/HX7Q2P";
+        const string DanaToken = "c7f3a9e2b4d64e1d9a0b5c3e8f217d46";
+        static readonly string Shipped = AppContext.BaseDirectory;
+        readonly StringWriter log = new StringWriter();
+        readonly TextWriter error = Console.Error;
+
+        public CurbsideTests() => Console.SetError(log);
+
+        public void Dispose() => Console.SetError(error);
+
+        /// <summary>Starts the app on a data folder whose key-value store holds the given values (JSON, as the app stores them).</summary>
+        static IList<string> StartWith(IDictionary<string, string> stored, string orderingData = null, string curbsideData = null)
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "curb-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(folder, "shared_prefs"));
+            new XElement("map", stored.Select(p => new XElement("string", new XAttribute("name", p.Key), p.Value)))
+                .Save(Path.Combine(folder, "shared_prefs", "KeyValueStore.xml"));
+            orderingData ??= Path.Combine(Shipped, "oloapi-data.json");
+            curbsideData ??= Path.Combine(Shipped, "flybuy-data.json");
+            Device.Reset();
+            MvxAndroidSetupSingleton.Reset();
+            OloApiServer.Load(orderingData);
+            CurbsideStore.Load(curbsideData);
+            Example.Program.Start(orderingData, curbsideData, folder);
+            return Example.Program.Read();
+        }
+
+        /// <summary>The guest's order ord-4 (70004, pending curbside) as the device stored it when it was placed here.</summary>
+        static string GuestOrder() => JsonSerializer.Serialize(OloApiServer.FromFile(Path.Combine(Shipped, "oloapi-data.json")).Order("ord-4"));
+
+        static T Stored<T>(StoreKey key) => Mvx.Resolve<IKeyValueStore>().Get<T>(key);
+
+        static string PushToken() => Device.Application.GetSharedPreferences("com.google.android.gms.appid", FileCreationMode.Private).GetString("token", null);
+
+        /// <summary>Runs the device until the condition holds (HomeView's token task runs off the main thread).</summary>
+        static void Until(Func<bool> done)
+        {
+            for (var i = 0; i < 50 && !done(); i++) AppDriver.Do("screen");
+            Assert.True(done());
+        }
+
+        static void TokenReachesSdk() => Until(() => PushToken() != null && FlyBuyApi.Instance.PushToken == PushToken());
+
+        static ApiCustomer Customer(string name) => CurbsideStore.Current.Customers.Single(c => c.Name == name);
+
+        static ApiOrder CurbsideOrder(int id) => CurbsideStore.Current.Orders.Single(o => o.Id == id);
+
+        static bool Shows(IList<string> screen, string text) => screen.Any(l => l.Trim() == text);
+
+        [Fact]
+        public void StartConfiguresTheSdkAndTheIssuedAndRefreshedPushTokensReachTheCustomer()
+        {
+            AppDriver.Start();
+            Assert.Equal("YOUR_FLYBUY_TOKEN", FlyBuyApi.Instance.AppTokenKey);
+            TokenReachesSdk();
+
+            AppDriver.Do(Link);
+            Assert.Equal(PushToken(), Customer("Ari Lind").PushToken);
+
+            AppDriver.Do("token");
+            Assert.Equal(PushToken(), Customer("Ari Lind").PushToken);
+            Assert.Equal(2, CurbsideStore.Current.Customers.Count);
+        }
+
+        [Fact]
+        public void ATokenRefreshedWithNoCustomerIsKeptForTheCustomerMadeLater()
+        {
+            AppDriver.Start();
+            TokenReachesSdk();
+            var issued = PushToken();
+
+            AppDriver.Do("token");
+            Assert.Null(Customer("Dana Reyes").PushToken);
+            AppDriver.Do(Link);
+
+            Assert.NotEqual(issued, PushToken());
+            Assert.Equal(PushToken(), Customer("Ari Lind").PushToken);
+        }
+
+        [Fact]
+        public void RedemptionLinkClaimsTheOrderKeepsTheTokenAndTheStoredGuestOrderWaitsForCheckIn()
+        {
+            var screen = StartWith(new Dictionary<string, string> { { "MostRecentOrder", GuestOrder() } });
+            Assert.False(Shows(screen, "Pending Order"));
+
+            screen = AppDriver.Do(Link);
+
+            var customer = Customer("Ari Lind");
+            Assert.True(Shows(screen, "Pending Order"));
+            Assert.Equal(customer.ApiToken, Stored<string>(StoreKey.FlyBuyCustomerToken));
+            Assert.Equal(new[] { "70004" }, Stored<List<string>>(StoreKey.OrderIdsPendingCheckIn));
+            Assert.Equal(customer.Id, CurbsideOrder(501).CustomerId);
+            Assert.Equal("", log.ToString());
+        }
+
+        [Fact]
+        public void AnUnknownRedemptionCodeIsLoggedAndChangesNothing()
+        {
+            var before = StartWith(new Dictionary<string, string> { { "MostRecentOrder", GuestOrder() } });
+
+            var screen = AppDriver.Do("open https://flybuy.selmevex.example/r/ZZZZZZ");
+
+            Assert.Contains("FlyBuy Tracking Exception - Fetch Order - No order has the redemption code ZZZZZZ.", log.ToString());
+            Assert.Equal(before, screen);
+            Assert.Null(Stored<string>(StoreKey.FlyBuyCustomerToken));
+            Assert.Null(Stored<List<string>>(StoreKey.OrderIdsPendingCheckIn));
+            Assert.Single(CurbsideStore.Current.Customers);
+        }
+
+        [Fact]
+        public void PushMessagesAndNotificationExtrasUpdateTheClaimedOrder()
+        {
+            AppDriver.Start();
+            AppDriver.Do(Link);
+
+            AppDriver.Do("push message_source=curbside order_id=501 order_state=ready eta_at=2026-12-13T11:20:00Z");
+            Assert.Equal(("ready", "created", "2026-12-13T11:20:00Z"), (CurbsideOrder(501).State, CurbsideOrder(501).CustomerState, CurbsideOrder(501).EtaAt));
+
+            AppDriver.Do("notify message_source=curbside order_id=501 customer_state=arrived profile=p1");
+            Assert.Equal(("ready", "arrived"), (CurbsideOrder(501).State, CurbsideOrder(501).CustomerState));
+            Assert.Equal("", log.ToString());
+        }
+
+        [Fact]
+        public void AMessageForAnotherCustomersOrderIsLoggedAndAProfileOnlyNotificationSendsNothing()
+        {
+            AppDriver.Start();
+            AppDriver.Do(Link);
+
+            AppDriver.Do("push message_source=curbside order_id=502 order_state=ready", "notify profile=p1");
+
+            Assert.Equal("E/Olo: Exception: Order 502 was not found. Order Olo Id=", log.ToString().Trim());
+            Assert.Equal(("created", "en_route"), (CurbsideOrder(502).State, CurbsideOrder(502).CustomerState));
+        }
+
+        [Fact]
+        public void OnResumeTheStoredCustomerTokenLogsInAndFetchesTheCustomersOrders()
+        {
+            StartWith(new Dictionary<string, string> { { "FlyBuyCustomerToken", JsonSerializer.Serialize(DanaToken) } });
+
+            Assert.Equal(new[] { "70001", "69874" }, Flybuy.FlyBuy.Instance.Orders.All.Select(o => o.PartnerIdentifier));
+            Until(() => PushToken() != null && Customer("Dana Reyes").PushToken == PushToken());
+        }
+
+        [Fact]
+        public void OnResumeAnUnknownStoredTokenIsLoggedAndNothingIsFetched()
+        {
+            StartWith(new Dictionary<string, string> { { "FlyBuyCustomerToken", JsonSerializer.Serialize("not-a-token") } });
+            AppDriver.Do("pause", "resume");
+
+            Assert.Contains("FlyBuy Tracking Exception - Login Customer - The customer token is not valid.", log.ToString());
+            Assert.Empty(Flybuy.FlyBuy.Instance.Orders.All);
+        }
+
+        [Fact]
+        public void APendingCurbsideOrderHeldForCheckInCountsOnThePendingItemOnlyWhileLocationIsDenied()
+        {
+            var screen = StartWith(new Dictionary<string, string>
+            {
+                { "MostRecentOrder", GuestOrder() }, { "OrderIdsPendingCheckIn", JsonSerializer.Serialize(new[] { "70004" }) }
+            });
+            Assert.True(Shows(screen, "Pending Order"));
+
+            screen = AppDriver.Do("permission location grant", "pause", "resume");
+            Assert.False(Shows(screen, "Pending Order"));
+        }
+
+        /// <summary>The order details screen's curbside part (OrderDisplayViewBase) over its view model, while that screen is not in the app.</summary>
+        sealed class OrderDetailsCurbside : OrderDisplayViewBase
+        {
+            protected override int LayoutId => 0;
+            public Task Track() => StartFlyBuyCurbsideTracking();
+            public Task CheckIn() => OnUserCheckIn();
+        }
+
+        /// <summary>A guest's pending ASAP curbside order 70005 at Back Cove, added to the shipped ordering data.</summary>
+        static string OrderingDataWithOrder5()
+        {
+            var data = JsonNode.Parse(File.ReadAllText(Path.Combine(Shipped, "oloapi-data.json")));
+            data["orders"].AsArray().Add(JsonNode.Parse(@"{ ""id"": ""ord-5"", ""oloId"": ""70005"", ""vendorId"": 1002, ""isGuestOrder"": true,
+                ""status"": ""Pending"", ""deliveryMode"": ""Curbside"", ""timeMode"": ""ASAP"", ""timePlaced"": ""2026-12-13T12:00:00"",
+                ""readyTime"": ""2026-12-13T12:20:00"", ""total"": 7.5, ""contactFirstName"": ""Lee"", ""contactLastName"": ""Park"",
+                ""contactNumber"": ""207-555-0177"", ""vehicleMake"": ""Ford"", ""vehicleColor"": ""Blue"", ""vehicleLicensePlate"": ""77 ME"" }"));
+            var path = Path.Combine(Path.GetTempPath(), "curb-olo-" + Guid.NewGuid().ToString("N") + ".json");
+            File.WriteAllText(path, data.ToJsonString());
+            return path;
+        }
+
+        static (OrderDetailsViewModel, OrderDetailsCurbside) OrderDetails(string orderId)
+        {
+            var viewModel = Mvx.IocConstruct<OrderDetailsViewModel>();
+            viewModel.Init(new OrderDetailsViewModel.NavigationParameters(orderId));
+            Until(() => viewModel.Restaurant != null);
+            return (viewModel, new OrderDetailsCurbside { ViewModel = viewModel });
+        }
+
+        static void Run(Task task)
+        {
+            Until(() => task.IsCompleted);
+            Assert.True(task.IsCompletedSuccessfully);
+        }
+
+        [Fact]
+        public void TrackingCreatesTheCurbsideOrderAtTheRestaurantsSiteAndCheckInSendsWaiting()
+        {
+            StartWith(new Dictionary<string, string>(), OrderingDataWithOrder5());
+            var (details, view) = OrderDetails("ord-5");
+
+            Run(view.Track());
+            var created = CurbsideStore.Current.Orders.Single(o => o.PartnerIdentifier == "70005");
+            Assert.Equal((12, "ready", "2026-12-13T12:00:00Z", "2026-12-13T12:20:00Z"), (created.SiteId, created.State, created.PickupWindowStart, created.PickupWindowEnd));
+            Assert.Equal(Customer("Lee Park").ApiToken, Stored<string>(StoreKey.FlyBuyCustomerToken));
+            Assert.Equal(new[] { "70005" }, Stored<List<string>>(StoreKey.OrderIdsPendingCheckIn));
+            Assert.True(details.IsPendingCheckIn);
+
+            Run(view.CheckIn());
+            Assert.Equal("waiting", CurbsideOrder(created.Id).CustomerState);
+            Assert.Empty(Stored<List<string>>(StoreKey.OrderIdsPendingCheckIn));
+            Assert.False(details.IsPendingCheckIn);
+            Assert.Equal("", log.ToString());
+        }
+
+        [Fact]
+        public void TrackingWithoutASiteCreatesNoOrderAndACheckInOfACompletedOrderFails()
+        {
+            var curbside = JsonNode.Parse(File.ReadAllText(Path.Combine(Shipped, "flybuy-data.json")));
+            curbside["sites"].AsArray().RemoveAt(1);
+            var curbsideData = Path.Combine(Path.GetTempPath(), "curb-fb-" + Guid.NewGuid().ToString("N") + ".json");
+            File.WriteAllText(curbsideData, curbside.ToJsonString());
+            StartWith(new Dictionary<string, string>(), OrderingDataWithOrder5(), curbsideData);
+            var (details, view) = OrderDetails("ord-5");
+
+            Run(view.Track());
+            Assert.Contains("Fetch Site Id - Site Not Found", log.ToString());
+            Assert.DoesNotContain(CurbsideStore.Current.Orders, o => o.PartnerIdentifier == "70005");
+            Assert.Null(Stored<List<string>>(StoreKey.OrderIdsPendingCheckIn));
+
+            StartWith(new Dictionary<string, string>(), OrderingDataWithOrder5());
+            (details, view) = OrderDetails("ord-5");
+            Run(view.Track());
+            AppDriver.Do($"push message_source=curbside order_id={CurbsideStore.Current.Orders.Single(o => o.PartnerIdentifier == "70005").Id} order_state=completed");
+
+            Run(view.CheckIn());
+            Assert.Contains("is completed.", log.ToString());
+            Assert.Equal(new[] { "70005" }, Stored<List<string>>(StoreKey.OrderIdsPendingCheckIn));
+            Assert.True(details.IsPendingCheckIn);
+        }
+    }
+}
