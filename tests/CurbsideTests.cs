@@ -122,6 +122,20 @@ namespace Tests
         }
 
         [Fact]
+        public void ALinkThatLaunchesTheAppIsClaimedOnceTheLocationRequestIsAnswered()
+        {
+            AppDriver.Start();
+            AppDriver.Do("permission location deny");
+            AppDriver.Do("back");
+            AppDriver.Do(Link);
+            Assert.Null(Stored<string>(StoreKey.FlyBuyCustomerToken));
+
+            AppDriver.Do("permission location deny");
+
+            Assert.Equal(Customer("Ari Lind").ApiToken, Stored<string>(StoreKey.FlyBuyCustomerToken));
+        }
+
+        [Fact]
         public void AnUnknownRedemptionCodeIsLoggedAndChangesNothing()
         {
             var before = StartWith(new Dictionary<string, string> { { "MostRecentOrder", GuestOrder() } });

@@ -263,6 +263,7 @@ namespace Android.Emulation
         {
             Stack.Clear(); ShownDialogs.Clear(); Pending.Clear(); LocationManagers.Clear();
             lock (Permissions) Permissions.Clear();
+            Plugin.Permissions.PermissionsImplementation.Current.Forget();
             ExternalIntents.Clear(); Toasts.Clear(); Announcements.Clear(); AccessibilityEvents.Clear();
             Application = null; _appContext = null; _messagingService = null; PackageName = null; LastLocation = null;
             AccessibilityFocusedView = null; FocusedView = null;

@@ -66,6 +66,12 @@ namespace Plugin.Permissions
             return result;
         }
 
+        /// <summary>Drops a request whose answer will never come (the device started over).</summary>
+        internal void Forget()
+        {
+            lock (_gate) { _pending = null; _asked = null; }
+        }
+
         /// <summary>The activity forwards the system's answer here.</summary>
         public void OnRequestPermissionsResult(int requestCode, string[] permissions, Android.Content.PM.Permission[] grantResults)
         {
