@@ -70,7 +70,8 @@ namespace Example
                 case "tap": return Screen.Tap(rest);
                 case "type":
                     var field = rest.Split(' ')[0];
-                    var view = Screen.Find(field) ?? throw new ArgumentException("no field " + field);
+                    var view = Screen.Windows.Reverse().SelectMany(Screen.Visible).OfType<Android.Widget.EditText>().FirstOrDefault(e => (e.Hint ?? "").StartsWith(field, StringComparison.OrdinalIgnoreCase))
+                               ?? Screen.Find(field) ?? throw new ArgumentException("no field " + field);
                     var text = rest.Substring(field.Length).Trim();
                     var submit = text.EndsWith("\\n");
                     Screen.Type(view, submit ? text.Substring(0, text.Length - 2) : text, submit);
@@ -127,9 +128,14 @@ namespace Example
         static Dictionary<string, string> Pairs(string text) => text.Split(' ', StringSplitOptions.RemoveEmptyEntries)
             .Select(p => p.Split('=', 2)).ToDictionary(p => p[0], p => p.Length > 1 ? p[1] : "");
 
+        static int _shownIntents;
+
+        // Then the intents the app sent to other apps since the last screen.
         static void Show()
         {
             foreach (var l in Read()) Console.WriteLine(l);
+            foreach (var i in Device.ExternalIntents.Skip(_shownIntents)) Console.WriteLine("started: " + i.Action + " " + i.Data);
+            _shownIntents = Device.ExternalIntents.Count;
         }
 
         /// <summary>What the screen shows once the app has done all it was asked.</summary>

@@ -200,6 +200,8 @@ namespace AppCoreUI.DroidResources
 			public const int Vendor_FindLocations_Toolbar = 2130968589;
 			// aapt resource value: 0x7F04000E
 			public const int Vendor_LegendAndDisclaimers = 2130968590;
+			// aapt resource value: 0x7F04000F
+			public const int User_OrderDetails = 2130968591;
 			private Layout()
 			{
 			}

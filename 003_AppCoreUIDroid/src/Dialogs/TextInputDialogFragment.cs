@@ -41,7 +41,11 @@ namespace AppCoreUI.Droid.Dialogs
             set => EnsureArguments().PutInt(InputTypeKey, (int)value);
         }
 
-        public string InputText => _input?.Text;
+        public string InputText
+        {
+            get => _input?.Text;
+            set { if (_input != null) _input.Text = value; }
+        }
 
         public override Dialog OnCreateDialog(Bundle savedInstanceState)
         {

@@ -42,7 +42,7 @@ namespace Android.Emulation
             var parts = new List<string>();
             switch (v)
             {
-                case EditText e: parts.Add($"[{e.Text}]" + (string.IsNullOrEmpty(e.Text) && e.Hint != null ? $" ({e.Hint})" : "")); break;
+                case EditText e: parts.Add($"[{(((int)e.InputType & 0xFF0) == (int)Android.Text.InputTypes.TextVariationPassword ? new string('•', e.Text.Length) : e.Text)}]" + (string.IsNullOrEmpty(e.Text) && e.Hint != null ? $" ({e.Hint})" : "")); break;
                 case TextView t when !string.IsNullOrEmpty(t.Text): parts.Add(t.Text); break;
                 case ImageView i when i.Drawable != null: parts.Add($"<{i.Drawable}>"); break;
             }
