@@ -30,7 +30,7 @@ namespace Tests
         static IList<string> Open(string orderId)
         {
             Mvx.Resolve<IMvxViewDispatcher>().ShowViewModel(new MvxViewModelRequest(typeof(OrderDetailsViewModel), new OrderDetailsViewModel.NavigationParameters(orderId)));
-            return Until(s => s.Any(l => l.Contains(" x ")), "screen");
+            return Until(s => s.Any(l => l.Contains(" x")), "screen");
         }
 
         // The device settles when the main thread is quiet; the ordering API answers on other threads, so wait for what should show.
@@ -44,8 +44,9 @@ namespace Tests
 
         static IList<string> Until(Func<IList<string>, bool> shown, params string[] actions)
         {
-            var screen = Do(actions);
-            for (var i = 0; i < 50 && !shown(screen); i++) screen = Do("screen");
+            var screen = Trimmed(Do(actions));
+            for (var i = 0; i < 50 && !shown(screen); i++) screen = Trimmed(Do("screen"));
+            Assert.True(shown(screen), string.Join("\n", screen));
             return screen;
         }
 
@@ -63,7 +64,7 @@ namespace Tests
             Mvx.Resolve<IKeyValueStore>().UpdateMostRecentOrder(OloApiServer.Default.Order("ord-5"), null, true);
             Do("pause", "resume");
 
-            var screen = Trimmed(Until(s => s.Any(l => l.Contains("2 x ")), "tap Pending Order"));
+            var screen = (Until(s => s.Any(l => l.Contains("2 x ")), "tap Pending Order"));
 
             Assert.Equal(new[] { "2 x Spicy Chicken Bowl", "1 x Iced Tea", "\"About checking in at Selme Vex Harbor Street\"" }, screen.SkipWhile(l => !l.Contains(" x ")).Take(3));
 
@@ -109,7 +110,7 @@ namespace Tests
             Assert.Null(Mvx.Resolve<IUserService>().CurrentUser);
 
             Assert.Contains("[••••••]", Dialog(Do("type Password s3cret")));
-            var screen = Trimmed(Until(s => !s.Contains("--- dialog ---"), "tap Submit"));
+            var screen = (Until(s => !s.Contains("--- dialog ---"), "tap Submit"));
 
             Assert.Equal("kim@example.com", Mvx.Resolve<IUserService>().CurrentUser?.EmailAddress);
             Assert.DoesNotContain("Create account", screen);
@@ -123,7 +124,7 @@ namespace Tests
             AppDriver.Start(data);
             Open("ord-5");
 
-            var dialog = Dialog(Until(s => s.Contains("[]"), "tap Create account", "type Password s3cret", "tap Submit"));
+            var dialog = Dialog(Until(s => Dialog(s).Contains("[] (Password)"), "tap Create account", "type Password s3cret", "tap Submit"));
 
             Assert.Contains("Create Account", dialog);
             Assert.Null(Mvx.Resolve<IUserService>().CurrentUser);
@@ -144,7 +145,7 @@ namespace Tests
             var favorites = OloApiServer.Default.Favorites(Mvx.Resolve<IUserService>().CurrentUser.AuthToken);
             Assert.Equal(new[] { "Friday" }, favorites.Select(f => f.Name));
 
-            var dialog = Dialog(Until(s => s.Contains("[] (Favorite name)"), "tap Save as favorite", "type Favorite friday", "tap Submit"));
+            var dialog = Dialog(Until(s => Dialog(s).Contains("[] (Favorite name)"), "tap Save as favorite", "type Favorite friday", "tap Submit"));
             Assert.Contains("Name this favorite", dialog);
             Assert.Empty(Dialog(Do("tap Cancel")));
             Assert.Single(OloApiServer.Default.Favorites(Mvx.Resolve<IUserService>().CurrentUser.AuthToken));

@@ -53,16 +53,11 @@ namespace AppCoreUI.Droid.Views.User
         // A name or password the view model clears is cleared in the dialog that asked for it.
         private void OnInputPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            var tag = e.PropertyName == nameof(ViewModel.FavoriteName) ? "SaveFavoriteDialogFragment"
-                    : e.PropertyName == nameof(ViewModel.Password) ? "CreateAccountDialogFragment" : null;
-            if (tag == null) return;
+            var tag = e.PropertyName == nameof(ViewModel.FavoriteName) && string.IsNullOrEmpty(ViewModel.FavoriteName) ? "SaveFavoriteDialogFragment"
+                    : e.PropertyName == nameof(ViewModel.Password) && string.IsNullOrEmpty(ViewModel.Password) ? "CreateAccountDialogFragment" : null;
 
-            Activity?.RunOnUiThread(() =>
-            {
-                var value = e.PropertyName == nameof(ViewModel.Password) ? ViewModel.Password : ViewModel.FavoriteName;
-                if (string.IsNullOrEmpty(value) && FragmentManager?.FindFragmentByTag(tag) is TextInputDialogFragment dialog)
-                    dialog.InputText = string.Empty;
-            });
+            if (tag != null && FragmentManager?.FindFragmentByTag(tag) is TextInputDialogFragment dialog)
+                dialog.InputText = string.Empty;
         }
     }
 }
