@@ -16,7 +16,6 @@ using MvvmCross.Core.ViewModels;
 using MvvmCross.Droid.Support.V4;
 using MvvmCross.Droid.Views;
 using MvvmCross.Platform;
-using MvvmCross.Plugins.Messenger;
 using OloApiClient;
 using OloApiClient.Entities;
 using Xunit;
@@ -33,7 +32,6 @@ namespace Tests
             return Until(s => s.Any(l => l.Contains(" x")), "screen");
         }
 
-        // The device settles when the main thread is quiet; the ordering API answers on other threads, so wait for what should show.
         // Each action settles before the next, as the example does line by line.
         static IList<string> Do(params string[] actions)
         {
@@ -42,6 +40,7 @@ namespace Tests
             return screen;
         }
 
+        // The device settles when the main thread is quiet; the ordering API answers on other threads, so wait for what should show.
         static IList<string> Until(Func<IList<string>, bool> shown, params string[] actions)
         {
             var screen = Trimmed(Do(actions));
@@ -220,7 +219,7 @@ namespace Tests
             Assert.False(string.IsNullOrEmpty(state.FlyBuyCustomerToken));
             var customer = CurbsideStore.Current.Customers.Single(c => c.ApiToken == state.FlyBuyCustomerToken);
             var tracked = CurbsideStore.Current.Orders.Single(o => o.PartnerIdentifier == "70004" && o.CustomerId == customer.Id);
-            Assert.Equal(11, tracked.SiteId);
+            Assert.Equal((11, "2026-12-13T11:10:00Z", "2026-12-13T11:25:00Z"), (tracked.SiteId, tracked.PickupWindowStart, tracked.PickupWindowEnd));
 
             Until(s => !s.Contains("\"I'm Here\""), "tap I'm Here");
             Assert.Equal("waiting", CurbsideStore.Current.Orders.Single(o => o.Id == tracked.Id).CustomerState);
