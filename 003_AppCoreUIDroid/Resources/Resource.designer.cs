@@ -214,6 +214,8 @@ namespace AppCoreUI.DroidResources
 			public const int Vendor_Menu_Item = 2130968741;
 			// aapt resource value: 0x7F0400A6
 			public const int WebPage = 2130968742;
+			// aapt resource value: 0x7F04000F
+			public const int User_OrderDetails = 2130968591;
 			private Layout()
 			{
 			}
