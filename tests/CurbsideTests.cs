@@ -10,7 +10,6 @@ using Android.Content;
 using Android.Emulation;
 using AppCore.Data.Repositories;
 using AppCore.ViewModels.User;
-using AppCoreUI.Droid.Views.Checkout;
 using FlybuySdk;
 using FlybuySdk.Api;
 using MvvmCross.Droid.Platform;
@@ -205,87 +204,6 @@ namespace Tests
 
             screen = AppDriver.Do("permission location grant", "pause", "resume");
             Assert.False(Shows(screen, "Pending Order"));
-        }
-
-        /// <summary>The order details screen's curbside part (OrderDisplayViewBase) over its view model, while that screen is not in the app.</summary>
-        sealed class OrderDetailsCurbside : OrderDisplayViewBase
-        {
-            protected override int LayoutId => 0;
-            public Task Track() => StartFlyBuyCurbsideTracking();
-            public Task CheckIn() => OnUserCheckIn();
-        }
-
-        /// <summary>A guest's pending ASAP curbside order 70005 at Back Cove, added to the shipped ordering data.</summary>
-        static string OrderingDataWithOrder5()
-        {
-            var data = JsonNode.Parse(File.ReadAllText(Path.Combine(Shipped, "oloapi-data.json")));
-            data["orders"].AsArray().Add(JsonNode.Parse(@"{ ""id"": ""ord-5"", ""oloId"": ""70005"", ""vendorId"": 1002, ""isGuestOrder"": true,
-                ""status"": ""Pending"", ""deliveryMode"": ""Curbside"", ""timeMode"": ""ASAP"", ""timePlaced"": ""2026-12-13T12:00:00"",
-                ""readyTime"": ""2026-12-13T12:20:00"", ""total"": 7.5, ""contactFirstName"": ""Lee"", ""contactLastName"": ""Park"",
-                ""contactNumber"": ""207-555-0177"", ""vehicleMake"": ""Ford"", ""vehicleColor"": ""Blue"", ""vehicleLicensePlate"": ""77 ME"" }"));
-            var path = Path.Combine(Path.GetTempPath(), "curb-olo-" + Guid.NewGuid().ToString("N") + ".json");
-            File.WriteAllText(path, data.ToJsonString());
-            return path;
-        }
-
-        static (OrderDetailsViewModel, OrderDetailsCurbside) OrderDetails(string orderId)
-        {
-            var viewModel = Mvx.IocConstruct<OrderDetailsViewModel>();
-            viewModel.Init(new OrderDetailsViewModel.NavigationParameters(orderId));
-            Until(() => viewModel.Restaurant != null);
-            return (viewModel, new OrderDetailsCurbside { ViewModel = viewModel });
-        }
-
-        static void Run(Task task)
-        {
-            Until(() => task.IsCompleted);
-            Assert.True(task.IsCompletedSuccessfully);
-        }
-
-        [Fact]
-        public void TrackingCreatesTheCurbsideOrderAtTheRestaurantsSiteAndCheckInSendsWaiting()
-        {
-            StartWith(new Dictionary<string, string>(), OrderingDataWithOrder5());
-            var (details, view) = OrderDetails("ord-5");
-
-            Run(view.Track());
-            var created = CurbsideStore.Current.Orders.Single(o => o.PartnerIdentifier == "70005");
-            Assert.Equal((12, "ready", "2026-12-13T12:00:00Z", "2026-12-13T12:20:00Z"), (created.SiteId, created.State, created.PickupWindowStart, created.PickupWindowEnd));
-            Assert.Equal(Customer("Lee Park").ApiToken, Stored<string>(StoreKey.FlyBuyCustomerToken));
-            Assert.Equal(new[] { "70005" }, Stored<List<string>>(StoreKey.OrderIdsPendingCheckIn));
-            Assert.True(details.IsPendingCheckIn);
-
-            Run(view.CheckIn());
-            Assert.Equal("waiting", CurbsideOrder(created.Id).CustomerState);
-            Assert.Empty(Stored<List<string>>(StoreKey.OrderIdsPendingCheckIn));
-            Assert.False(details.IsPendingCheckIn);
-            Assert.Equal("", log.ToString());
-        }
-
-        [Fact]
-        public void TrackingWithoutASiteCreatesNoOrderAndACheckInOfACompletedOrderFails()
-        {
-            var curbside = JsonNode.Parse(File.ReadAllText(Path.Combine(Shipped, "flybuy-data.json")));
-            curbside["sites"].AsArray().RemoveAt(1);
-            var curbsideData = Path.Combine(Path.GetTempPath(), "curb-fb-" + Guid.NewGuid().ToString("N") + ".json");
-            File.WriteAllText(curbsideData, curbside.ToJsonString());
-            StartWith(new Dictionary<string, string>(), OrderingDataWithOrder5(), curbsideData);
-            var (details, view) = OrderDetails("ord-5");
-
-            Run(view.Track());
-            Assert.Contains("Fetch Site Id - Site Not Found", log.ToString());
-            Assert.DoesNotContain(CurbsideStore.Current.Orders, o => o.PartnerIdentifier == "70005");
-            Assert.Null(Stored<List<string>>(StoreKey.OrderIdsPendingCheckIn));
-
-            StartWith(new Dictionary<string, string>(), OrderingDataWithOrder5());
-            (details, view) = OrderDetails("ord-5");
-            Run(view.Track());
-            AppDriver.Do($"push message_source=curbside order_id={CurbsideStore.Current.Orders.Single(o => o.PartnerIdentifier == "70005").Id} order_state=completed");
-
-            Run(view.CheckIn());
-            Assert.Contains("is completed.", log.ToString());
-            Assert.Equal(new[] { "70005" }, Stored<List<string>>(StoreKey.OrderIdsPendingCheckIn));
-            Assert.True(details.IsPendingCheckIn);
         }
     }
 }

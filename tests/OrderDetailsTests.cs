@@ -227,6 +227,22 @@ namespace Tests
         }
 
         [Fact]
+        public void ImHereForACurbsideOrderTheServiceHasCompletedFailsAndTheButtonStays()
+        {
+            AppDriver.Start();
+            Do("permission location deny");
+            Open("ord-4");
+            Until(s => s.Contains("\"I'm Here\""), "screen");
+            var tracked = CurbsideStore.Current.Orders.Single(o => o.PartnerIdentifier == "70004" && o.CustomerId != null);
+
+            var screen = Do($"push message_source=curbside order_id={tracked.Id} order_state=completed", "tap I'm Here", "screen");
+
+            Assert.Contains("\"I'm Here\"", Trimmed(screen));
+            Assert.NotEqual("waiting", CurbsideStore.Current.Orders.Single(o => o.Id == tracked.Id).CustomerState);
+            Assert.Contains("70004", Mvx.Resolve<IStateManager>().OrderIdsPendingCheckIn);
+        }
+
+        [Fact]
         public void CurbsideTrackingStopsWhenNoSiteMatchesTheRestaurant()
         {
             var data = Path.Combine(Path.GetTempPath(), "orderdetails-" + Guid.NewGuid().ToString("N") + ".json");
