@@ -23,6 +23,7 @@ namespace Example
             // Device settings a host may give: the Android SDK level, and URI schemes that some installed app opens (market ...).
             if (int.TryParse(Environment.GetEnvironmentVariable("DEVICE_SDK_INT"), out var sdk)) Device.SdkInt = sdk;
             foreach (var scheme in (Environment.GetEnvironmentVariable("DEVICE_APPS") ?? "").Split(',', StringSplitOptions.RemoveEmptyEntries)) Device.InstalledSchemes.Add(scheme);
+            Device.WaitsForBackgroundWork = true;
             Start(args[0], args[1], args[2]);
             Show();
 

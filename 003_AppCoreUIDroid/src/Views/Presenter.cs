@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Android.App;
 using Android.Views;
+using Android.Widget;
 using AndroidX.Fragment.App;
 using AppCore;
 using AppCore.Messaging.Messages;
@@ -64,12 +66,16 @@ namespace AppCoreUI.Droid.Views
 
         public void Show(MvxViewModelRequest request)
         {
-            var viewModel = Mvx.Resolve<IMvxViewModelLoader>().LoadViewModel(request);
-            var viewType = FindViewType(viewModel.GetType());
+            var viewType = FindViewType(request.ViewModelType);
             if (viewType == null)
             {
-                throw new InvalidOperationException($"No page shows {viewModel.GetType().Name}");
+                // No page in the app serves this view model: the request ends here, shown as it was asked.
+                var asked = request.ViewModelType.Name + " " + string.Join(", ", request.ParameterValues.Select(p => $"{p.Key}={p.Value}"));
+                MvxMainThread.Run(() => Toast.MakeText(Application.Context, asked.Trim(), ToastLength.Long).Show());
+                return;
             }
+
+            var viewModel = Mvx.Resolve<IMvxViewModelLoader>().LoadViewModel(request);
 
             var fragment = (FragmentBase)Activator.CreateInstance(viewType);
             ((MvxFragment)fragment).ViewModel = viewModel;

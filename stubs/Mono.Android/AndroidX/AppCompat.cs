@@ -328,7 +328,15 @@ namespace AndroidX.DrawerLayout.Widget
         IEnumerable<IDrawerListener> Listeners => (_listener == null ? _listeners : _listeners.Prepend(_listener)).ToList();
 
         public int DrawerLockMode { get; private set; }
-        public void SetDrawerLockMode(int lockMode) => DrawerLockMode = lockMode;
+        public void SetDrawerLockMode(int lockMode) { DrawerLockMode = lockMode; if (lockMode == LockModeLockedClosed) CloseDrawers(); }
+
+        /// <summary>The back key while a drawer shows: it closes (unless locked) and the key goes no further.</summary>
+        internal bool HandleBackKey()
+        {
+            if (_open.Count == 0) return false;
+            if (DrawerLockMode == LockModeUnlocked) CloseDrawers();
+            return true;
+        }
 
         /// <summary>A child with a start/end layout_gravity slides in as a drawer.</summary>
         public bool IsDrawerView(View child) =>

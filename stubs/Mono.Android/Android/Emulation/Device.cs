@@ -179,12 +179,12 @@ namespace Android.Emulation
             if (a.State == Activity.Started) a.PerformResume();
         }
 
-        /// <summary>The back key: the top dialog gets it, else the current activity.</summary>
+        /// <summary>The back key: the top dialog gets it, else an open drawer of the current activity, else the activity.</summary>
         public static void Back()
         {
             var d = ShownDialogs.LastOrDefault();
             if (d != null) d.OnBackPressed();
-            else CurrentActivity?.OnBackPressed();
+            else if (!Screen.Windows.SelectMany(Screen.Visible).OfType<global::AndroidX.DrawerLayout.Widget.DrawerLayout>().Any(l => l.HandleBackKey())) CurrentActivity?.OnBackPressed();
         }
 
         /// <summary>An intent reaches the running activity (a link or a notification tap): it pauses, gets it, resumes.</summary>
@@ -243,11 +243,21 @@ namespace Android.Emulation
             }
         }
 
-        /// <summary>Pumps until nothing has run for quietMilliseconds (or maxMilliseconds passed).</summary>
+        /// <summary>Pumps until nothing has run for quietMilliseconds and no background work is busy (or maxMilliseconds passed).</summary>
         public static void RunUntilIdle(int quietMilliseconds = 100, int maxMilliseconds = 10000)
         {
             long end = Looper.Now + maxMilliseconds;
-            while (Looper.Now < end && Pump(quietMilliseconds) > 0) { }
+            while (Looper.Now < end && (Pump(quietMilliseconds) > 0 || (WaitsForBackgroundWork && BusyWorkers() > 0))) { }
+        }
+
+        /// <summary>Set by a host that runs nothing else: idle also waits for the app's busy worker threads (server calls ...).</summary>
+        public static bool WaitsForBackgroundWork { get; set; }
+
+        static int BusyWorkers()
+        {
+            System.Threading.ThreadPool.GetMaxThreads(out var max, out _);
+            System.Threading.ThreadPool.GetAvailableThreads(out var available, out _);
+            return max - available;
         }
 
         /// <summary>Forgets the running app and device answers (for tests that start over).</summary>

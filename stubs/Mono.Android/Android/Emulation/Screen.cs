@@ -64,7 +64,9 @@ namespace Android.Emulation
             var overflow = MenuItems().Where(i => i.IsVisible && !(toolbarMenus.Contains(((MenuItem)i).Menu) && (((MenuItem)i).ShowAsAction & (ShowAsAction.Always | ShowAsAction.IfRoom)) != 0))
                 .Select(i => i.Title ?? i.ContentDescription).ToList();
             if (overflow.Count > 0) lines.Add("menu: " + string.Join(" | ", overflow));
+            // A toast shows for a moment: it is seen on the next screen read only.
             foreach (var t in Device.Toasts) lines.Add("toast: " + t);
+            Device.Toasts.Clear();
             return lines;
         }
 
