@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using Android.Emulation;
 using Android.Views;
+using AppCore;
 using AppCore.Data.Repositories;
 using AppCore.Extensions;
 using AppCore.Logging;
@@ -58,12 +59,12 @@ namespace Tests
         static bool Shows(IList<string> screen, string text) => screen.Any(l => l.Trim() == text);
 
         // Signs in through the user service as the login screen would, then the home page comes back to the front.
-        static IList<string> SignIn(string email = "dana@example.com", string password = "pickup123")
+        static IList<string> SignIn(string shows = "Welcome, Dana")
         {
-            var signIn = Mvx.Resolve<IUserService>().SignIn(email, password);
+            var signIn = Mvx.Resolve<IUserService>().SignIn("dana@example.com", "pickup123");
             for (int i = 0; i < 100 && !signIn.IsCompleted; i++) AppDriver.Do();
             Assert.True(signIn.IsCompletedSuccessfully);
-            return Until("Welcome, Dana", "pause", "resume");
+            return Until(shows, "pause", "resume");
         }
 
         static string Orders(string orders) => @"{ ""restaurants"": [ { ""id"": 1001, ""name"": ""Harbor"", ""latitude"": 43.6561, ""longitude"": -70.2553, ""supportsOnlineOrdering"": true } ],
@@ -94,7 +95,7 @@ namespace Tests
         public void SignedInHomeIsWelcomedByNameWithRecentOrdersFavoritesAndTheMenuProfile()
         {
             Start();
-            var screen = SignIn();
+            var screen = SignIn("Your favorites");
 
             Assert.Contains("Welcome, Dana", screen);
             Assert.True(Shows(screen, "Your recent orders") && Shows(screen, "Your favorites"));
@@ -112,7 +113,7 @@ namespace Tests
         public void OnePendingOrderShowsItsVendorAndTimeAndOpensItsDetails()
         {
             Start();
-            var screen = SignIn();
+            var screen = SignIn("Pending Order");
 
             var item = screen.Select(l => l.Trim()).ToList();
             Assert.Equal("Selme Vex Harbor Street - 11:30 AM", item[item.IndexOf("Pending Order") + 1]);
@@ -124,7 +125,7 @@ namespace Tests
         public void SeveralPendingOrdersShowOrdersAndOpenTheRecentOrdersOfTheirState()
         {
             Start(Orders(Order("a", "InProgress") + "," + Order("b", "InProgress", time: "2026-12-13T11:00:00")));
-            var screen = SignIn();
+            var screen = SignIn("Pending Orders");
 
             Assert.True(Shows(screen, "Pending Orders"));
             AppDriver.Do("tap Pending Orders");
@@ -163,6 +164,174 @@ namespace Tests
 
             Assert.Contains("toast: LoginViewModel OnResult=System.Action`1[System.Boolean]", screen);
             Assert.False(Shows(AppDriver.Do("screen"), "toast: LoginViewModel OnResult=System.Action`1[System.Boolean]"));
+        }
+
+        static ILocationService Location => Mvx.Resolve<ILocationService>();
+
+        [Fact]
+        public void LocationIsAskedOnCreateAndTheFirstFixShowsTheClosestRestaurantWhoseTapSetsUpAnOrder()
+        {
+            Start();
+            Assert.Contains(Device.FineLocation, Device.PendingPermissionRequests.SelectMany(r => r.Permissions));
+            Assert.False(Location.LocationServiceStarted);
+            Mvx.Resolve<IBasketService>().StartBasket(1002, OrderMode.PickUp);
+
+            var screen = Until("Selme Vex Harbor Street", "permission location grant", "location 43.657 -70.256");
+            Assert.True(Location.LocationServiceStarted);
+            Assert.True(Shows(screen, "Selme Vex Harbor Street"));
+            // Found once: a later fix does not search again.
+            Assert.True(Shows(AppDriver.Do("location 43.6795 -70.2648"), "Selme Vex Harbor Street"));
+
+            AppDriver.Do("tap Selme Vex Harbor Street");
+            Assert.Null(Mvx.Resolve<IBasketService>().CurrentBasket);
+            Assert.Equal("OrderSetupViewModel Mode=Ordering, RestaurantId=1001", _requests.Last());
+        }
+
+        [Fact]
+        public void ClosestRestaurantWithoutOnlineOrderingOpensItsMenuOrItsInfoPopup()
+        {
+            foreach (var (national, request) in new[] { ("true", "VendorMenuViewModel RestaurantId=7"), ("false", "VendorInfoViewModel RestaurantId=7") })
+            {
+                Start(@"{ ""restaurants"": [ { ""id"": 7, ""name"": ""Kiosk"", ""latitude"": 43.65, ""longitude"": -70.25, ""supportsOnlineOrdering"": false, ""supportsNationalMenu"": " + national + " } ] }");
+                Until("Kiosk", "permission location grant", "location 43.65 -70.25");
+                AppDriver.Do("tap Kiosk");
+                Assert.Equal(request, _requests.Last());
+            }
+        }
+
+        [Fact]
+        public void DeniedLocationStartsOnlyOnAResumeAfterItIsGrantedAndStopsWhenTheActivityCloses()
+        {
+            Start();
+            AppDriver.Do("permission location deny");
+            Assert.False(Location.LocationServiceStarted);
+
+            // Granted later in the system settings: the next resume starts the service.
+            AppDriver.Do("permission location grant");
+            Assert.False(Location.LocationServiceStarted);
+            AppDriver.Do("pause", "resume");
+            Assert.True(Location.LocationServiceStarted);
+
+            AppDriver.Do("back");
+            Assert.Null(Device.CurrentActivity);
+            Assert.False(Location.LocationServiceStarted);
+        }
+
+        sealed class Events : IAnalyticsEngine
+        {
+            public readonly List<string> Logged = new List<string>();
+            public void LogEvent(string category, string action, string label, decimal? value = null) => Logged.Add(category + "/" + action);
+            public void LogScreenHit(string name) { }
+            public void LogTransaction(OrderStatus order, Basket basket, Restaurant restaurant) { }
+            public void LogAddItemToBasket(Basket currentBasket, long productId) { }
+        }
+
+        [Fact]
+        public void DrawerOpensWithAnEventAndFocusOnTheFirstItemShowsVersionInfoAndBackClosesIt()
+        {
+            Start();
+            var events = new Events();
+            Mvx.Resolve<IAnalyticsDispatcher>().AddAnalayticsEngine(events);
+            // The home page's own first focus has gone by.
+            System.Threading.Thread.Sleep(1100);
+            AppDriver.Do("screen");
+
+            AppDriver.Do("tap Open menu");
+            Assert.Equal(new[] { "MainMenu/Opened" }, events.Logged);
+            var first = Device.CurrentActivity.FindViewById<ViewGroup>(Resource.Id.MainMenuList).GetChildAt(0);
+            Assert.Same(first, Device.AccessibilityFocusedView);
+
+            var screen = AppDriver.Do("tap mainmenu_bottom");
+            Assert.Contains(screen, l => l.EndsWith("\nLive"));
+            Assert.DoesNotContain(AppDriver.Do("tap Live"), l => l.EndsWith("\nLive"));
+            AppDriver.Do("tap mainmenu_bottom");
+
+            screen = AppDriver.Do("back");
+            Assert.Contains("<menu> \"Open menu\"", screen);
+            Assert.NotNull(Device.CurrentActivity);
+            Assert.DoesNotContain(AppDriver.Do("tap Open menu"), l => l.EndsWith("\nLive"));
+        }
+
+        [Fact]
+        public void BasketItemShowsWhileABasketIsOpenAndOpensIt()
+        {
+            Start();
+            Assert.False(Shows(AppDriver.Do("screen"), "<basket> \"Basket\""));
+
+            // A restaurant's menu starts the basket.
+            Mvx.Resolve<IBasketService>().StartBasket(1001, OrderMode.PickUp);
+            var screen = AppDriver.Do("screen");
+            var basket = screen.Single(l => l.Contains("Basket")).Trim();
+            AppDriver.Do("tap Basket");
+            Assert.Equal("BasketViewModel", _requests.Last());
+
+            Mvx.Resolve<IBasketService>().CloseBasket();
+            Assert.DoesNotContain(basket, AppDriver.Do("screen").Select(l => l.Trim()));
+        }
+
+        [Fact]
+        public void BeforeAndroid6TheDeprecationWarningShowsOnceByItselfAndAlwaysFromItsMenuItem()
+        {
+            var sdk = Device.SdkInt;
+            Device.SdkInt = 22;
+            try
+            {
+                var screen = Start();
+                Assert.Contains("--- dialog ---", screen);
+                Assert.DoesNotContain("--- dialog ---", AppDriver.Do("tap OK", "pause", "resume"));
+                Assert.True(Device.CurrentActivity.GetSharedPreferences("VersionDeprecationPrefs", Android.Content.FileCreationMode.Private).GetBoolean("LollipopWarningShown", false));
+
+                screen = AppDriver.Do("tap Update Needed");
+                Assert.Contains("This version of the app will stop working soon. Please update it from the Play Store.", screen.Select(l => l.Trim()));
+            }
+            finally
+            {
+                Device.SdkInt = sdk;
+            }
+            Assert.DoesNotContain("--- dialog ---", Start());
+        }
+
+        [Fact]
+        public void BackIsBlockedBehindABlockingModalClosesAPopupWhileTheMainContainerIsHiddenFromAccessibility()
+        {
+            Start();
+            var main = Device.CurrentActivity.FindViewById(Resource.Id.MainAppContainer);
+            var loading = Mvx.Resolve<ILoadingIndicatorDisplay>();
+
+            // A view model's safe operation shows the blocking loading indicator.
+            loading.ShowIndicator(null);
+            AppDriver.Do("back");
+            Assert.NotNull(Device.CurrentActivity);
+            Assert.Equal(ImportantForAccessibility.NoHideDescendants, main.ImportantForAccessibility);
+            loading.HideIndicator();
+            AppDriver.Do("screen");
+            Assert.Equal(ImportantForAccessibility.Auto, main.ImportantForAccessibility);
+
+            // A restaurant's menu opens one of its categories as a popup.
+            var screen = Until("Harvest Bowl", "screen");
+            Mvx.Resolve<IMvxViewDispatcher>().ShowViewModel(new PopupViewModelRequest(typeof(CategoryViewModel), new CategoryViewModel.NavigationParameters(1001, 10)));
+            screen = Until("Harvest Bowl");
+            Assert.Equal(ImportantForAccessibility.NoHideDescendants, main.ImportantForAccessibility);
+
+            screen = AppDriver.Do("back");
+            Assert.False(Shows(screen, "Harvest Bowl"));
+            Assert.Equal(ImportantForAccessibility.Auto, main.ImportantForAccessibility);
+            Assert.NotNull(Device.CurrentActivity);
+        }
+
+        [Fact]
+        public void WithAPageStackedTheNavigationButtonGoesBackAndTheDrawerStaysLocked()
+        {
+            Start();
+            AppDriver.Do("tap Open menu");
+            // A page opened from the menu stacks over home and locks the drawer closed.
+            Mvx.Resolve<IMvxViewDispatcher>().ShowViewModel(new MvxViewModelRequest(typeof(CategoryViewModel), new CategoryViewModel.NavigationParameters(1001, 11)));
+            var screen = Until("Iced Tea");
+            Assert.False(Shows(screen, "Find Locations"));
+
+            screen = AppDriver.Do("tap " + screen.First(l => l.Contains("<arrow_back>")).Trim().Split('"')[1]);
+            Assert.False(Shows(screen, "Iced Tea"));
+            Assert.True(Shows(screen, "Start new order") && !Shows(screen, "Find Locations"));
         }
     }
 }

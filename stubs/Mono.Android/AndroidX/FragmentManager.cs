@@ -126,8 +126,10 @@ namespace AndroidX.Fragment.App
 
         internal void Commit(BackStackRecord r)
         {
+            // As on Android, the entry is on the stack while its fragments move; listeners hear of it after.
+            if (r.AddedToBackStack) { _backStack.Add(r); r.Index = _nextIndex++; }
             r.Run(pop: false);
-            if (r.AddedToBackStack) { _backStack.Add(r); r.Index = _nextIndex++; RaiseBackStackChanged(); }
+            if (r.AddedToBackStack) RaiseBackStackChanged();
         }
 
         void RaiseBackStackChanged()

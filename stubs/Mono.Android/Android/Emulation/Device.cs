@@ -269,6 +269,7 @@ namespace Android.Emulation
             Application = null; _appContext = null; _messagingService = null; PackageName = null; LastLocation = null;
             AccessibilityFocusedView = null; FocusedView = null;
             SharedPreferences.ForgetAll();
+            Plugin.Permissions.PermissionsImplementation.Current.Forget();
             ResourceTable.Reset();
             Looper.ResetMain();
         }

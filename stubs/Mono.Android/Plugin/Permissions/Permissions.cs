@@ -24,6 +24,9 @@ namespace Plugin.Permissions
 
         public static PermissionsImplementation Current { get; } = new PermissionsImplementation();
 
+        // A request left unanswered by an app that is gone (a device reset).
+        internal void Forget() { lock (_gate) { _pending = null; _asked = null; } }
+
         static string[] Names(Permission p)
         {
             switch (p)
