@@ -245,11 +245,11 @@ namespace Tests
             Assert.Contains(screen, l => l.EndsWith("\nLive"));
             Assert.DoesNotContain(AppDriver.Do("tap Live"), l => l.EndsWith("\nLive"));
             AppDriver.Do("tap mainmenu_bottom");
-
+            Assert.Contains("<menu> \"Open menu\"", AppDriver.Do("tap Close menu"));
+            Assert.DoesNotContain(AppDriver.Do("tap Open menu"), l => l.EndsWith("\nLive"));
             screen = AppDriver.Do("back");
             Assert.Contains("<menu> \"Open menu\"", screen);
             Assert.NotNull(Device.CurrentActivity);
-            Assert.DoesNotContain(AppDriver.Do("tap Open menu"), l => l.EndsWith("\nLive"));
         }
 
         [Fact]
@@ -332,6 +332,19 @@ namespace Tests
             screen = AppDriver.Do("tap " + screen.First(l => l.Contains("<arrow_back>")).Trim().Split('"')[1]);
             Assert.False(Shows(screen, "Iced Tea"));
             Assert.True(Shows(screen, "Start new order") && !Shows(screen, "Find Locations"));
+        }
+
+        [Fact]
+        public void ConfiguredItemsAskForTheirScreens()
+        {
+            Start();
+            foreach (var (item, request) in new[] { ("Find Locations", "FindLocationsViewModel Mode=PickUp"), ("Feedback", "FeedbackTargetViewModel"), ("Privacy & Agreements", "SubMenuViewModel Title=Privacy & Agreements") })
+            {
+                AppDriver.Do("tap Open menu", "tap " + item, "back");
+                Assert.StartsWith(request, _requests.Last());
+            }
+            AppDriver.Do("tap Start new order");
+            Assert.Equal("FindLocationsViewModel Mode=PickUp", _requests.Last());
         }
     }
 }
