@@ -82,7 +82,7 @@ namespace Tests
             Assert.False(Shows(screen, "Your recent orders"));
 
             // The order details screen keeps the order it showed as the most recent one.
-            Mvx.Resolve<IKeyValueStore>().UpdateMostRecentOrder(Mvx.Resolve<IUserService>().GetOrder("ord-4").Result, Mvx.Resolve<MvvmCross.Plugins.Messenger.IMvxMessenger>(), false);
+            Mvx.Resolve<IKeyValueStore>().UpdateMostRecentOrder(OloApiClient.OloApiServer.Default.Order("ord-4"), Mvx.Resolve<MvvmCross.Plugins.Messenger.IMvxMessenger>(), false);
             screen = AppDriver.Do("screen");
 
             Assert.True(Shows(screen, "Your recent orders"));
@@ -233,7 +233,7 @@ namespace Tests
             var events = new Events();
             Mvx.Resolve<IAnalyticsDispatcher>().AddAnalayticsEngine(events);
             // The home page's own first focus has gone by.
-            System.Threading.Thread.Sleep(1100);
+            System.Threading.Thread.Sleep(1500);
             AppDriver.Do("screen");
 
             AppDriver.Do("tap Open menu");
