@@ -26,11 +26,16 @@ namespace Tests
             return Example.Program.Read();
         }
 
-        /// <summary>Runs the device actions in turn and returns what the screen shows after the last.</summary>
+        /// <summary>Runs the device actions in turn, each once the app is done with the last as the example does, and returns what the screen shows after the last.</summary>
         public static IList<string> Do(params string[] actions)
         {
-            foreach (var action in actions) Assert.True(Example.Program.Act(action), action);
-            return Example.Program.Read();
+            var screen = Example.Program.Read();
+            foreach (var action in actions)
+            {
+                Assert.True(Example.Program.Act(action), action);
+                screen = Example.Program.Read();
+            }
+            return screen;
         }
     }
 }

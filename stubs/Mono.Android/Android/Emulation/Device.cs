@@ -179,12 +179,12 @@ namespace Android.Emulation
             if (a.State == Activity.Started) a.PerformResume();
         }
 
-        /// <summary>The back key: the top dialog gets it, else the current activity.</summary>
+        /// <summary>The back key: the top dialog gets it, else an open drawer of the current activity, else the activity.</summary>
         public static void Back()
         {
             var d = ShownDialogs.LastOrDefault();
             if (d != null) d.OnBackPressed();
-            else CurrentActivity?.OnBackPressed();
+            else if (!Screen.Windows.SelectMany(Screen.Visible).OfType<global::AndroidX.DrawerLayout.Widget.DrawerLayout>().Any(l => l.HandleBackKey())) CurrentActivity?.OnBackPressed();
         }
 
         /// <summary>An intent reaches the running activity (a link or a notification tap): it pauses, gets it, resumes.</summary>

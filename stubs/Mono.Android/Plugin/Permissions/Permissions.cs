@@ -24,6 +24,9 @@ namespace Plugin.Permissions
 
         public static PermissionsImplementation Current { get; } = new PermissionsImplementation();
 
+        // A request left unanswered by an app that is gone (a device reset).
+        internal void Forget() { lock (_gate) { _pending = null; _asked = null; } }
+
         static string[] Names(Permission p)
         {
             switch (p)
@@ -64,12 +67,6 @@ namespace Plugin.Permissions
             activity.RunOnUiThread(() => activity.RequestPermissions(ask.SelectMany(Names).Distinct().ToArray(), RequestCode));
             foreach (var kv in await tcs.Task) result[kv.Key] = kv.Value;
             return result;
-        }
-
-        /// <summary>Drops a request whose answer will never come (the device started over).</summary>
-        internal void Forget()
-        {
-            lock (_gate) { _pending = null; _asked = null; }
         }
 
         /// <summary>The activity forwards the system's answer here.</summary>
