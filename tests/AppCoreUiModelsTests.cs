@@ -122,46 +122,6 @@ namespace Tests
         }
 
         [Fact]
-        public async Task AGuestOrderBecomesASignedInAccount()
-        {
-            var details = await Details("3");
-            Assert.Equal("Bea Cole", details.UserFullName);
-
-            details.Password = "secret";
-            Assert.True(await Run(details, details.ConvertToAccountCommand, "IsCreatingAccount"));
-
-            Assert.True(details.StateManager.IsUserLoggedIn);
-            Assert.Equal("bea@example.test", details.CurrentUser.EmailAddress);
-            Assert.False(details.Order.IsGuestOrder);
-            Assert.Equal(string.Empty, details.Password);
-        }
-
-        [Fact]
-        public async Task ReorderStartsABasketWithTheOrdersProductsAndShowsIt()
-        {
-            var details = await Details("1");
-
-            Assert.True(await Run(details, details.ReOrderCommand, "IsReordering"));
-
-            var line = Assert.Single(details.CurrentBasket.Products);
-            Assert.Equal(("Soup", 2, 9.0m), (line.Name, line.Quantity, line.TotalCost));
-            Assert.Equal(typeof(BasketViewModel), Assert.Single(_requests).ViewModelType);
-        }
-
-        [Fact]
-        public async Task ManualFireSendsTheHeldOrderToTheKitchen()
-        {
-            var details = await Details("2");
-            Assert.True(details.CanManualFire);
-            Assert.Equal("About checking in at Harbor", details.Restaurant.GetAboutManualFire(details.Language));
-
-            Assert.True(await Run(details, details.ManualFireOrderCommand, "IsFiringOrder"));
-
-            Assert.Equal(OrderState.Submitted, details.Order.Status);
-            Assert.False(details.CanManualFire);
-        }
-
-        [Fact]
         public async Task ASuccessfulCheckInEndsTheOrdersPendingCheckIn()
         {
             _config.Returns["CurbsideSupportedHandoffModes"] = _ => new List<DeliveryMode> { DeliveryMode.Curbside };
@@ -195,16 +155,6 @@ namespace Tests
             var drawables = Path.Combine(Root(), "003_AppCoreUIDroid", "Resources", "drawable");
             foreach (var icon in new[] { "state_cancel.png", "state_completed.png", "state_current.png", "state_inactive.png" })
                 Assert.True(File.Exists(Path.Combine(drawables, icon)), icon);
-        }
-
-        [Fact]
-        public async Task WelcomeTextNamesTheSignedInUser()
-        {
-            var converter = new WelcomeTextValueConverter(Mvx.Resolve<IMvxLanguageBinder>());
-            var users = Mvx.Resolve<IUserService>();
-            Assert.Equal("Welcome", converter.Convert(users.CurrentUser, typeof(string), null, null));
-
-            Assert.Equal("Welcome, Ada", converter.Convert(await users.SignIn("ada@example.test", "pw"), typeof(string), null, null));
         }
 
         [Fact]

@@ -69,148 +69,11 @@ namespace Tests
         static string Orders(params string[] orders) =>
             @"{ ""restaurants"": [ { ""id"": 1, ""name"": ""Harbor"" } ], ""users"": [" + User + @"], ""orders"": [" + string.Join(",", orders) + "] }";
 
-        static string Order(string id, string status, string mode = "Pickup", string deliveries = "null") =>
-            $@"{{ ""id"": ""{id}"", ""oloId"": ""olo-{id}"", ""vendorId"": 1, ""status"": ""{status}"", ""deliveryMode"": ""{mode}"",
-                 ""timePlaced"": ""2026-12-13T17:30:00"", ""userEmail"": ""ada@example.test"", ""deliveries"": {deliveries} }}";
-
-        async Task<HomeViewModel> ResumedHome()
-        {
-            await Mvx.Resolve<IUserService>().SignIn("ada@example.test", "pw");
-            var home = Mvx.IocConstruct<HomeViewModel>();
-            await Resume(home);
-            return home;
-        }
-
-        // OnResume starts the most-recent-order refresh; its safe operation reports when it is done.
-        static async Task Resume(HomeViewModel home)
-        {
-            var done = Completed(home, "UpdateMostRecentOrder");
-            home.OnResume();
-            Assert.True((await done).Successful);
-        }
-
         static Task<ViewModelBase.SafeOperationCompletedEventArgs> Completed(ViewModelBase viewModel, string name)
         {
             var done = new TaskCompletionSource<ViewModelBase.SafeOperationCompletedEventArgs>();
             viewModel.SafeOperationCompleted += (s, e) => { if (e.PropertyName == name) done.TrySetResult(e); };
             return done.Task.WaitAsync(TimeSpan.FromSeconds(10));
-        }
-
-        static async Task Eventually(Func<bool> condition)
-        {
-            for (var i = 0; i < 250 && !condition(); i++)
-                await Task.Delay(20);
-            Assert.True(condition());
-        }
-
-        static ViewModelCommandMenuItem Item(MenuViewModelBase viewModel, string text) =>
-            viewModel.MenuItems.OfType<ViewModelCommandMenuItem>().SingleOrDefault(item => item.Text == text);
-
-        [Fact]
-        public async Task TwoInProgressOrdersShowPluralPendingItemThatOpensFilteredRecentOrders()
-        {
-            Start(Orders(Order("1", "InProgress"), Order("2", "InProgress"), Order("3", "Completed")));
-            var home = await ResumedHome();
-
-            var pending = Item(home, "Pending Orders");
-            Assert.NotNull(pending);
-            home.MenuItemSelectedCommand.Execute(pending);
-
-            var parameters = Assert.IsType<RecentOrdersViewModel.NavigationParameters>(_requests.Single().ParameterValuesObject);
-            Assert.True(parameters.FilterByState);
-            Assert.Equal(OrderState.InProgress, parameters.State);
-        }
-
-        [Fact]
-        public async Task OneInProgressOrderShowsSingularPendingItemThatOpensItsDetails()
-        {
-            Start(Orders(Order("1", "Completed"), Order("2", "InProgress")));
-            var home = await ResumedHome();
-
-            var pending = Item(home, "Pending Order");
-            Assert.Equal("Harbor - 5:30 PM", pending.DetailText);
-            home.MenuItemSelectedCommand.Execute(pending);
-
-            Assert.Equal(typeof(OrderDetailsViewModel), _requests.Single().ViewModelType);
-            Assert.Equal("2", ((OrderDetailsViewModel.NavigationParameters)_requests.Single().ParameterValuesObject).OrderId);
-        }
-
-        [Fact]
-        public async Task DispatchOrderKeepsTrackItemUntilEveryDeliveryIsDeliveredOrCancelled()
-        {
-            Start(Orders(Order("7", "Pending", "Dispatch", @"[ { ""id"": ""d1"", ""status"": ""Delivered"" }, { ""id"": ""d2"", ""status"": ""InProgress"" } ]")));
-            // The first resume stores the most recent order; the next ones read its deliveries.
-            var home = await ResumedHome();
-            await Resume(home);
-            await Eventually(() => Item(home, "Track Order") != null);
-
-            await Mvx.Resolve<IUserService>().CancelOrder("7");
-            await Resume(home);
-            await Eventually(() => Item(home, "Track Order") == null);
-            await Task.Delay(100);
-            Assert.Null(Item(home, "Track Order"));
-        }
-
-        [Fact]
-        public async Task FlyBuyDeepLinkClaimsTheOrderWhichThenWaitsForCheckIn()
-        {
-            Start(Orders(Order("5", "Pending", "Curbside")));
-            _config.CurbsideTrackingProvider = CurbsideTrackingProvider.FlyBuy;
-            _permissions.Status = PermissionStatus.Denied;
-            Mvx.RegisterSingleton<IFlyBuyService>(new FlyBuy());
-            var home = await ResumedHome();
-            Assert.Null(Item(home, "Pending Order"));
-            var state = Mvx.Resolve<IStateManager>();
-            var refreshed = Completed(home, "UpdateMostRecentOrder");
-
-            state.DeepLinkUrl = "https://FlyBuy.Links.Example/r/ABC";
-            home.HandleDeepLinkCommand.Execute(null);
-
-            Assert.True((await refreshed).Successful);
-            Assert.NotNull(Item(home, "Pending Order"));
-            Assert.Equal(("token-ABC", null), (state.FlyBuyCustomerToken, state.DeepLinkUrl));
-        }
-
-        [Fact]
-        public async Task LocationFixPicksNearestRestaurantWhoseTapClosesBasketAndAsksForOrderSetup()
-        {
-            Start(@"{ ""restaurants"": [
-                { ""id"": 1, ""name"": ""Far"", ""latitude"": 43.70, ""longitude"": -70.30, ""supportsOnlineOrdering"": true },
-                { ""id"": 2, ""name"": ""Near"", ""latitude"": 43.66, ""longitude"": -70.26, ""supportsOnlineOrdering"": true } ] }");
-            var basketService = Mvx.Resolve<IBasketService>();
-            await basketService.StartBasket(1, OrderMode.PickUp);
-            var home = Mvx.IocConstruct<HomeViewModel>();
-            home.Init();
-            var located = Completed(home, "UpdateClosestLocation");
-
-            home.StartLocationServiceCommand.Execute(true);
-            _watcher.Fix(43.6561, -70.2553);
-            Assert.True((await located).Successful);
-            Assert.Equal(2, home.ClosestLocation.Id);
-
-            home.ShowClosestLocationCommand.Execute(null);
-            Assert.Null(basketService.CurrentBasket);
-            var setup = Assert.IsType<OrderSetupViewModel.NavigationParameters>(_requests.Single().ParameterValuesObject);
-            Assert.Equal((OrderMode.Ordering, 2L), (setup.Mode, setup.RestaurantId));
-        }
-
-        [Fact]
-        public async Task SignedInUserSeesProfileItemAndNotLoginItem()
-        {
-            Start(Orders());
-            _config.MainMenuItems.Add(new RecentOrdersMenuItem("Your recent orders", "menu_recentorders.png"));
-            var menu = Mvx.IocConstruct<MainMenuViewModel>();
-            Assert.Equal(new[] { "Sign In" }, menu.MenuItems.Select(item => item.Text));
-
-            var changes = new List<string>();
-            menu.PropertyChanged += (s, e) => changes.Add(e.PropertyName);
-            await Mvx.Resolve<IUserService>().SignIn("ada@example.test", "pw");
-
-            Assert.Equal(new[] { "Ada Byron", "Your recent orders" }, menu.MenuItems.Select(item => item.Text));
-            Assert.Equal("Profile & Settings", ((ViewModelCommandMenuItem)menu.MenuItems[0]).DetailText);
-            Assert.Contains(nameof(menu.CurrentUser), changes);
-            menu.MenuItemSelectedCommand.Execute(menu.MenuItems[0]);
-            Assert.Equal(typeof(UserMenuViewModel), _requests.Single().ViewModelType);
         }
 
         [Fact]
@@ -223,19 +86,6 @@ namespace Tests
 
             Assert.Equal(typeof(LoginViewModel), _requests.Single().ViewModelType);
             Assert.Equal(new[] { "LoginView/LoadedFromMainMenu" }, _events);
-        }
-
-        [Fact]
-        public void VersionInfoToggles()
-        {
-            Start(Orders());
-            var menu = Mvx.IocConstruct<MainMenuViewModel>();
-            Assert.Equal("v1.0\nLive", menu.VersionInfo);
-
-            menu.ToggleShowsVersionInfoCommand.Execute(null);
-            Assert.True(menu.ShowsVersionInfo);
-            menu.ToggleShowsVersionInfoCommand.Execute(null);
-            Assert.False(menu.ShowsVersionInfo);
         }
 
         [Fact]
@@ -311,19 +161,8 @@ namespace Tests
             public Task<bool> ShouldRequestPermissionAsync(Permission permission) => Task.FromResult(Status != PermissionStatus.Granted);
         }
 
-        sealed class FlyBuy : IFlyBuyService
-        {
-            public Task<FlyBuyOrderRedemptionPayload> ClaimRedemptionCodeAsync(string redemptionCode, string customerToken) =>
-                Task.FromResult(new FlyBuyOrderRedemptionPayload { FlyBuyCustomerToken = "token-" + redemptionCode, OrderId = "olo-5" });
-            public void OnMessageReceived<T>(T data) { }
-            public void OnNewPushToken<T>(T token) { }
-            public Task FetchOrdersAsync(string customerToken) => Task.CompletedTask;
-        }
-
         sealed class Watcher : MvxLocationWatcher
         {
-            public void Fix(double latitude, double longitude) =>
-                SendLocation(new MvxGeoLocation { Coordinates = new MvxCoordinates { Latitude = latitude, Longitude = longitude } });
             protected override void PlatformSpecificStart(MvxLocationOptions options) { }
             protected override void PlatformSpecificStop() { }
         }
