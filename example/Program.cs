@@ -71,7 +71,7 @@ namespace Example
                 case "tap": return Screen.Tap(rest);
                 case "type":
                     var field = rest.Split(' ')[0];
-                    var view = Screen.Windows.Reverse().SelectMany(Screen.Visible).OfType<Android.Widget.EditText>().FirstOrDefault(e => (e.Hint ?? "").StartsWith(field, StringComparison.OrdinalIgnoreCase))
+                    var view = Screen.Windows.Reverse().SelectMany(Screen.Visible).OfType<Android.Widget.EditText>().FirstOrDefault(e => (e.Hint ?? "").IndexOf(field, StringComparison.OrdinalIgnoreCase) >= 0)
                                ?? Screen.Find(field) ?? throw new ArgumentException("no field " + field);
                     var text = rest.Substring(field.Length).Trim();
                     var submit = text.EndsWith("\\n");
