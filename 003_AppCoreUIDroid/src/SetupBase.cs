@@ -64,7 +64,7 @@ namespace AppCoreUI.Droid
             Mvx.RegisterSingleton<ISearchService>(new SearchService(api));
             Mvx.RegisterSingleton<IMenuService>(new MenuService(api));
             Mvx.RegisterSingleton<IBasketService>(new BasketService(api));
-            Mvx.RegisterSingleton<IGeocoder>(new Geocoder(api));
+            Mvx.RegisterSingleton<IGeocoder>(new Geocoder());
 
             Mvx.LazyConstructAndRegisterSingleton<IStateManager, StateManager>();
             Mvx.LazyConstructAndRegisterSingleton<IAnalyticsDispatcher, AnalyticsDispatcher>();

@@ -28,8 +28,6 @@ namespace OloApiClient
         public Task<IList<Restaurant>> GetRestaurantsNear(double latitude, double longitude, double radiusMiles)
             => Call(() => Server.RestaurantsNear(latitude, longitude, radiusMiles));
 
-        public Task<IList<Restaurant>> GetRestaurants() => Call(() => Server.Restaurants());
-
         public Task<Restaurant> GetRestaurant(long restaurantId) => Call(() => Server.Restaurant(restaurantId));
 
         public Task<IList<Category>> GetMenu(long restaurantId) => Call(() => Server.Menu(restaurantId));

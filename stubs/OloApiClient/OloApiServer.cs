@@ -90,11 +90,6 @@ namespace OloApiClient
                     .Where(r => r.Distance <= radiusMiles).OrderBy(r => r.Distance).ToList();
         }
 
-        public IList<Restaurant> Restaurants()
-        {
-            lock (_gate) return _data.Restaurants.Select(r => Copy<Restaurant>(r)).ToList();
-        }
-
         public Restaurant Restaurant(long restaurantId)
         {
             lock (_gate) return Copy<Restaurant>(FindRestaurant(restaurantId));
