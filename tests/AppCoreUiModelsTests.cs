@@ -13,6 +13,7 @@ using AppCore.Data.Repositories;
 using AppCore.Extensions;
 using AppCore.Logging;
 using AppCore.Services;
+using AppCore.ViewModels;
 using AppCore.ViewModels.Base;
 using AppCore.ViewModels.Checkout;
 using AppCore.ViewModels.User;
@@ -50,6 +51,9 @@ namespace Tests
         readonly List<MvxViewModelRequest> _requests = new List<MvxViewModelRequest>();
         readonly Fake<IPermissionsService> _permissions = new Fake<IPermissionsService>();
         readonly Fake<IAppConfiguration> _config = new Fake<IAppConfiguration>();
+        readonly List<IMenuItem> _mainMenuItems = new List<IMenuItem>();
+        readonly List<string> _events = new List<string>();
+        readonly List<Exception> _errors = new List<Exception>();
 
         public AppCoreUiModelsTests()
         {
@@ -65,9 +69,16 @@ namespace Tests
             Mvx.LazyConstructAndRegisterSingleton<IBasketService, BasketService>();
             Mvx.LazyConstructAndRegisterSingleton<ISearchService, SearchService>();
             Mvx.LazyConstructAndRegisterSingleton<IStateManager, StateManager>();
+            _config.Returns["MainMenuItems"] = _ => _mainMenuItems;
             Mvx.RegisterSingleton(_config.Object);
-            Mvx.RegisterSingleton(new Fake<ILogger>().Object);
-            Mvx.RegisterSingleton<IAnalyticsDispatcher>(new AnalyticsDispatcher());
+            var logger = new Fake<ILogger>();
+            logger.Returns["Error"] = args => { _errors.Add((Exception)args[0]); return null; };
+            Mvx.RegisterSingleton(logger.Object);
+            var analytics = new AnalyticsDispatcher();
+            var engine = new Fake<IAnalyticsEngine>();
+            engine.Returns["LogEvent"] = args => { _events.Add(args[0] + "/" + args[1]); return null; };
+            analytics.AddAnalayticsEngine(engine.Object);
+            Mvx.RegisterSingleton<IAnalyticsDispatcher>(analytics);
             Mvx.RegisterSingleton(_permissions.Object);
         }
 
@@ -211,6 +222,44 @@ namespace Tests
             Assert.Equal("0.0 miles away\nOnline ordering\nCheck in when you arrive", attributes.Convert(harbor, typeof(string), null, null));
             _config.Returns["CurbsideTrackingProvider"] = _ => CurbsideTrackingProvider.FlyBuy;
             Assert.Contains("Curbside pickup", (string)attributes.Convert(harbor, typeof(string), null, null));
+        }
+
+        [Fact]
+        public void LoginItemLogsAndAsksForLogin()
+        {
+            var menu = Mvx.IocConstruct<MainMenuViewModel>();
+
+            menu.MenuItemSelectedCommand.Execute(menu.MenuItems.Single());
+
+            Assert.Equal(typeof(LoginViewModel), _requests.Single().ViewModelType);
+            Assert.Equal(new[] { "LoginView/LoadedFromMainMenu" }, _events);
+        }
+
+        [Fact]
+        public void ItemsTheMenuCannotShowGoToUnhandledMenuItem()
+        {
+            var flipper = new ImageFlipperMenuItem("Gallery", "menu_gallery.png", new[] { "a.png" });
+            _mainMenuItems.Add(flipper);
+            var menu = Mvx.IocConstruct<MainMenuViewModel>();
+            IMenuItem unhandled = null;
+            menu.UnhandledMenuItem += (s, item) => unhandled = item;
+
+            menu.MenuItemSelectedCommand.Execute(flipper);
+
+            Assert.Same(flipper, unhandled);
+            Assert.Empty(_requests);
+        }
+
+        [Fact]
+        public async Task FailedSafeOperationIsLoggedAndReportedUnsuccessful()
+        {
+            var details = Mvx.IocConstruct<OrderDetailsViewModel>();
+            var loaded = Completed(details, "Init");
+
+            details.Init(new OrderDetailsViewModel.NavigationParameters("missing"));
+
+            Assert.False((await loaded).Successful);
+            Assert.IsType<OloApiException>(Assert.Single(_errors));
         }
 
         static string Root([System.Runtime.CompilerServices.CallerFilePath] string path = null) => Path.GetDirectoryName(Path.GetDirectoryName(path));
