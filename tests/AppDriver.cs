@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using Android.Emulation;
 using FlybuySdk;
 using MvvmCross.Droid.Platform;
@@ -14,7 +15,8 @@ namespace Tests
     /// </summary>
     static class AppDriver
     {
-        public static IList<string> Start(string orderingData = null, string curbsideData = null)
+        /// <summary>Starts the app on the data files (the shipped ones by default) and a data folder (a fresh one by default).</summary>
+        public static IList<string> Start(string orderingData = null, string curbsideData = null, string dataFolder = null)
         {
             Device.Reset();
             MvxAndroidSetupSingleton.Reset();
@@ -22,7 +24,7 @@ namespace Tests
             curbsideData ??= Path.Combine(AppContext.BaseDirectory, "flybuy-data.json");
             OloApiServer.Load(orderingData);
             CurbsideStore.Load(curbsideData);
-            Example.Program.Start(orderingData, curbsideData, Path.Combine(Path.GetTempPath(), "app-" + Guid.NewGuid().ToString("N")));
+            Example.Program.Start(orderingData, curbsideData, dataFolder ?? Path.Combine(Path.GetTempPath(), "app-" + Guid.NewGuid().ToString("N")));
             return Example.Program.Read();
         }
 
@@ -37,5 +39,17 @@ namespace Tests
             }
             return screen;
         }
+
+        /// <summary>Runs the actions, then reads the screen again until it shows what is waited for (work the app leaves to timers or other threads may end later).</summary>
+        public static IList<string> Until(Func<IList<string>, bool> shown, params string[] actions)
+        {
+            var screen = Do(actions);
+            for (var i = 0; i < 50 && !shown(screen); i++) screen = Do();
+            Assert.True(shown(screen), string.Join("\n", screen));
+            return screen;
+        }
+
+        /// <summary>Until a line of the screen reads this text.</summary>
+        public static IList<string> Until(string text, params string[] actions) => Until(s => s.Any(l => l.Trim() == text), actions);
     }
 }

@@ -42,14 +42,7 @@ namespace Tests
             Directory.CreateDirectory(Path.Combine(folder, "shared_prefs"));
             new XElement("map", stored.Select(p => new XElement("string", new XAttribute("name", p.Key), p.Value)))
                 .Save(Path.Combine(folder, "shared_prefs", "KeyValueStore.xml"));
-            orderingData ??= Path.Combine(Shipped, "oloapi-data.json");
-            curbsideData ??= Path.Combine(Shipped, "flybuy-data.json");
-            Device.Reset();
-            MvxAndroidSetupSingleton.Reset();
-            OloApiServer.Load(orderingData);
-            CurbsideStore.Load(curbsideData);
-            Example.Program.Start(orderingData, curbsideData, folder);
-            return Example.Program.Read();
+            return AppDriver.Start(orderingData, curbsideData, folder);
         }
 
         /// <summary>The guest's order ord-4 (70004, pending curbside) as the device stored it when it was placed here.</summary>
@@ -60,11 +53,7 @@ namespace Tests
         static string PushToken() => Device.Application.GetSharedPreferences("com.google.android.gms.appid", FileCreationMode.Private).GetString("token", null);
 
         /// <summary>Runs the device until the condition holds (HomeView's token task runs off the main thread).</summary>
-        static void Until(Func<bool> done)
-        {
-            for (var i = 0; i < 50 && !done(); i++) AppDriver.Do("screen");
-            Assert.True(done());
-        }
+        static void Until(Func<bool> done) => AppDriver.Until(_ => done());
 
         static void TokenReachesSdk() => Until(() => PushToken() != null && FlyBuyApi.Instance.PushToken == PushToken());
 

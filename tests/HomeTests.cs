@@ -48,14 +48,6 @@ namespace Tests
             return screen;
         }
 
-        // Background work (server calls) ends after the main thread goes idle: reads the screen until it shows the text.
-        static IList<string> Until(string text, params string[] actions)
-        {
-            var screen = AppDriver.Do(actions);
-            for (int i = 0; i < 50 && !Shows(screen, text); i++) { System.Threading.Thread.Sleep(20); screen = AppDriver.Do(); }
-            return screen;
-        }
-
         static bool Shows(IList<string> screen, string text) => screen.Any(l => l.Trim() == text);
 
         // Signs in through the user service as the login screen would, then the home page comes back to the front.
@@ -64,7 +56,7 @@ namespace Tests
             var signIn = Mvx.Resolve<IUserService>().SignIn("dana@example.com", "pickup123");
             for (int i = 0; i < 100 && !signIn.IsCompleted; i++) AppDriver.Do();
             Assert.True(signIn.IsCompletedSuccessfully);
-            return Until(shows, "pause", "resume");
+            return AppDriver.Until(shows, "pause", "resume");
         }
 
         static string Orders(string orders) => @"{ ""restaurants"": [ { ""id"": 1001, ""name"": ""Harbor"", ""latitude"": 43.6561, ""longitude"": -70.2553, ""supportsOnlineOrdering"": true } ],
@@ -176,7 +168,7 @@ namespace Tests
             Assert.False(Location.LocationServiceStarted);
             Mvx.Resolve<IBasketService>().StartBasket(1002, OrderMode.PickUp);
 
-            var screen = Until("Selme Vex Harbor Street", "permission location grant", "location 43.657 -70.256");
+            var screen = AppDriver.Until("Selme Vex Harbor Street", "permission location grant", "location 43.657 -70.256");
             Assert.True(Location.LocationServiceStarted);
             Assert.True(Shows(screen, "Selme Vex Harbor Street"));
             // Found once: a later fix does not search again.
@@ -193,7 +185,7 @@ namespace Tests
             foreach (var (national, request) in new[] { ("true", "VendorMenuViewModel RestaurantId=7"), ("false", "VendorInfoViewModel RestaurantId=7") })
             {
                 Start(@"{ ""restaurants"": [ { ""id"": 7, ""name"": ""Kiosk"", ""latitude"": 43.65, ""longitude"": -70.25, ""supportsOnlineOrdering"": false, ""supportsNationalMenu"": " + national + " } ] }");
-                Until("Kiosk", "permission location grant", "location 43.65 -70.25");
+                AppDriver.Until("Kiosk", "permission location grant", "location 43.65 -70.25");
                 AppDriver.Do("tap Kiosk");
                 Assert.Equal(request, _requests.Last());
             }
@@ -308,9 +300,8 @@ namespace Tests
             Assert.Equal(ImportantForAccessibility.Auto, main.ImportantForAccessibility);
 
             // A restaurant's menu opens one of its categories as a popup.
-            var screen = Until("Harvest Bowl", "screen");
             Mvx.Resolve<IMvxViewDispatcher>().ShowViewModel(new PopupViewModelRequest(typeof(CategoryViewModel), new CategoryViewModel.NavigationParameters(1001, 10)));
-            screen = Until("Harvest Bowl");
+            var screen = AppDriver.Until("Harvest Bowl");
             Assert.Equal(ImportantForAccessibility.NoHideDescendants, main.ImportantForAccessibility);
 
             screen = AppDriver.Do("back");
@@ -326,7 +317,7 @@ namespace Tests
             AppDriver.Do("tap Open menu");
             // A page opened from the menu stacks over home and locks the drawer closed.
             Mvx.Resolve<IMvxViewDispatcher>().ShowViewModel(new MvxViewModelRequest(typeof(CategoryViewModel), new CategoryViewModel.NavigationParameters(1001, 11)));
-            var screen = Until("Iced Tea");
+            var screen = AppDriver.Until("Iced Tea");
             Assert.False(Shows(screen, "Find Locations"));
 
             screen = AppDriver.Do("tap " + screen.First(l => l.Contains("<arrow_back>")).Trim().Split('"')[1]);

@@ -32,22 +32,8 @@ namespace Tests
             return Until(s => s.Any(l => l.Contains(" x")), "screen");
         }
 
-        // Each action settles before the next, as the example does line by line.
-        static IList<string> Do(params string[] actions)
-        {
-            IList<string> screen = null;
-            foreach (var action in actions) screen = AppDriver.Do(action);
-            return screen;
-        }
-
         // The device settles when the main thread is quiet; the ordering API answers on other threads, so wait for what should show.
-        static IList<string> Until(Func<IList<string>, bool> shown, params string[] actions)
-        {
-            var screen = Trimmed(Do(actions));
-            for (var i = 0; i < 50 && !shown(screen); i++) screen = Trimmed(Do("screen"));
-            Assert.True(shown(screen), string.Join("\n", screen));
-            return screen;
-        }
+        static IList<string> Until(Func<IList<string>, bool> shown, params string[] actions) => Trimmed(AppDriver.Until(s => shown(Trimmed(s)), actions));
 
         static IList<string> Trimmed(IList<string> screen) => screen.Select(l => l.Trim()).ToList();
 
@@ -61,16 +47,16 @@ namespace Tests
             AppDriver.Start();
             // What a guest's checkout on this device left behind.
             Mvx.Resolve<IKeyValueStore>().UpdateMostRecentOrder(OloApiServer.Default.Order("ord-5"), null, true);
-            Do("pause", "resume");
+            AppDriver.Do("pause", "resume");
 
             var screen = (Until(s => s.Any(l => l.Contains("2 x ")), "tap Pending Order"));
 
             Assert.Equal(new[] { "2 x Spicy Chicken Bowl", "1 x Iced Tea", "\"About checking in at Selme Vex Harbor Street\"" }, screen.SkipWhile(l => !l.Contains(" x ")).Take(3));
 
-            var dialog = Dialog(Do("tap About checking in"));
+            var dialog = Dialog(AppDriver.Do("tap About checking in"));
             Assert.Equal(new[] { "--- dialog ---", "About checking in at Selme Vex Harbor Street", "When you get to the restaurant, tap I'm Here and your order goes to the kitchen.", "Ok" }, dialog);
-            Assert.NotEmpty(Dialog(Do("back")));
-            Assert.Empty(Dialog(Do("tap Ok")));
+            Assert.NotEmpty(Dialog(AppDriver.Do("back")));
+            Assert.Empty(Dialog(AppDriver.Do("tap Ok")));
         }
 
         [Fact]
@@ -79,9 +65,9 @@ namespace Tests
             AppDriver.Start();
             Open("ord-1");
 
-            Assert.Equal(new[] { "--- dialog ---", "Cancel this order?", "No", "Yes" }, Dialog(Do("tap Cancel order")));
+            Assert.Equal(new[] { "--- dialog ---", "Cancel this order?", "No", "Yes" }, Dialog(AppDriver.Do("tap Cancel order")));
             Device.AccessibilityEvents.Clear();
-            Assert.Empty(Dialog(Do("tap No")));
+            Assert.Empty(Dialog(AppDriver.Do("tap No")));
             Assert.Equal(OrderState.InProgress, State("ord-1"));
             Assert.Contains(Device.AccessibilityEvents, e => e.View.Id == Resource.Id.CancelOrder && e.Type == Android.Views.Accessibility.EventTypes.ViewAccessibilityFocused);
 
@@ -91,7 +77,7 @@ namespace Tests
 
             // A completed order can no longer be cancelled: the API refuses and it stays completed.
             Open("ord-3");
-            Do("tap Cancel order", "tap Yes");
+            AppDriver.Do("tap Cancel order", "tap Yes");
             Assert.Equal(OrderState.Completed, State("ord-3"));
         }
 
@@ -102,13 +88,13 @@ namespace Tests
             Open("ord-5");
 
             Assert.Equal(new[] { "--- dialog ---", "Create Account", "Choose a password to keep your details for next time.", "[] (Password)", "Cancel", "Submit" },
-                Dialog(Do("tap Create account")));
+                Dialog(AppDriver.Do("tap Create account")));
 
             // An empty password is refused: the dialog stays.
-            Assert.Contains("[] (Password)", Dialog(Do("tap Submit", "screen")));
+            Assert.Contains("[] (Password)", Dialog(AppDriver.Do("tap Submit", "screen")));
             Assert.Null(Mvx.Resolve<IUserService>().CurrentUser);
 
-            Assert.Contains("[••••••]", Dialog(Do("type Password s3cret")));
+            Assert.Contains("[••••••]", Dialog(AppDriver.Do("type Password s3cret")));
             var screen = (Until(s => !s.Contains("--- dialog ---"), "tap Submit"));
 
             Assert.Equal("kim@example.com", Mvx.Resolve<IUserService>().CurrentUser?.EmailAddress);
@@ -137,8 +123,8 @@ namespace Tests
             // Favorites belong to an account: the guest makes one from this order first.
             Until(s => !s.Contains("--- dialog ---"), "tap Create account", "type Password s3cret", "tap Submit");
 
-            Assert.Equal(new[] { "--- dialog ---", "Name this favorite", "[] (Favorite name)", "Cancel", "Submit" }, Dialog(Do("tap Save as favorite")));
-            Assert.Contains("Name this favorite", Dialog(Do("tap Submit", "screen")));
+            Assert.Equal(new[] { "--- dialog ---", "Name this favorite", "[] (Favorite name)", "Cancel", "Submit" }, Dialog(AppDriver.Do("tap Save as favorite")));
+            Assert.Contains("Name this favorite", Dialog(AppDriver.Do("tap Submit", "screen")));
 
             Assert.Empty(Dialog(Until(s => !s.Contains("--- dialog ---"), "type Favorite Friday", "tap Submit")));
             var favorites = OloApiServer.Default.Favorites(Mvx.Resolve<IUserService>().CurrentUser.AuthToken);
@@ -146,7 +132,7 @@ namespace Tests
 
             var dialog = Dialog(Until(s => Dialog(s).Contains("[] (Favorite name)"), "tap Save as favorite", "type Favorite friday", "tap Submit"));
             Assert.Contains("Name this favorite", dialog);
-            Assert.Empty(Dialog(Do("tap Cancel")));
+            Assert.Empty(Dialog(AppDriver.Do("tap Cancel")));
             Assert.Single(OloApiServer.Default.Favorites(Mvx.Resolve<IUserService>().CurrentUser.AuthToken));
         }
 
@@ -166,7 +152,7 @@ namespace Tests
             File.WriteAllText(data, File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "oloapi-data.json")).Replace("{ \"id\": 102, \"name\": \"Spicy Chicken Bowl\"", "{ \"id\": 109, \"name\": \"Spicy Chicken Bowl\""));
             AppDriver.Start(data);
             Open("ord-2");
-            Do("tap Reorder", "screen");
+            AppDriver.Do("tap Reorder", "screen");
             Assert.Null(Mvx.Resolve<IBasketService>().CurrentBasket);
         }
 
@@ -176,13 +162,13 @@ namespace Tests
             AppDriver.Start();
             Open("ord-1");
 
-            Do("tap Review the app");
+            AppDriver.Do("tap Review the app");
             Assert.StartsWith("http://play.google.com/store/apps/details?id=", Device.ExternalIntents.Last().Data.ToString());
 
             Device.InstalledSchemes.Add("market");
             try
             {
-                Do("tap Review the app");
+                AppDriver.Do("tap Review the app");
                 Assert.StartsWith("market://details?id=", Device.ExternalIntents.Last().Data.ToString());
             }
             finally { Device.InstalledSchemes.Remove("market"); }
@@ -200,7 +186,7 @@ namespace Tests
             Open("ord-1");
             // The restaurant cancels the order meanwhile: the API refuses to fire it.
             OloApiServer.Default.CancelOrder("ord-1");
-            Assert.Contains("\"I'm Here\"", Do("tap I'm Here", "screen"));
+            Assert.Contains("\"I'm Here\"", AppDriver.Do("tap I'm Here", "screen"));
             Assert.Equal(OrderState.Cancelled, State("ord-1"));
 
             Assert.DoesNotContain("\"I'm Here\"", Open("ord-3"));
@@ -210,7 +196,7 @@ namespace Tests
         public void PendingCurbsideOrderStartsTrackingAndImHereChecksInAsWaiting()
         {
             AppDriver.Start();
-            Do("permission location deny");
+            AppDriver.Do("permission location deny");
             Open("ord-4");
             Until(s => s.Contains("\"I'm Here\""), "screen");
 
@@ -230,12 +216,12 @@ namespace Tests
         public void ImHereForACurbsideOrderTheServiceHasCompletedFailsAndTheButtonStays()
         {
             AppDriver.Start();
-            Do("permission location deny");
+            AppDriver.Do("permission location deny");
             Open("ord-4");
             Until(s => s.Contains("\"I'm Here\""), "screen");
             var tracked = CurbsideStore.Current.Orders.Single(o => o.PartnerIdentifier == "70004" && o.CustomerId != null);
 
-            var screen = Do($"push message_source=curbside order_id={tracked.Id} order_state=completed", "tap I'm Here", "screen");
+            var screen = AppDriver.Do($"push message_source=curbside order_id={tracked.Id} order_state=completed", "tap I'm Here", "screen");
 
             Assert.Contains("\"I'm Here\"", Trimmed(screen));
             Assert.NotEqual("waiting", CurbsideStore.Current.Orders.Single(o => o.Id == tracked.Id).CustomerState);
@@ -248,11 +234,11 @@ namespace Tests
             var data = Path.Combine(Path.GetTempPath(), "orderdetails-" + Guid.NewGuid().ToString("N") + ".json");
             File.WriteAllText(data, File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "flybuy-data.json")).Replace("\"SV-HARBOR\"", "\"SV-ELSEWHERE\""));
             AppDriver.Start(null, data);
-            Do("permission location deny");
+            AppDriver.Do("permission location deny");
             Open("ord-4");
             // Tracking gets a customer first, then looks for the site.
             var screen = Until(_ => CurbsideStore.Current.Customers.Count > 1, "screen");
-            screen = Do("screen", "screen");
+            screen = AppDriver.Do("screen", "screen");
 
             Assert.DoesNotContain("\"I'm Here\"", screen);
             Assert.Empty(Mvx.Resolve<IStateManager>().OrderIdsPendingCheckIn);
@@ -264,14 +250,14 @@ namespace Tests
         {
             AppDriver.Start();
             Open("ord-5");
-            Do("tap Create account", "type Password s3cret");
+            AppDriver.Do("tap Create account", "type Password s3cret");
 
             // As after a configuration change: a new page instance over the same view model, the dialog kept by the fragment manager.
             var old = (OrderDetailsView) ((Presenter) Mvx.Resolve<IMvxAndroidViewPresenter>()).CurrentNonModalFragment;
             var recreated = new OrderDetailsView();
             ((MvxFragment) recreated).ViewModel = old.ViewModel;
             old.FragmentManager.BeginTransaction().Replace(old.Id, recreated, old.Tag).Commit();
-            Do("screen");
+            AppDriver.Do("screen");
 
             Assert.Empty(Dialog(Until(s => !s.Contains("--- dialog ---"), "tap Submit")));
             Assert.Equal("kim@example.com", Mvx.Resolve<IUserService>().CurrentUser?.EmailAddress);

@@ -28,14 +28,6 @@ namespace Tests
     {
         static Presenter Presenter => (Presenter)Mvx.Resolve<IMvxAndroidViewPresenter>();
 
-        /// <summary>Runs the actions, then reads the screen again until it shows the line: answers from the stand-in servers come on other threads.</summary>
-        static IList<string> DoUntil(string shown, params string[] actions)
-        {
-            var screen = AppDriver.Do(actions);
-            for (var i = 0; i < 50 && !screen.Any(l => l.Trim() == shown); i++) screen = AppDriver.Do("screen");
-            return screen;
-        }
-
         static bool TabSelected(string title) => ((View)Screen.Find(title).Parent).CreateAccessibilityNodeInfo().Selected;
 
         [Fact]
@@ -50,7 +42,7 @@ namespace Tests
             Assert.True(viewModel.IsSearchingByLocation);
             Assert.DoesNotContain("Selme Vex Bangor Depot", screen);
 
-            screen = DoUntil("Selme Vex Bangor Depot", "location 43.6795 -70.2648");
+            screen = AppDriver.Until("Selme Vex Bangor Depot", "location 43.6795 -70.2648");
             Assert.Equal(new[] { "Selme Vex Bangor Depot", "Selme Vex Bangor Pop-up" }, viewModel.Restaurants.Select(r => r.Name));
             Assert.Contains("Selme Vex Bangor Depot", screen.Select(l => l.Trim()));
             Assert.True(TabSelected("List"));
@@ -74,9 +66,9 @@ namespace Tests
         {
             AppDriver.Start();
             AppDriver.Do("permission location deny", "tap Start new order");
-            DoUntil("Selme Vex Bangor Pop-up", "type City Bangor\\n");
+            AppDriver.Until("Selme Vex Bangor Pop-up", "type City Bangor\\n");
             var home = (HomeView)Device.CurrentActivity;
-            var screen = DoUntil("207-555-0105", "tap Selme Vex Bangor Pop-up");
+            var screen = AppDriver.Until("207-555-0105", "tap Selme Vex Bangor Pop-up");
 
             var info = Assert.IsType<VendorInfoView>(Presenter.CurrentModalFragment);
             var modal = Assert.IsType<ModalContainerFragment>(info.ParentFragment);
@@ -88,7 +80,7 @@ namespace Tests
             Assert.Equal(ImportantForAccessibility.NoHideDescendants, home.FindViewById(Resource.Id.MainAppContainer).ImportantForAccessibility);
 
             Mvx.Resolve<IMvxViewDispatcher>().ShowViewModel(new MvxViewModelRequest(typeof(VendorInfoViewModel), new VendorInfoViewModel.NavigationParameters(1004)));
-            DoUntil("207-555-0104");
+            AppDriver.Until("207-555-0104");
             Assert.Equal("Selme Vex Bangor Depot", toolbar.Title);
             Assert.NotNull(toolbar.NavigationIcon);
             Assert.Equal("Close Selme Vex Bangor Pop-up", toolbar.Menu.FindItem(Resource.Id.CloseModal).Title);
@@ -105,9 +97,9 @@ namespace Tests
         {
             AppDriver.Start();
             AppDriver.Do("permission location deny", "tap Start new order");
-            DoUntil("Selme Vex Bangor Depot", "type City 04401\\n");
-            DoUntil("Sandwiches", "tap Selme Vex Bangor Depot");
-            var screen = DoUntil("Lobster Roll", "tap Sandwiches");
+            AppDriver.Until("Selme Vex Bangor Depot", "type City 04401\\n");
+            AppDriver.Until("Sandwiches", "tap Selme Vex Bangor Depot");
+            var screen = AppDriver.Until("Lobster Roll", "tap Sandwiches");
 
             var category = Assert.IsType<CategoryView>(Presenter.CurrentNonModalFragment);
             Assert.Equal("Sandwiches", ((HomeView)Device.CurrentActivity).CurrentTitle);
@@ -118,7 +110,7 @@ namespace Tests
             Assert.Same(category, Presenter.CurrentNonModalFragment);
 
             AppDriver.Do("back");
-            screen = DoUntil("Kettle Chips", "tap Sides");
+            screen = AppDriver.Until("Kettle Chips", "tap Sides");
             Assert.Equal("Kettle Chips", screen.Last().Trim());
 
             string shown;
