@@ -29,26 +29,23 @@ namespace Firebase.Iid
         FirebaseInstanceId() { }
         public static FirebaseInstanceId Instance { get; } = new FirebaseInstanceId();
 
+        static ISharedPreferences Prefs => Device.AppContext.GetSharedPreferences("com.google.android.gms.appid", FileCreationMode.Private);
+
         /// <summary>The install's id and push token, made on first use and kept in the app's preferences.</summary>
         public Android.Gms.Tasks.Task GetInstanceId() => new Android.Gms.Tasks.CompletionTask(Task.Run<Java.Lang.Object>(() =>
         {
-            var prefs = Device.AppContext.GetSharedPreferences("com.google.android.gms.appid", FileCreationMode.Private);
+            var prefs = Prefs;
             lock (prefs)
             {
-                var id = prefs.GetString("id", null);
-                if (id == null)
-                {
-                    id = Guid.NewGuid().ToString("N").Substring(0, 11);
-                    prefs.Edit().PutString("id", id).PutString("token", id + ":" + Guid.NewGuid().ToString("N")).Commit();
-                }
-                return new Result(id, prefs.GetString("token", null));
+                if (prefs.GetString("id", null) == null) NewToken();
+                return new Result(prefs.GetString("id", null), prefs.GetString("token", null));
             }
         }));
 
         /// <summary>A new push token for the install, as Firebase issues when it rotates one; kept in place of the old.</summary>
         internal string NewToken()
         {
-            var prefs = Device.AppContext.GetSharedPreferences("com.google.android.gms.appid", FileCreationMode.Private);
+            var prefs = Prefs;
             lock (prefs)
             {
                 var id = prefs.GetString("id", null) ?? Guid.NewGuid().ToString("N").Substring(0, 11);
