@@ -78,6 +78,10 @@ namespace Example
                     Screen.Type(view, submit ? text.Substring(0, text.Length - 2) : text, submit);
                     return true;
                 case "back": Device.Back(); return true;
+                case "link":
+                    var page = Screen.Windows.Reverse().SelectMany(Screen.Visible).OfType<Android.Webkit.WebView>().FirstOrDefault();
+                    page?.FollowLink(rest);
+                    return page != null;
                 case "open": return Open(rest);
                 case "push": Device.DeliverPush(Pairs(rest)).Wait(); return true;
                 case "token": Device.RefreshPushToken().Wait(); return true;

@@ -193,6 +193,18 @@ namespace Tests
         }
 
         [Fact]
+        public void AGuestOrderFiredFromTheHomePendingItemNoLongerShowsPendingBackHome()
+        {
+            AppDriver.Start();
+            Mvx.Resolve<IKeyValueStore>().UpdateMostRecentOrder(OloApiServer.Default.Order("ord-5"), null, true);
+            Until(s => s.Contains("2 x Spicy Chicken Bowl"), "pause", "resume", "tap Pending Order");
+
+            Until(s => !s.Contains("\"I'm Here\""), "tap I'm Here");
+            Assert.DoesNotContain("Pending Order", Until(s => s.Contains("Start new order"), "back"));
+            Assert.Equal(OrderState.Submitted, Mvx.Resolve<IKeyValueStore>().GetMostRecentOrder().Status);
+        }
+
+        [Fact]
         public void PendingCurbsideOrderStartsTrackingAndImHereChecksInAsWaiting()
         {
             AppDriver.Start();

@@ -61,7 +61,20 @@ namespace Tests
             Assert.False(TabSelected("Map"));
             Assert.Equal(1, searches);
         }
-            [Fact]
+
+        [Fact]
+        public void FindLocationsIsTitledWithTheBackArrowWhileStackedAndGetsItsTitleBackFromARestaurantsMenu()
+        {
+            AppDriver.Start();
+            var screen = AppDriver.Do("permission location deny", "tap Start new order");
+            Assert.Equal(new[] { "<arrow_back> \"Back\"", "Find Locations" }, screen.Take(2));
+
+            AppDriver.Until("Selme Vex Bangor Depot", "type City Bangor\\n");
+            Assert.Equal("Selme Vex Bangor Depot", AppDriver.Until("Sandwiches", "tap Selme Vex Bangor Depot")[1]);
+            Assert.Equal(new[] { "<arrow_back> \"Back\"", "Find Locations" }, AppDriver.Do("back").Take(2));
+        }
+
+        [Fact]
         public void VendorInfoOpensAsAModalTitledByItsScreenAndTheCloseItemClearsTheStack()
         {
             AppDriver.Start();
@@ -124,8 +137,7 @@ namespace Tests
         {
             AppDriver.Start();
             AppDriver.Do("tap Open menu", "tap Privacy & Agreements");
-            AppDriver.Do("tap Open Source Licenses");
-            Assert.Equal("file:///android_asset/LicenseInfo.txt", Screen.Windows.SelectMany(Screen.Visible).OfType<WebView>().Single().Url);
+            Assert.Contains("web: file:///android_asset/LicenseInfo.txt", AppDriver.Do("tap Open Source Licenses"));
             AppDriver.Do("back");
 
             var messages = new List<ModalViewChangedMessage>();
@@ -140,16 +152,13 @@ namespace Tests
             var historyChanges = 0;
             client.NavigationHistoryChanged = () => historyChanges++;
             client.OverrideUrlLoading = url => url.Contains("/app/");
-            webView.FollowLink("https://selmevex.ordering.example/app/menu");
-            webView.FollowLink("tel:2075550101");
-            AppDriver.Do("screen");
-            Assert.Equal("https://selmevex.ordering.example/user-agreement?restrictedFlow=true", webView.Url);
+            screen = AppDriver.Do("link https://selmevex.ordering.example/app/menu", "link tel:2075550101");
+            Assert.Contains("web: https://selmevex.ordering.example/user-agreement?restrictedFlow=true", screen);
             Assert.Equal("tel:2075550101", Assert.Single(Device.ExternalIntents).Data.ToString());
             Assert.Equal(0, historyChanges);
 
-            webView.FollowLink("https://selmevex.ordering.example/terms");
-            webView.FollowLink("https://selmevex.ordering.example/terms/2");
-            AppDriver.Do("screen");
+            screen = AppDriver.Do("link https://selmevex.ordering.example/terms", "link https://selmevex.ordering.example/terms/2");
+            Assert.Contains("web: https://selmevex.ordering.example/terms/2", screen);
             Assert.Equal(1, historyChanges);
             webView.GoBack();
             AppDriver.Do("screen");
@@ -209,6 +218,25 @@ namespace Tests
             AppDriver.Do("tap Yes");
             Assert.Equal(ButtonType.Positive, choice.Result);
             Assert.Empty(Device.Dialogs);
+        }
+
+        [Fact]
+        public void ChoiceListShowsTheChoicesUnderTheTitleAndAnswersTheTappedIndexOrNullWhenDismissed()
+        {
+            AppDriver.Start();
+            var service = Mvx.Resolve<IDialogInputService>();
+            var parameters = new ChoiceListDialogParameters { Title = "Pickup at", Choices = new[] { "Counter", "Curbside", "Drive-thru" } };
+
+            var pick = service.GetChoiceListAsync(parameters);
+            var screen = AppDriver.Do("screen");
+            Assert.Equal(new[] { "--- dialog ---", "Pickup at", "Counter", "Curbside", "Drive-thru" }, screen.SkipWhile(l => l != "--- dialog ---").Select(l => l.Trim()));
+            AppDriver.Do("tap Curbside");
+            Assert.Equal(1, pick.Result);
+            Assert.Empty(Device.Dialogs);
+
+            pick = service.GetChoiceListAsync(parameters);
+            AppDriver.Do("screen", "back");
+            Assert.Null(pick.Result);
         }
     }
 }

@@ -9,14 +9,15 @@ using AppCoreUI.Droid.Dialogs;
 namespace AppCoreUI.Droid.Controls
 {
     /// <summary>
-    /// Dialog laid out as title, message, an optional custom view and a row of buttons. A button
-    /// click is only reported; the owner decides whether the dialog closes.
+    /// Dialog laid out as title, message, optional list items, an optional custom view and a row
+    /// of buttons. A button click, or an item's with its index, is only reported; the owner
+    /// decides whether the dialog closes.
     /// </summary>
     public class OloAlertDialog : Dialog
     {
         private readonly Dictionary<int, Button> _buttons = new Dictionary<int, Button>();
 
-        public OloAlertDialog(Context context, string title, string message, View view, string positiveButton, string negativeButton, string neutralButton) : base(context)
+        public OloAlertDialog(Context context, string title, string message, IList<string> items, View view, string positiveButton, string negativeButton, string neutralButton) : base(context)
         {
             var content = new LinearLayout(context) { Orientation = Orientation.Vertical };
 
@@ -29,6 +30,14 @@ namespace AppCoreUI.Droid.Controls
             if (!string.IsNullOrEmpty(message))
             {
                 content.AddView(new TextView(context) { Text = message });
+            }
+
+            for (var index = 0; items != null && index < items.Count; index++)
+            {
+                var which = index;
+                var item = new TextView(context) { Text = items[index] };
+                item.Click += (sender, args) => ButtonClicked?.Invoke(this, which);
+                content.AddView(item);
             }
 
             if (view != null)
@@ -46,7 +55,7 @@ namespace AppCoreUI.Droid.Controls
         }
 
         /// <summary>
-        /// The button constant of the clicked button.
+        /// The button constant of the clicked button, or the index of the clicked item.
         /// </summary>
         public event EventHandler<int> ButtonClicked;
 

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Threading.Tasks;
 using Android.App;
 using Android.Views;
@@ -14,6 +15,7 @@ namespace AppCoreUI.Droid.Controls
         private readonly Activity _activity;
         private string _title;
         private string _message;
+        private IList<string> _items;
         private View _view;
         private string _positiveButton;
         private string _negativeButton;
@@ -34,6 +36,12 @@ namespace AppCoreUI.Droid.Controls
         public OloAlertDialogBuilder SetMessage(string message)
         {
             _message = message;
+            return this;
+        }
+
+        public OloAlertDialogBuilder SetItems(IList<string> items)
+        {
+            _items = items;
             return this;
         }
 
@@ -63,7 +71,7 @@ namespace AppCoreUI.Droid.Controls
 
         public Dialog Create()
         {
-            return _dialog = new OloAlertDialog(_activity, _title, _message, _view, _positiveButton, _negativeButton, _neutralButton);
+            return _dialog = new OloAlertDialog(_activity, _title, _message, _items, _view, _positiveButton, _negativeButton, _neutralButton);
         }
 
         /// <summary>

@@ -23,7 +23,7 @@ namespace AppCoreUI.Droid.Dialogs
             }
 
             /// <summary>
-            /// One of the DialogButtonConstants.
+            /// One of the DialogButtonConstants, or the index of a clicked list item.
             /// </summary>
             public int Button { get; }
         }

@@ -12,7 +12,7 @@ namespace AppCoreUI.Droid.Services
 {
     /// <summary>
     /// Shows the app's dialog fragments over the top activity and answers with what the user
-    /// picked; a dialog dismissed without a button answers null (Negative for a choice).
+    /// picked; a dialog dismissed without a button or list item answers null (Negative for a choice).
     /// </summary>
     public class DialogInputService : IDialogInputService
     {
@@ -52,12 +52,10 @@ namespace AppCoreUI.Droid.Services
                 button == DialogButtonConstants.Positive ? ButtonType.Positive : button == DialogButtonConstants.Neutral ? ButtonType.Neutral : ButtonType.Negative), ButtonType.Negative);
         }
 
-        /// <summary>
-        /// The app has no list dialog.
-        /// </summary>
         public Task<int?> GetChoiceListAsync(ChoiceListDialogParameters parameters)
         {
-            throw new NotSupportedException("The app has no list dialog.");
+            var dialog = ChoiceListDialogFragment.GetInstance(parameters.Title, parameters.Choices);
+            return Show<int?>(dialog, (result, which) => result.TrySetResult(which), null);
         }
 
         public Task<DateTime?> GetDateTimeAsync(DateTimeDialogParameters parameters)

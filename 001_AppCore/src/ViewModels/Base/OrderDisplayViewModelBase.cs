@@ -211,7 +211,14 @@ namespace AppCore.ViewModels.Base
         {
             Order = await UserService.CancelOrder(Order.Id);
             LogEvent("OrderDetails", "CancelOrder");
-            // The home screen tracks the most recent order from the store, so it is kept current.
+            StoreMostRecentOrder();
+        }
+
+        /// <summary>
+        /// The home screen tracks the most recent order from the store, so it is kept current.
+        /// </summary>
+        private void StoreMostRecentOrder()
+        {
             if (Mvx.TryResolve<IKeyValueStore>(out var store) && store.GetMostRecentOrder()?.Id == Order.Id)
                 store.UpdateMostRecentOrder(Order, Messenger, false);
         }
@@ -246,6 +253,7 @@ namespace AppCore.ViewModels.Base
         {
             Order = await UserService.ManualFireOrder(Order.Id);
             LogEvent("OrderDetails", "ManualFire");
+            StoreMostRecentOrder();
         }
     }
 }

@@ -11,6 +11,12 @@ namespace AppCoreUI.Droid.Views.Vendor
     {
         protected override int LayoutId => Resource.Layout.Vendor_FindLocations;
 
+        protected override void OnLoadingComplete()
+        {
+            base.OnLoadingComplete();
+            Title = GetLanguage("FindLocations_Title");
+        }
+
         public override OloFragmentBase CreateToolbarFragment()
         {
             return new FindLocationsToolbarFragment();

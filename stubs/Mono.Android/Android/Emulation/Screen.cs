@@ -36,7 +36,7 @@ namespace Android.Emulation
             }
         }
 
-        /// <summary>The text a view shows (text, hint, content description, image), or null.</summary>
+        /// <summary>The text a view shows (text, hint, content description, image, a web view's page), or null.</summary>
         public static string Describe(View v)
         {
             var parts = new List<string>();
@@ -45,6 +45,7 @@ namespace Android.Emulation
                 case EditText e: parts.Add($"[{(((int)e.InputType & 0xFF0) == (int)Android.Text.InputTypes.TextVariationPassword ? new string('•', e.Text.Length) : e.Text)}]" + (string.IsNullOrEmpty(e.Text) && e.Hint != null ? $" ({e.Hint})" : "")); break;
                 case TextView t when !string.IsNullOrEmpty(t.Text): parts.Add(t.Text); break;
                 case ImageView i when i.Drawable != null: parts.Add($"<{i.Drawable}>"); break;
+                case Android.Webkit.WebView w when w.Url != null: parts.Add("web: " + w.Url); break;
             }
             if (!string.IsNullOrEmpty(v.ContentDescription)) parts.Add($"\"{v.ContentDescription}\"");
             if (!v.Enabled) parts.Add("(disabled)");

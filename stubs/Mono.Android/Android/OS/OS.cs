@@ -19,6 +19,8 @@ namespace Android.OS
         public void PutString(string key, string value) => _map[key] = value;
         public string GetString(string key) => Get(key) as string;
         public string GetString(string key, string defaultValue) => GetString(key) ?? defaultValue;
+        public void PutStringArray(string key, string[] value) => _map[key] = value;
+        public string[] GetStringArray(string key) => Get(key) as string[];
         public void PutLong(string key, long value) => _map[key] = value;
         public long GetLong(string key) => GetLong(key, 0);
         public long GetLong(string key, long defaultValue) => Get(key) is long l ? l : defaultValue;
