@@ -1,8 +1,6 @@
 // Stand-in for the small Android namespaces: Database, Net, Net.Http, Transitions, Provider.
 using System;
 using System.Collections.Generic;
-using System.Linq;
-using System.Net;
 using Android.Content;
 using Android.Views;
 
@@ -21,11 +19,6 @@ namespace Android.Net
     {
         public static Uri Parse(string uriString) => new StringUri(uriString);
         public abstract string Scheme { get; }
-        public abstract string Host { get; }
-        public abstract string Path { get; }
-        public abstract string Query { get; }
-        public abstract string GetQueryParameter(string key);
-        public abstract IList<string> PathSegments { get; }
 
         sealed class StringUri : Uri
         {
@@ -33,13 +26,6 @@ namespace Android.Net
             readonly System.Uri _u;
             public StringUri(string s) { _s = s; System.Uri.TryCreate(s, UriKind.Absolute, out _u); }
             public override string Scheme => _u?.Scheme ?? (_s.Contains(':') ? _s.Substring(0, _s.IndexOf(':')) : null);
-            public override string Host => _u != null && _u.HostNameType != UriHostNameType.Unknown ? _u.Host : null;
-            public override string Path => _u?.AbsolutePath;
-            public override string Query => _u == null || _u.Query.Length == 0 ? null : WebUtility.UrlDecode(_u.Query.Substring(1));
-            public override IList<string> PathSegments => (_u?.AbsolutePath ?? "").Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries).Select(WebUtility.UrlDecode).ToList();
-            public override string GetQueryParameter(string key) =>
-                (_u?.Query ?? "").TrimStart('?').Split('&').Select(p => p.Split(new[] { '=' }, 2))
-                    .Where(p => WebUtility.UrlDecode(p[0]) == key).Select(p => p.Length > 1 ? WebUtility.UrlDecode(p[1]) : "").FirstOrDefault();
             public override string ToString() => _s;
             public override bool Equals(object obj) => obj is StringUri o && o._s == _s;
             public override int GetHashCode() => _s.GetHashCode();
@@ -51,8 +37,6 @@ namespace Android.Net.Http
 {
     public class SslError : Java.Lang.Object
     {
-        public SslError(string url) { Url = url; }
-        public string Url { get; }
     }
 }
 
@@ -61,7 +45,6 @@ namespace Android.Transitions
     public abstract class Transition : Java.Lang.Object
     {
         readonly List<View> _targets = new List<View>();
-        public IList<View> Targets => _targets;
         public Transition AddTarget(View target) { _targets.Add(target); return this; }
     }
 
@@ -87,6 +70,5 @@ namespace Android.Provider
     public static class Settings
     {
         public const string ActionApplicationDetailsSettings = "android.settings.APPLICATION_DETAILS_SETTINGS";
-        public const string ActionLocationSourceSettings = "android.settings.LOCATION_SOURCE_SETTINGS";
     }
 }

@@ -12,7 +12,7 @@ using Android.Views.Accessibility;
 
 namespace Android.App
 {
-    public enum Result { Canceled = 0, Ok = -1, FirstUser = 1 }
+    public enum Result { Canceled = 0, Ok = -1 }
 
     public class Activity : ContextThemeWrapper
     {
@@ -56,8 +56,6 @@ namespace Android.App
 
         public override void StartActivity(Intent intent) => Device.StartActivity(this, intent, -1);
         public void StartActivityForResult(Intent intent, int requestCode) => Device.StartActivity(this, intent, requestCode);
-        public void SetResult(Result resultCode) => SetResult(resultCode, null);
-        public void SetResult(Result resultCode, Intent data) { ResultCode = resultCode; ResultData = data; }
         public virtual void Finish() { if (!IsFinishing) { IsFinishing = true; Device.Finish(this); } }
 
         public virtual void SetContentView(int layoutResID)
@@ -134,7 +132,6 @@ namespace Android.App
         protected virtual void OnStop() { }
         protected virtual void OnDestroy() { }
         protected virtual void OnNewIntent(Intent intent) { }
-        protected virtual void OnSaveInstanceState(Bundle outState) { }
         protected virtual void OnActivityResult(int requestCode, Result resultCode, Intent data) { }
 
         // Driven by the Device.

@@ -1,7 +1,6 @@
 // Stand-in for Android.App: the application, services, dialogs, notifications and the manifest attributes.
 using System;
 using System.Collections.Generic;
-using System.Threading;
 using Android.Content;
 using Android.Emulation;
 using Android.OS;
@@ -26,11 +25,9 @@ namespace Android.App
 
         /// <summary>The application context (the first Application created).</summary>
         public static Android.Content.Context Context => Device.Application;
-        public static SynchronizationContext SynchronizationContext => new LooperSynchronizationContext(Looper.MainLooper);
 
         public override Android.Content.Context ApplicationContext => this;
         public virtual void OnCreate() { }
-        public virtual void OnTerminate() { }
 
         public interface IActivityLifecycleCallbacks : IJavaObject
         {
@@ -39,7 +36,6 @@ namespace Android.App
             void OnActivityResumed(Activity activity);
             void OnActivityPaused(Activity activity);
             void OnActivityStopped(Activity activity);
-            void OnActivitySaveInstanceState(Activity activity, Bundle outState);
             void OnActivityDestroyed(Activity activity);
         }
 
@@ -51,10 +47,7 @@ namespace Android.App
     public abstract class Service : ContextWrapper
     {
         protected Service() : base((Context)null) { Attach(Device.AppContext); }
-        protected Service(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { Attach(Device.AppContext); }
-        public Application Application => Device.Application;
         public virtual void OnCreate() { }
-        public virtual void OnDestroy() { }
     }
 
     public class Dialog : Java.Lang.Object, IDialogInterface
@@ -81,7 +74,6 @@ namespace Android.App
         public virtual void SetTitle(string title) => Title = title;
         public void SetTitle(int titleId) => SetTitle(Context.GetString(titleId));
         public void SetCancelable(bool flag) => Cancelable = flag;
-        public void SetCanceledOnTouchOutside(bool cancel) { }
 
         public void SetContentView(View view)
         {
@@ -89,9 +81,6 @@ namespace Android.App
             decor.RemoveAllViews();
             decor.AddView(view);
         }
-        public void SetContentView(int layoutResID) => SetContentView(LayoutInflater.From(Context).Inflate(layoutResID, null));
-        public View FindViewById(int id) => Window.DecorView.FindViewById(id);
-        public T FindViewById<T>(int id) where T : View => (T)FindViewById(id);
 
         protected virtual void OnCreate(Bundle savedInstanceState) { }
         protected virtual void OnStart() { }
@@ -131,7 +120,7 @@ namespace Android.App
         public virtual void OnBackPressed() { if (Cancelable) Cancel(); }
     }
 
-    public enum NotificationImportance { None = 0, Min = 1, Low = 2, Default = 3, High = 4 }
+    public enum NotificationImportance { Default = 3 }
 
     public class NotificationChannel : Java.Lang.Object
     {
@@ -146,34 +135,22 @@ namespace Android.App
     {
         readonly List<NotificationChannel> _channels = new List<NotificationChannel>();
         internal NotificationManager() { }
-        public IList<NotificationChannel> NotificationChannels => _channels.AsReadOnly();
         public void CreateNotificationChannel(NotificationChannel channel)
         {
             _channels.RemoveAll(c => c.Id == channel.Id);
             _channels.Add(channel);
         }
-        public NotificationChannel GetNotificationChannel(string channelId) => _channels.Find(c => c.Id == channelId);
     }
 
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Assembly)]
     public sealed class ApplicationAttribute : Attribute
     {
-        public string Label { get; set; }
-        public string Theme { get; set; }
-    }
-
-    [AttributeUsage(AttributeTargets.Class)]
-    public sealed class ActivityAttribute : Attribute
-    {
-        public bool MainLauncher { get; set; }
-        public string Label { get; set; }
         public string Theme { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Class)]
     public sealed class ServiceAttribute : Attribute
     {
-        public bool Exported { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]

@@ -95,13 +95,9 @@ namespace Android.Emulation
             }
         }
 
-        public IDictionary<string, object> All { get { lock (_map) return new Dictionary<string, object>(_map); } }
         public bool Contains(string key) { lock (_map) return _map.ContainsKey(key); }
         T Get<T>(string key, T def) { lock (_map) return _map.TryGetValue(key, out var v) ? (v is T t ? t : throw new InvalidCastException($"{key} is a {v.GetType().Name}")) : def; }
         public bool GetBoolean(string key, bool defValue) => Get(key, defValue);
-        public float GetFloat(string key, float defValue) => Get(key, defValue);
-        public int GetInt(string key, int defValue) => Get(key, defValue);
-        public long GetLong(string key, long defValue) => Get(key, defValue);
         public string GetString(string key, string defValue) => Get(key, defValue);
         public ISharedPreferencesEditor Edit() => new Editor(this);
 
@@ -121,21 +117,15 @@ namespace Android.Emulation
         {
             readonly SharedPreferences _p;
             readonly Dictionary<string, object> _changes = new Dictionary<string, object>();
-            bool _clear;
             public Editor(SharedPreferences p) { _p = p; }
             ISharedPreferencesEditor Put(string key, object value) { _changes[key] = value; return this; }
             public ISharedPreferencesEditor PutBoolean(string key, bool value) => Put(key, value);
-            public ISharedPreferencesEditor PutFloat(string key, float value) => Put(key, value);
-            public ISharedPreferencesEditor PutInt(string key, int value) => Put(key, value);
-            public ISharedPreferencesEditor PutLong(string key, long value) => Put(key, value);
             public ISharedPreferencesEditor PutString(string key, string value) => Put(key, value);
             public ISharedPreferencesEditor Remove(string key) => Put(key, this);
-            public ISharedPreferencesEditor Clear() { _clear = true; return this; }
             public bool Commit()
             {
                 lock (_p._map)
                 {
-                    if (_clear) _p._map.Clear();
                     foreach (var kv in _changes)
                         if (kv.Value == this || kv.Value == null) _p._map.Remove(kv.Key); else _p._map[kv.Key] = kv.Value;
                 }

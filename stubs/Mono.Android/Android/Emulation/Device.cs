@@ -30,9 +30,6 @@ namespace Android.Emulation
         /// <summary>The app's Resource class; found by reflection when not set.</summary>
         public static Type ResourceClass { get; set; }
         public static int SdkInt { get; set; } = 29;
-        public static string Release { get; set; } = "10";
-        public static string Manufacturer { get; set; } = "Generic";
-        public static string Model { get; set; } = "Emulated Device";
         public static float Density { get; set; } = 1f;
         public static int ScreenWidth { get; set; } = 411;
         public static int ScreenHeight { get; set; } = 731;
@@ -64,7 +61,6 @@ namespace Android.Emulation
         public static Location LastLocation { get; private set; }
 
         public static Activity CurrentActivity => Stack.LastOrDefault();
-        public static IReadOnlyList<Activity> Activities => Stack.ToList();
         /// <summary>Dialogs showing now, the top one last.</summary>
         public static IReadOnlyList<Dialog> Dialogs => ShownDialogs.ToList();
 

@@ -192,12 +192,6 @@ namespace Android.Emulation
             return null;
         }
 
-        internal static string FindFile(int id)
-        {
-            var (type, name) = Name(id);
-            return FindFile(type, name);
-        }
-
         internal static XDocument LoadXml(int id)
         {
             var (type, name) = Name(id);

@@ -10,7 +10,7 @@ namespace Android.Gms.Common
 {
     public class ConnectionResult : Java.Lang.Object
     {
-        public const int Success = 0, ServiceMissing = 1, ServiceVersionUpdateRequired = 2, ServiceDisabled = 3;
+        public const int Success = 0, ServiceMissing = 1;
     }
 
     public class GoogleApiAvailability : Java.Lang.Object
@@ -27,16 +27,11 @@ namespace Android.Gms.Maps
     {
         public MapView(Context context) : this(context, null) { }
         public MapView(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        /// <summary>created, resumed, paused, destroyed.</summary>
+        /// <summary>created, paused, destroyed.</summary>
         public string LifecycleState { get; private set; } = "new";
         public void OnCreate(Bundle savedInstanceState) => LifecycleState = "created";
-        public void OnStart() => LifecycleState = "started";
-        public void OnResume() => LifecycleState = "resumed";
         public void OnPause() => LifecycleState = "paused";
-        public void OnStop() => LifecycleState = "stopped";
         public void OnDestroy() => LifecycleState = "destroyed";
-        public void OnLowMemory() { }
-        public void OnSaveInstanceState(Bundle outState) { }
     }
 }
 
@@ -46,9 +41,6 @@ namespace Android.Gms.Tasks
     public abstract class Task : Java.Lang.Object
     {
         internal abstract System.Threading.Tasks.Task<Java.Lang.Object> AsTask { get; }
-        public bool IsComplete => AsTask.IsCompleted;
-        public bool IsSuccessful => AsTask.Status == TaskStatus.RanToCompletion;
-        public Java.Lang.Object Result => AsTask.Result;
     }
 
     sealed class CompletionTask : Task
@@ -68,7 +60,5 @@ namespace Android.Gms.Extensions
             var r = await task.AsTask.ConfigureAwait(false);
             return (TResult)(object)r;
         }
-
-        public static Task AsAsync(this Android.Gms.Tasks.Task task) => task.AsTask;
     }
 }

@@ -29,9 +29,6 @@ namespace Android.Locations
     public interface ILocationListener : Android.Runtime.IJavaObject
     {
         void OnLocationChanged(Location location);
-        void OnProviderDisabled(string provider);
-        void OnProviderEnabled(string provider);
-        void OnStatusChanged(string provider, Availability status, Bundle extras);
     }
 
     public class LocationManager : Java.Lang.Object
@@ -42,7 +39,6 @@ namespace Android.Locations
 
         public IList<string> AllProviders => new[] { GpsProvider, NetworkProvider, PassiveProvider };
         public IList<string> GetProviders(bool enabledOnly) => enabledOnly && !Device.LocationEnabled ? new[] { PassiveProvider } : AllProviders;
-        public bool IsProviderEnabled(string provider) => provider == PassiveProvider || Device.LocationEnabled;
 
         public void RequestLocationUpdates(string provider, long minTime, float minDistance, ILocationListener listener)
         {

@@ -9,47 +9,31 @@ namespace Android.OS
     {
         readonly Dictionary<string, object> _map = new Dictionary<string, object>();
         public Bundle() { }
-        public Bundle(Bundle other) { foreach (var kv in other._map) _map[kv.Key] = kv.Value; }
         public ICollection<string> KeySet() => new List<string>(_map.Keys);
-        public bool ContainsKey(string key) => _map.ContainsKey(key);
-        public void Remove(string key) => _map.Remove(key);
-        public int Size() => _map.Count;
-        public bool IsEmpty => _map.Count == 0;
         public object Get(string key) => _map.TryGetValue(key, out var v) ? v : null;
         public void PutString(string key, string value) => _map[key] = value;
         public string GetString(string key) => Get(key) as string;
-        public string GetString(string key, string defaultValue) => GetString(key) ?? defaultValue;
         public void PutLong(string key, long value) => _map[key] = value;
-        public long GetLong(string key) => GetLong(key, 0);
         public long GetLong(string key, long defaultValue) => Get(key) is long l ? l : defaultValue;
         public void PutInt(string key, int value) => _map[key] = value;
         public int GetInt(string key, int defaultValue = 0) => Get(key) is int i ? i : defaultValue;
-        public void PutBoolean(string key, bool value) => _map[key] = value;
-        public bool GetBoolean(string key, bool defaultValue = false) => Get(key) is bool b ? b : defaultValue;
-        public void PutAll(Bundle other) { foreach (var kv in other._map) _map[kv.Key] = kv.Value; }
     }
 
     public enum BuildVersionCodes
     {
-        Lollipop = 21, LollipopMr1 = 22, M = 23, N = 24, NMr1 = 25, O = 26, OMr1 = 27, P = 28, Q = 29, R = 30, S = 31
+        O = 26
     }
 
     public static class Build
     {
-        public static string Manufacturer => Android.Emulation.Device.Manufacturer;
-        public static string Model => Android.Emulation.Device.Model;
-
         public static class VERSION
         {
             public static BuildVersionCodes SdkInt => (BuildVersionCodes)Android.Emulation.Device.SdkInt;
-            public static string Release => Android.Emulation.Device.Release;
         }
     }
 
     public sealed class Message : Java.Lang.Object
     {
-        public int What { get; set; }
-        public Java.Lang.Object Obj { get; set; }
     }
 
     /// <summary>The message queue of a thread; only the main thread has one here.</summary>
@@ -114,8 +98,6 @@ namespace Android.OS
             return true;
         }
 
-        internal bool HasDue { get { lock (_gate) { foreach (var kv in _queue) return kv.Key.Due <= Now; return false; } } }
-
         /// <summary>Waits until a message is due or the time is up.</summary>
         internal void Wait(long until)
         {
@@ -148,10 +130,8 @@ namespace Android.OS
 
     public class Handler : Java.Lang.Object
     {
-        public Handler() : this(Looper.MyLooper() ?? Looper.MainLooper) { }
         public Handler(Looper looper) { Looper = looper; }
         public Looper Looper { get; }
         public bool Post(Action action) { Looper.Post(action, 0); return true; }
-        public bool PostDelayed(Action action, long delayMillis) { Looper.Post(action, delayMillis); return true; }
     }
 }

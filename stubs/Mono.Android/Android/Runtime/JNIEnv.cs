@@ -13,8 +13,6 @@ namespace Android.Runtime
         [FieldOffset(0)] internal JniArgumentValue value;
 
         public JValue(IntPtr l) { value = new JniArgumentValue(l); }
-        public JValue(int i) { value = new JniArgumentValue(i); }
-        public JValue(bool z) { value = new JniArgumentValue(z); }
     }
 
     public static class JNIEnv
@@ -72,8 +70,6 @@ namespace Android.Runtime
 
         public static IntPtr GetObjectClass(IntPtr obj) => Jvm.NewLocalRef(Jvm.ClassRef(Jvm.ClassName(Jvm.Deref(obj))));
 
-        public static IntPtr FindClass(string classname) => Jvm.NewLocalRef(Jvm.ClassRef(classname.Replace('.', '/')));
-
         public static IntPtr GetMethodID(IntPtr kls, string name, string signature)
         {
             lock (methodIds) {
@@ -84,7 +80,6 @@ namespace Android.Runtime
 
         public static unsafe void CallVoidMethod(IntPtr jobject, IntPtr jmethod, JValue* parms) => Call(jobject, jmethod, parms);
         public static unsafe void CallVoidMethod(IntPtr jobject, IntPtr jmethod) => Call(jobject, jmethod, null);
-        public static unsafe IntPtr CallObjectMethod(IntPtr jobject, IntPtr jmethod, JValue* parms) => Jvm.NewLocalRef(Call(jobject, jmethod, parms));
 
         static unsafe object Call(IntPtr jobject, IntPtr jmethod, JValue* parms)
         {

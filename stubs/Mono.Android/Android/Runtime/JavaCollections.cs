@@ -69,10 +69,6 @@ namespace Android.Runtime
 
     public class JavaDictionary<K, V> : Java.Lang.Object
     {
-        public JavaDictionary(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer | JniHandleOwnership.DoNotRegister)
-        {
-        }
-
         // A new java/util/HashMap holding a copy of the entries.
         public static IntPtr ToLocalJniHandle(IDictionary<K, V> dictionary)
         {

@@ -13,17 +13,9 @@ namespace Android.Util
     {
         int AttributeCount { get; }
         string GetAttributeName(int index);
-        string GetAttributeNamespace(int index);
         string GetAttributeValue(int index);
         string GetAttributeValue(string namespaceURI, string name);
         int GetAttributeResourceValue(int index, int defaultValue);
-        int GetAttributeResourceValue(string namespaceURI, string attribute, int defaultValue);
-        bool GetAttributeBooleanValue(string namespaceURI, string attribute, bool defaultValue);
-        int GetAttributeIntValue(string namespaceURI, string attribute, int defaultValue);
-        string IdAttribute { get; }
-        string ClassAttribute { get; }
-        int StyleAttribute { get; }
-        string PositionDescription { get; }
     }
 
     public static class Log
@@ -68,19 +60,11 @@ namespace Android.Util
 
         public int AttributeCount => _items.Count;
         public string GetAttributeName(int index) => _items[index].Name;
-        public string GetAttributeNamespace(int index) => _items[index].Ns;
         public string GetAttributeValue(int index) => _items[index].Value;
         public string GetAttributeValue(string namespaceURI, string name) =>
             _items.Where(a => a.Name == name && (namespaceURI == null || a.Ns == namespaceURI)).Select(a => a.Value).FirstOrDefault();
         public int GetAttributeResourceValue(int index, int defaultValue) => RefId(_items[index].Value, defaultValue);
         public int GetAttributeResourceValue(string namespaceURI, string attribute, int defaultValue) => RefId(GetAttributeValue(namespaceURI, attribute), defaultValue);
-        public bool GetAttributeBooleanValue(string namespaceURI, string attribute, bool defaultValue) =>
-            bool.TryParse(GetAttributeValue(namespaceURI, attribute), out var b) ? b : defaultValue;
-        public int GetAttributeIntValue(string namespaceURI, string attribute, int defaultValue) =>
-            int.TryParse(GetAttributeValue(namespaceURI, attribute), out var i) ? i : defaultValue;
-        public string IdAttribute => GetAttributeValue(ResourceTable.AndroidNs.NamespaceName, "id");
-        public string ClassAttribute => GetAttributeValue("", "class");
-        public int StyleAttribute => _style == null ? 0 : ResourceTable.Id("style", _style);
         public string PositionDescription => _position;
 
         static int RefId(string raw, int defaultValue)
@@ -105,7 +89,6 @@ namespace Android.Util
         internal static int Ref(IAttributeSet a, string name) => RefId(Raw(a, name), 0);
         internal static int Dim(IAttributeSet a, string name, int def) { var r = Raw(a, name); return r == null ? def : ResourceTable.ParseDimension(r); }
         internal static bool Bool(IAttributeSet a, string name, bool def) { var r = Raw(a, name); return r == null ? def : r == "true"; }
-        internal static int Int(IAttributeSet a, string name, int def) { var r = Raw(a, name); return int.TryParse(r, out var i) ? i : def; }
 
         internal static Android.Graphics.Drawables.Drawable Drawable(Context c, IAttributeSet a, string name)
         {

@@ -7,11 +7,9 @@ namespace Android.Views.Accessibility
 {
     public enum EventTypes
     {
-        ViewClicked = 1, ViewLongClicked = 2, ViewSelected = 4, ViewFocused = 8, ViewTextChanged = 16,
-        WindowStateChanged = 32, WindowContentChanged = 2048, Announcement = 16384, ViewAccessibilityFocused = 32768, ViewAccessibilityFocusCleared = 65536
+        ViewFocused = 8,
+        WindowStateChanged = 32, WindowContentChanged = 2048, Announcement = 16384, ViewAccessibilityFocused = 32768
     }
-
-    public enum Action { Focus = 1, ClearFocus = 2, Select = 4, Click = 16, LongClick = 32, AccessibilityFocus = 64, ClearAccessibilityFocus = 128 }
 
     public class AccessibilityNodeInfo : Java.Lang.Object
     {
@@ -22,9 +20,6 @@ namespace Android.Views.Accessibility
         public bool Enabled { get; set; }
         public bool Focusable { get; set; }
         public bool Clickable { get; set; }
-        public bool Checkable { get; set; }
-        public bool Checked { get; set; }
-        public bool Heading { get; set; }
     }
 
     /// <summary>The system accessibility service: on while the device's screen reader is.</summary>
@@ -37,7 +32,6 @@ namespace Android.Views.Accessibility
     public class AccessibilityEvent : Java.Lang.Object
     {
         public AccessibilityEvent(EventTypes eventType) { EventType = eventType; }
-        public static AccessibilityEvent Obtain(EventTypes eventType) => new AccessibilityEvent(eventType);
         public EventTypes EventType { get; set; }
     }
 }
@@ -70,7 +64,6 @@ namespace Android.Views.Animations
             HasEnded = true;
             AnimationEnd?.Invoke(this, new AnimationEndEventArgs(this));
         }
-        public void Cancel() => HasEnded = true;
     }
 
     public class AnimationSet : Animation

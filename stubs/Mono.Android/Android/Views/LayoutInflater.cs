@@ -26,8 +26,6 @@ namespace Android.Views
         public Context Context { get; }
         public IFactory Factory { get; set; }
         public IFactory2 Factory2 { get; set; }
-        public void SetFactory(IFactory factory) => Factory = factory;
-        public void SetFactory2(IFactory2 factory) { Factory2 = factory; Factory = factory; }
 
         public static LayoutInflater From(Context context) => (LayoutInflater)context.GetSystemService(Context.LayoutInflaterService) ?? new LayoutInflater(context);
         internal static LayoutInflater Create(Context context) => new LayoutInflater(context);

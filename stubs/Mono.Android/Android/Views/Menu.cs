@@ -12,24 +12,19 @@ using Android.Runtime;
 namespace Android.Views
 {
     [Flags]
-    public enum ShowAsAction { Never = 0, IfRoom = 1, Always = 2, WithText = 4, CollapseActionView = 8 }
+    public enum ShowAsAction { IfRoom = 1, Always = 2, WithText = 4 }
 
     public interface IMenu : IJavaObject
     {
         IMenuItem FindItem(int id);
         IMenuItem GetItem(int index);
         int Size();
-        IMenuItem Add(string title);
         IMenuItem Add(int groupId, int itemId, int order, string title);
-        void RemoveItem(int id);
-        void Clear();
-        bool HasVisibleItems { get; }
     }
 
     public interface IMenuItem : IJavaObject
     {
         int ItemId { get; }
-        int GroupId { get; }
         int Order { get; }
         /// <summary>The title as plain text.</summary>
         string Title { get; }
@@ -43,10 +38,7 @@ namespace Android.Views
         IMenuItem SetIcon(Drawable icon);
         IMenuItem SetIcon(int iconRes);
         string ContentDescription { get; }
-        IMenuItem SetContentDescription(string contentDescription);
         void SetShowAsAction(ShowAsAction actionEnum);
-        View ActionView { get; }
-        IMenuItem SetActionView(View view);
     }
 
     /// <summary>A menu; a click on one of its items goes to the owner's handler.</summary>
@@ -62,7 +54,6 @@ namespace Android.Views
         public IMenuItem FindItem(int id) => _items.FirstOrDefault(i => i.ItemId == id);
         public IMenuItem GetItem(int index) => _items[index];
         public int Size() => _items.Count;
-        public IMenuItem Add(string title) => Add(0, 0, 0, title);
         public IMenuItem Add(int groupId, int itemId, int order, string title)
         {
             var item = new MenuItem(this, _context, groupId, itemId, order) { TitleText = title };
@@ -71,9 +62,7 @@ namespace Android.Views
             RaiseChanged();
             return item;
         }
-        public void RemoveItem(int id) { _items.RemoveAll(i => i.ItemId == id); RaiseChanged(); }
         public void Clear() { _items.Clear(); RaiseChanged(); }
-        public bool HasVisibleItems => _items.Any(i => i.IsVisible);
         internal bool Click(IMenuItem item) => item.IsEnabled && OnItemClick != null && OnItemClick(item);
     }
 
@@ -98,11 +87,8 @@ namespace Android.Views
         public IMenuItem SetIcon(Drawable icon) { Icon = icon; return Changed(this); }
         public IMenuItem SetIcon(int iconRes) { Icon = iconRes == 0 ? null : _context.GetDrawable(iconRes); return this; }
         public string ContentDescription { get; private set; }
-        public IMenuItem SetContentDescription(string contentDescription) { ContentDescription = contentDescription; return Changed(this); }
         public ShowAsAction ShowAsAction { get; private set; }
         public void SetShowAsAction(ShowAsAction actionEnum) { ShowAsAction = actionEnum; Menu.RaiseChanged(); }
-        public View ActionView { get; private set; }
-        public IMenuItem SetActionView(View view) { ActionView = view; return this; }
         public override string ToString() => TitleText;
     }
 
@@ -167,22 +153,11 @@ namespace Android.Views
         internal Window(Context context) { DecorView = new Android.Widget.FrameLayout(context) { IsDecor = true }; }
         /// <summary>The root of everything the window shows.</summary>
         public View DecorView { get; }
-        public SoftInput SoftInputMode { get; private set; }
-        public void SetSoftInputMode(SoftInput mode) => SoftInputMode = mode;
     }
-
-    [Flags]
-    public enum SoftInput { StateUnspecified = 0, StateHidden = 2, AdjustResize = 16, AdjustPan = 32 }
 
     public abstract class InputEvent : Java.Lang.Object { }
 
-    public enum Keycode { Back = 4, Enter = 66 }
-    public enum KeyEventActions { Down = 0, Up = 1 }
-
     public class KeyEvent : InputEvent
     {
-        public KeyEvent(KeyEventActions action, Keycode code) { Action = action; KeyCode = code; }
-        public KeyEventActions Action { get; }
-        public Keycode KeyCode { get; }
     }
 }

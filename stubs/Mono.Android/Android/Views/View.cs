@@ -1,9 +1,7 @@
 // Stand-in for Android.Views.View and ViewGroup: plain objects holding properties, children, listeners and events (no drawing).
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using Android.Content;
-using Android.Content.Res;
 using Android.Emulation;
 using Android.Graphics;
 using Android.Graphics.Drawables;
@@ -17,7 +15,7 @@ namespace Android.Views
 {
     public enum ViewStates { Visible = 0, Invisible = 4, Gone = 8 }
     public enum ImportantForAccessibility { Auto = 0, Yes = 1, No = 2, NoHideDescendants = 4 }
-    public enum LayerType { None = 0, Software = 1, Hardware = 2 }
+    public enum LayerType { None = 0, Hardware = 2 }
 
     public interface IViewParent : IJavaObject { }
 
@@ -29,7 +27,6 @@ namespace Android.Views
     public class View : Java.Lang.Object
     {
         protected View(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-        public View(Context context) : this(context, null) { }
         public View(Context context, IAttributeSet attrs) : this(context, attrs, 0) { }
         public View(Context context, IAttributeSet attrs, int defStyleAttr)
         {
@@ -57,27 +54,18 @@ namespace Android.Views
         }
 
         public Context Context { get; }
-        public Resources Resources => Context.Resources;
         /// <summary>The attributes of the layout element this view was inflated from (null when built in code).</summary>
         public IAttributeSet XmlAttributes { get; }
         /// <summary>android:tag as written in the layout.</summary>
         public string TagText { get; set; }
 
         public virtual int Id { get; set; }
-        public Java.Lang.Object Tag { get; set; }
-        readonly Dictionary<int, Java.Lang.Object> _tags = new Dictionary<int, Java.Lang.Object>();
-        public Java.Lang.Object GetTag(int key) => _tags.TryGetValue(key, out var v) ? v : null;
-        public void SetTag(int key, Java.Lang.Object tag) => _tags[key] = tag;
-
         public virtual ViewStates Visibility { get; set; }
         public virtual bool Enabled { get; set; } = true;
         public bool Focusable { get; set; }
         public bool FocusableInTouchMode { get; set; }
         public bool Clickable { get; set; }
-        public bool LongClickable { get; set; }
         public virtual bool Selected { get; set; }
-        public bool Activated { get; set; }
-        public float Alpha { get; set; } = 1f;
         public string ContentDescription { get; set; }
         public ImportantForAccessibility ImportantForAccessibility { get; set; }
         public int LabelFor { get; set; }
@@ -87,23 +75,18 @@ namespace Android.Views
         public LayerType LayerType { get; private set; }
         public void SetLayerType(LayerType layerType, Paint paint) => LayerType = layerType;
         public void SetBackgroundColor(Color color) => Background = new ColorDrawable(color);
-        public void SetBackgroundResource(int resid) => Background = resid == 0 ? null : Context.Resources.GetDrawable(resid, Context.Theme);
 
         public int PaddingLeft { get; private set; }
         public int PaddingTop { get; private set; }
         public int PaddingRight { get; private set; }
         public int PaddingBottom { get; private set; }
-        public void SetPadding(int left, int top, int right, int bottom) { PaddingLeft = left; PaddingTop = top; PaddingRight = right; PaddingBottom = bottom; }
 
         // No drawing happens; sizes and positions are estimated from the layout parameters and the content.
         public int Width => Layout.Size(this, true);
         public int Height => Layout.Size(this, false);
         public int Left => Layout.Offset(this, true);
         public int Top => Layout.Offset(this, false);
-        public int Right => Left + Width;
         public int Bottom => Top + Height;
-        public int MeasuredWidth => Width;
-        public int MeasuredHeight => Height;
 
         public bool IsShown
         {
@@ -133,46 +116,24 @@ namespace Android.Views
         public static View Inflate(Context context, int resource, ViewGroup root) => LayoutInflater.From(context).Inflate(resource, root);
 
         public void Invalidate() { }
-        public void PostInvalidate() { }
-        public void RequestLayout() { }
-        public bool Post(System.Action action) => new Handler(Looper.MainLooper).Post(action);
-        public bool PostDelayed(System.Action action, long delayMillis) => new Handler(Looper.MainLooper).PostDelayed(action, delayMillis);
 
         protected virtual void OnFinishInflate() { }
         internal void FinishInflate() => OnFinishInflate();
 
         // Clicks
         public interface IOnClickListener : IJavaObject { void OnClick(View v); }
-        IOnClickListener _clickListener;
         EventHandler _click;
         public event EventHandler Click { add { _click += value; Clickable = true; } remove { _click -= value; } }
-        public event EventHandler<LongClickEventArgs> LongClick;
         public event EventHandler<FocusChangeEventArgs> FocusChange;
-        public void SetOnClickListener(IOnClickListener l) { _clickListener = l; if (l != null) Clickable = true; }
-        public bool HasOnClickListeners => _click != null || _clickListener != null;
+        public bool HasOnClickListeners => _click != null;
 
-        /// <summary>Raises Click (and the click listener); false when the view is disabled or nobody listens.</summary>
+        /// <summary>Raises Click; false when the view is disabled or nobody listens.</summary>
         public virtual bool PerformClick()
         {
             if (!Enabled) return false;
             bool handled = HasOnClickListeners;
-            _clickListener?.OnClick(this);
             _click?.Invoke(this, EventArgs.Empty);
             return handled;
-        }
-
-        public bool PerformLongClick()
-        {
-            if (!Enabled || LongClick == null) return false;
-            var e = new LongClickEventArgs(true);
-            LongClick(this, e);
-            return e.Handled;
-        }
-
-        public class LongClickEventArgs : EventArgs
-        {
-            public LongClickEventArgs(bool handled) { Handled = handled; }
-            public bool Handled { get; set; }
         }
 
         public class FocusChangeEventArgs : EventArgs
@@ -182,7 +143,6 @@ namespace Android.Views
         }
 
         // Focus: one focused view per window (root).
-        public bool IsFocused => Device.FocusedView == this;
         public bool RequestFocus()
         {
             if (!Focusable && !FocusableInTouchMode || !IsShown) return false;
@@ -193,7 +153,6 @@ namespace Android.Views
             FocusChange?.Invoke(this, new FocusChangeEventArgs(true));
             return true;
         }
-        public void ClearFocus() { if (IsFocused) { Device.FocusedView = null; FocusChange?.Invoke(this, new FocusChangeEventArgs(false)); } }
 
         // Accessibility
         public class AccessibilityDelegate : Java.Lang.Object
@@ -246,29 +205,9 @@ namespace Android.Views
 
         public bool IsAccessibilityFocused => Device.AccessibilityFocusedView == this;
 
-        /// <summary>What a screen reader asks of a view: accessibility focus, click, focus.</summary>
-        public virtual bool PerformAccessibilityAction(Android.Views.Accessibility.Action action, Bundle arguments)
-        {
-            switch (action)
-            {
-                case Android.Views.Accessibility.Action.AccessibilityFocus:
-                    if (!IsShown) return false;
-                    Device.AccessibilityFocusedView = this;
-                    Device.AccessibilityEvents.Add((this, EventTypes.ViewAccessibilityFocused));
-                    return true;
-                case Android.Views.Accessibility.Action.ClearAccessibilityFocus:
-                    if (IsAccessibilityFocused) Device.AccessibilityFocusedView = null;
-                    return true;
-                case Android.Views.Accessibility.Action.Click: return PerformClick();
-                case Android.Views.Accessibility.Action.Focus: return RequestFocus();
-                default: return false;
-            }
-        }
-
         // Animation: an animation runs to its end at once.
         public Animation Animation { get; private set; }
         public void StartAnimation(Animation animation) { Animation = animation; animation.Run(); }
-        public void ClearAnimation() => Animation = null;
 
         public override string ToString() => GetType().Name + (Id != 0 && ResourceTable.TryName(Id, out var n) ? "#" + n.Name : "");
     }

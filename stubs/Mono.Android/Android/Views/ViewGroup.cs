@@ -12,18 +12,14 @@ namespace Android.Views
         readonly List<View> _children = new List<View>();
 
         protected ViewGroup(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-        protected ViewGroup(Context context) : this(context, null) { }
-        protected ViewGroup(Context context, IAttributeSet attrs) : this(context, attrs, 0) { }
         protected ViewGroup(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
 
         public int ChildCount => _children.Count;
         public View GetChildAt(int index) => index >= 0 && index < _children.Count ? _children[index] : null;
-        public int IndexOfChild(View child) => _children.IndexOf(child);
 
         public void AddView(View child) => AddView(child, -1);
         public void AddView(View child, int index) => AddView(child, index, child.LayoutParameters ?? GenerateDefaultLayoutParams());
         public void AddView(View child, LayoutParams @params) => AddView(child, -1, @params);
-        public void AddView(View child, int width, int height) { var p = GenerateDefaultLayoutParams(); p.Width = width; p.Height = height; AddView(child, -1, p); }
         public virtual void AddView(View child, int index, LayoutParams @params)
         {
             CheckThread();
@@ -39,7 +35,6 @@ namespace Android.Views
             CheckThread();
             if (_children.Remove(view)) { view.Parent = null; OnViewRemoved(view); }
         }
-        public void RemoveViewAt(int index) => RemoveView(_children[index]);
         public virtual void RemoveAllViews() { foreach (var c in _children.ToArray()) RemoveView(c); }
 
         public virtual void OnViewAdded(View child) { }
@@ -61,7 +56,7 @@ namespace Android.Views
 
         public class LayoutParams : Java.Lang.Object
         {
-            public const int MatchParent = -1, FillParent = -1, WrapContent = -2;
+            public const int MatchParent = -1, WrapContent = -2;
             public LayoutParams(int width, int height) { Width = width; Height = height; }
             public LayoutParams(LayoutParams source) { Width = source.Width; Height = source.Height; }
             public LayoutParams(Context c, IAttributeSet attrs)

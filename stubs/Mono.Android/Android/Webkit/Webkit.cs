@@ -10,15 +10,11 @@ using Android.Views;
 
 namespace Android.Webkit
 {
-    public enum ClientError { Unknown = -1, HostLookup = -2, Connect = -6, Timeout = -8 }
+    public enum ClientError { }
 
     public interface IWebResourceRequest : Android.Runtime.IJavaObject
     {
         Android.Net.Uri Url { get; }
-        bool IsForMainFrame { get; }
-        bool HasGesture { get; }
-        string Method { get; }
-        IDictionary<string, string> RequestHeaders { get; }
     }
 
     sealed class WebResourceRequest : Java.Lang.Object, IWebResourceRequest
@@ -75,9 +71,6 @@ namespace Android.Webkit
         public bool CanGoBack() => _index > 0;
         public bool CanGoForward() => _index < _history.Count - 1;
         public void GoBack() { if (CanGoBack()) Load(_history[--_index], false); }
-        public void GoForward() { if (CanGoForward()) Load(_history[++_index], false); }
-        public void Reload() { if (Url != null) Load(Url, true); }
-        public void StopLoading() { }
     }
 
     public class WebViewClient : Java.Lang.Object

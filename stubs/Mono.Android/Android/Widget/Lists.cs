@@ -14,20 +14,15 @@ namespace Android.Widget
     public interface IAdapter : IJavaObject
     {
         int Count { get; }
-        Java.Lang.Object GetItem(int position);
         long GetItemId(int position);
         int GetItemViewType(int position);
         View GetView(int position, View convertView, ViewGroup parent);
-        int ViewTypeCount { get; }
-        bool HasStableIds { get; }
-        bool IsEmpty { get; }
         void RegisterDataSetObserver(DataSetObserver observer);
         void UnregisterDataSetObserver(DataSetObserver observer);
     }
 
     public interface IListAdapter : IAdapter
     {
-        bool AreAllItemsEnabled();
         bool IsEnabled(int position);
     }
 
@@ -42,15 +37,10 @@ namespace Android.Widget
         public abstract long GetItemId(int position);
         public abstract View GetView(int position, View convertView, ViewGroup parent);
         public virtual int GetItemViewType(int position) => 0;
-        public virtual int ViewTypeCount => 1;
-        public virtual bool HasStableIds => false;
-        public virtual bool IsEmpty => Count == 0;
-        public virtual bool AreAllItemsEnabled() => true;
         public virtual bool IsEnabled(int position) => true;
         public virtual void RegisterDataSetObserver(DataSetObserver observer) => _observers.Add(observer);
         public virtual void UnregisterDataSetObserver(DataSetObserver observer) => _observers.Remove(observer);
         public virtual void NotifyDataSetChanged() { foreach (var o in _observers.ToArray()) o.OnChanged(); }
-        public virtual void NotifyDataSetInvalidated() { foreach (var o in _observers.ToArray()) o.OnInvalidated(); }
     }
 
     public abstract class AdapterView : ViewGroup
@@ -59,21 +49,10 @@ namespace Android.Widget
         protected AdapterView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
 
         public event EventHandler<ItemClickEventArgs> ItemClick;
-        public event EventHandler<ItemLongClickEventArgs> ItemLongClick;
 
         public class ItemClickEventArgs : EventArgs
         {
             public ItemClickEventArgs(AdapterView parent, View view, int position, long id) { Parent = parent; View = view; Position = position; Id = id; }
-            public AdapterView Parent { get; }
-            public View View { get; }
-            public int Position { get; }
-            public long Id { get; }
-        }
-
-        public class ItemLongClickEventArgs : EventArgs
-        {
-            public ItemLongClickEventArgs(bool handled, AdapterView parent, View view, int position, long id) { Handled = handled; Parent = parent; View = view; Position = position; Id = id; }
-            public bool Handled { get; set; }
             public AdapterView Parent { get; }
             public View View { get; }
             public int Position { get; }
@@ -87,14 +66,6 @@ namespace Android.Widget
             return true;
         }
 
-        internal bool PerformItemLongClick(View view, int position, long id)
-        {
-            if (ItemLongClick == null) return false;
-            var e = new ItemLongClickEventArgs(true, this, view, position, id);
-            ItemLongClick(this, e);
-            return e.Handled;
-        }
-
         /// <summary>The adapter position of a child view built for an item, or -1.</summary>
         public virtual int GetPositionForView(View view) => -1;
     }
@@ -106,7 +77,6 @@ namespace Android.Widget
         readonly List<(View View, int Type)> _items = new List<(View, int)>();
 
         protected ListView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { _observer = new Observer(this); }
-        public ListView(Context context) : this(context, null) { }
         public ListView(Context context, IAttributeSet attrs) : this(context, attrs, 0) { }
         public ListView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { _observer = new Observer(this); }
 
@@ -123,8 +93,6 @@ namespace Android.Widget
             }
         }
 
-        public int Count => _adapter?.Count ?? 0;
-        public Java.Lang.Object GetItemAtPosition(int position) => _adapter?.GetItem(position);
         public override int GetPositionForView(View view) { for (; view != null; view = view.Parent as View) { int i = _items.FindIndex(x => x.View == view); if (i >= 0) return i; } return -1; }
 
         void Populate()
@@ -159,7 +127,6 @@ namespace Android.Widget
     public class SearchView : LinearLayout
     {
         readonly EditText _edit;
-        public SearchView(Context context) : this(context, null) { }
         public SearchView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
             _edit = new EditText(context) { Id = ResourceTable.Id("id", "search_src_text"), Hint = XmlAttributeSet.Text(context, attrs, "queryHint") };
@@ -169,10 +136,7 @@ namespace Android.Widget
 
         public string Query => _edit.Text;
         public bool SubmitButtonEnabled { get; set; }
-        public bool Iconified { get; set; }
-        public string QueryHint => _edit.Hint;
         public void SetQueryHint(string hint) => _edit.Hint = hint;
-        public void SetIconifiedByDefault(bool iconified) => Iconified = iconified;
 
         /// <summary>Sets the text (raising QueryTextChange) and, when submit is true, submits it.</summary>
         public void SetQuery(string query, bool submit)
@@ -203,12 +167,8 @@ namespace Android.Widget
     {
         DateTime _date = DateTime.Today;
         protected DatePicker(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-        public DatePicker(Context context) : this(context, null) { }
         public DatePicker(Context context, IAttributeSet attrs) : this(context, attrs, 0) { }
         public DatePicker(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
-
-        public interface IOnDateChangedListener : IJavaObject { void OnDateChanged(DatePicker view, int year, int monthOfYear, int dayOfMonth); }
-        IOnDateChangedListener _listener;
 
         public int Year => _date.Year;
         /// <summary>0-based, as on Android.</summary>
@@ -217,14 +177,6 @@ namespace Android.Widget
         /// <summary>Milliseconds since the Unix epoch.</summary>
         public long MinDate { get; set; } = long.MinValue;
         public long MaxDate { get; set; } = long.MaxValue;
-
-        public void Init(int year, int monthOfYear, int dayOfMonth, IOnDateChangedListener onDateChangedListener)
-        {
-            _listener = onDateChangedListener;
-            _date = new DateTime(year, monthOfYear + 1, dayOfMonth);
-        }
-
-        public void SetOnDateChangedListener(IOnDateChangedListener listener) => _listener = listener;
 
         /// <summary>Sets the date (kept within MinDate..MaxDate) and raises DateChanged when it changes.</summary>
         public void UpdateDate(int year, int month, int dayOfMonth)
@@ -235,7 +187,6 @@ namespace Android.Widget
             if (ms > MaxDate) d = DateTimeOffset.FromUnixTimeMilliseconds(MaxDate).LocalDateTime.Date;
             if (d == _date) return;
             _date = d;
-            _listener?.OnDateChanged(this, Year, Month, DayOfMonth);
             DateChanged?.Invoke(this, new DateChangedEventArgs(Year, Month, DayOfMonth));
         }
 
@@ -253,23 +204,16 @@ namespace Android.Widget
     {
         int _hour = DateTime.Now.Hour, _minute = DateTime.Now.Minute;
         protected TimePicker(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-        public TimePicker(Context context) : this(context, null) { }
         public TimePicker(Context context, IAttributeSet attrs) : this(context, attrs, 0) { }
         public TimePicker(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
 
-        public interface IOnTimeChangedListener : IJavaObject { void OnTimeChanged(TimePicker view, int hourOfDay, int minute); }
-        IOnTimeChangedListener _listener;
-        public void SetOnTimeChangedListener(IOnTimeChangedListener listener) => _listener = listener;
-
         public int Hour { get => _hour; set => SetTime(value, _minute); }
         public int Minute { get => _minute; set => SetTime(_hour, value); }
-        public bool Is24HourView { get; set; }
 
         void SetTime(int hour, int minute)
         {
             if (hour == _hour && minute == _minute) return;
             _hour = hour; _minute = minute;
-            _listener?.OnTimeChanged(this, hour, minute);
             TimeChanged?.Invoke(this, new TimeChangedEventArgs(hour, minute));
         }
 

@@ -13,11 +13,10 @@ using Android.Views;
 namespace Android.Widget
 {
     public enum Orientation { Horizontal = 0, Vertical = 1 }
-    public enum ToastLength { Short = 0, Long = 1 }
+    public enum ToastLength { Long = 1 }
 
     public class TextView : View
     {
-        protected TextView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
         public TextView(Context context) : this(context, null) { }
         public TextView(Context context, IAttributeSet attrs) : this(context, attrs, 0) { }
         public TextView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
@@ -46,12 +45,10 @@ namespace Android.Widget
 
         public event EventHandler<TextChangedEventArgs> TextChanged;
         public string Hint { get; set; }
-        public void SetHint(int resid) => Hint = Context.GetString(resid);
         public void SetText(int resid) => Text = Context.GetString(resid);
         public InputTypes InputType { get; set; } = InputTypes.ClassText;
         public float TextSize { get; set; }
         public int CurrentTextColor { get; private set; } = Color.Black;
-        public void SetTextColor(Color color) => CurrentTextColor = color;
 
         public override void OnInitializeAccessibilityNodeInfo(Android.Views.Accessibility.AccessibilityNodeInfo info)
         {
@@ -62,16 +59,13 @@ namespace Android.Widget
 
     public class EditText : TextView
     {
-        protected EditText(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
         public EditText(Context context) : this(context, null) { }
         public EditText(Context context, IAttributeSet attrs) : this(context, attrs, 0) { }
         public EditText(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { Focusable = true; FocusableInTouchMode = true; Clickable = true; }
-        public void SetSelection(int index) { }
     }
 
     public class Button : TextView
     {
-        protected Button(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
         public Button(Context context) : this(context, null) { }
         public Button(Context context, IAttributeSet attrs) : this(context, attrs, 0) { }
         public Button(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { Focusable = true; Clickable = true; }
@@ -79,7 +73,6 @@ namespace Android.Widget
 
     public class ImageView : View
     {
-        protected ImageView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
         public ImageView(Context context) : this(context, null) { }
         public ImageView(Context context, IAttributeSet attrs) : this(context, attrs, 0) { }
         public ImageView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
@@ -89,13 +82,10 @@ namespace Android.Widget
         public Drawable Drawable { get; private set; }
         public void SetImageResource(int resId) => Drawable = resId == 0 ? null : Context.Resources.GetDrawable(resId, Context.Theme);
         public void SetImageDrawable(Drawable drawable) => Drawable = drawable;
-        public void SetImageBitmap(Bitmap bm) => Drawable = new BitmapDrawable();
-        public void SetColorFilter(Color color) => Drawable?.SetColorFilter(color, PorterDuff.Mode.SrcAtop);
     }
 
     public class ImageButton : ImageView
     {
-        protected ImageButton(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
         public ImageButton(Context context) : this(context, null) { }
         public ImageButton(Context context, IAttributeSet attrs) : this(context, attrs, 0) { }
         public ImageButton(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { Focusable = true; Clickable = true; }
@@ -106,8 +96,6 @@ namespace Android.Widget
         public ProgressBar(Context context) : this(context, null) { }
         public ProgressBar(Context context, IAttributeSet attrs) : base(context, attrs) { Indeterminate = XmlAttributeSet.Bool(attrs, "indeterminate", true); }
         public bool Indeterminate { get; set; }
-        public int Progress { get; set; }
-        public int Max { get; set; } = 100;
     }
 
     public class FrameLayout : ViewGroup
@@ -124,13 +112,11 @@ namespace Android.Widget
         {
             public LayoutParams(int width, int height) : base(width, height) { }
             public LayoutParams(Context c, IAttributeSet attrs) : base(c, attrs) { }
-            public LayoutParams(ViewGroup.LayoutParams source) : base(source) { }
         }
     }
 
     public class LinearLayout : ViewGroup
     {
-        protected LinearLayout(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
         public LinearLayout(Context context) : this(context, null) { }
         public LinearLayout(Context context, IAttributeSet attrs) : this(context, attrs, 0) { }
         public LinearLayout(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
@@ -147,9 +133,7 @@ namespace Android.Widget
         public new class LayoutParams : ViewGroup.MarginLayoutParams
         {
             public LayoutParams(int width, int height) : base(width, height) { }
-            public LayoutParams(int width, int height, float weight) : base(width, height) { Weight = weight; }
             public LayoutParams(Context c, IAttributeSet attrs) : base(c, attrs) { float.TryParse(XmlAttributeSet.Raw(attrs, "layout_weight"), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out var w); Weight = w; }
-            public LayoutParams(ViewGroup.LayoutParams source) : base(source) { }
             public float Weight { get; set; }
         }
     }
@@ -157,8 +141,6 @@ namespace Android.Widget
     public class HorizontalScrollView : FrameLayout
     {
         protected HorizontalScrollView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-        public HorizontalScrollView(Context context) : this(context, null) { }
-        public HorizontalScrollView(Context context, IAttributeSet attrs) : this(context, attrs, 0) { }
         public HorizontalScrollView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
     }
 
@@ -168,9 +150,7 @@ namespace Android.Widget
         public string Text { get; }
         public ToastLength Duration { get; }
         public static Toast MakeText(Context context, string text, ToastLength duration) => new Toast(context, text, duration);
-        public static Toast MakeText(Context context, int resId, ToastLength duration) => new Toast(context, context.GetString(resId), duration);
         public void Show() => Device.Toasts.Add(Text);
-        public void Cancel() => Device.Toasts.Remove(Text);
     }
 }
 
@@ -179,9 +159,8 @@ namespace Android.Text
     [Flags]
     public enum InputTypes
     {
-        Null = 0, ClassText = 1, ClassNumber = 2, ClassPhone = 3, ClassDatetime = 4,
-        TextVariationEmailAddress = 32, TextVariationPassword = 128, TextVariationVisiblePassword = 144,
-        TextFlagCapWords = 8192, TextFlagCapSentences = 16384, TextFlagMultiLine = 131072
+        ClassText = 1,
+        TextVariationPassword = 128
     }
 
     public class TextChangedEventArgs : EventArgs
