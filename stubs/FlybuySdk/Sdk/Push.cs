@@ -85,7 +85,6 @@ namespace FlybuySdk.Sdk
 
         internal OrderEventInfo(Order order) { this.order = order; }
 
-        public int getOrderId() => order.Id;
         public OrderState getOrderState() => order.State;
         public CustomerState getCustomerState() => order.CustomerState;
         public string getEtaAt() => order.EtaAt;

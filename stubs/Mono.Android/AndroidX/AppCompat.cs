@@ -4,10 +4,8 @@ using System.Collections.Generic;
 using System.Linq;
 using Android.App;
 using Android.Content;
-using Android.Content.PM;
 using Android.Emulation;
 using Android.Graphics.Drawables;
-using Android.OS;
 using Android.Runtime;
 using Android.Util;
 using Android.Views;
@@ -19,7 +17,6 @@ namespace AndroidX.AppCompat.App
     {
         global::AndroidX.AppCompat.Widget.Toolbar _toolbar;
         public AppCompatActivity() { }
-        protected AppCompatActivity(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public ActionBar SupportActionBar { get; private set; }
 
@@ -34,19 +31,13 @@ namespace AndroidX.AppCompat.App
         }
 
         internal override Menu OptionsMenuTarget => _toolbar?.MenuInternal ?? base.OptionsMenuTarget;
-        public void SupportInvalidateOptionsMenu() => InvalidateOptionsMenu();
     }
 
     public abstract class ActionBar : Java.Lang.Object
     {
         public abstract string Title { get; set; }
         public bool DisplayHomeAsUpEnabled { get; private set; }
-        public bool IsShowing { get; private set; } = true;
         public void SetDisplayHomeAsUpEnabled(bool showHomeAsUp) => DisplayHomeAsUpEnabled = showHomeAsUp;
-        public void SetHomeButtonEnabled(bool enabled) { }
-        public void SetDisplayShowTitleEnabled(bool showTitle) { }
-        public virtual void Show() => IsShowing = true;
-        public virtual void Hide() => IsShowing = false;
     }
 
     sealed class ToolbarActionBar : ActionBar
@@ -54,8 +45,6 @@ namespace AndroidX.AppCompat.App
         readonly global::AndroidX.AppCompat.Widget.Toolbar _t;
         public ToolbarActionBar(global::AndroidX.AppCompat.Widget.Toolbar t) { _t = t; }
         public override string Title { get => _t.Title; set => _t.Title = value; }
-        public override void Show() { base.Show(); _t.Visibility = ViewStates.Visible; }
-        public override void Hide() { base.Hide(); _t.Visibility = ViewStates.Gone; }
     }
 
     public class ActionBarDrawerToggle : Java.Lang.Object, global::AndroidX.DrawerLayout.Widget.DrawerLayout.IDrawerListener
@@ -93,85 +82,8 @@ namespace AndroidX.AppCompat.App
 
         public void OnConfigurationChanged(Android.Content.Res.Configuration newConfig) => SyncState();
 
-        public bool OnOptionsItemSelected(IMenuItem item) => false;
-
         public virtual void OnDrawerOpened(View drawerView) => SyncState();
         public virtual void OnDrawerClosed(View drawerView) => SyncState();
-        public virtual void OnDrawerSlide(View drawerView, float slideOffset) { }
-        public virtual void OnDrawerStateChanged(int newState) { }
-    }
-
-    public class AppCompatDialog : Dialog
-    {
-        public AppCompatDialog(Context context) : base(context) { }
-        public AppCompatDialog(Context context, int theme) : base(context, theme) { }
-    }
-
-    public class AlertDialog : AppCompatDialog
-    {
-        readonly Builder _b;
-        readonly Dictionary<int, Button> _buttons = new Dictionary<int, Button>();
-        TextView _title, _message;
-
-        AlertDialog(Builder b) : base(b.Context, b.Theme) { _b = b; SetCancelable(b.IsCancelable); }
-
-        protected override void OnCreate(Bundle savedInstanceState)
-        {
-            var root = new LinearLayout(Context) { Orientation = Android.Widget.Orientation.Vertical, Id = ResourceTable.Id("id", "parentPanel") };
-            _title = new TextView(Context) { Id = ResourceTable.Id("id", "alertTitle"), Text = Title ?? _b.Title ?? "" };
-            _message = new TextView(Context) { Id = ResourceTable.Id("id", "message"), Text = _b.Message ?? "" };
-            root.AddView(_title);
-            root.AddView(_message);
-            if (_b.View != null) root.AddView(_b.View);
-            var bar = new LinearLayout(Context) { Id = ResourceTable.Id("id", "buttonPanel") };
-            foreach (var (which, text, handler) in _b.Buttons)
-            {
-                var button = new Button(Context) { Id = ResourceTable.Id("id", "button" + (-which)), Text = text };
-                button.Click += (s, e) => { handler?.Invoke(this, new DialogClickEventArgs(which)); Dismiss(); };
-                _buttons[which] = button;
-                bar.AddView(button);
-            }
-            root.AddView(bar);
-            SetContentView(root);
-        }
-
-        public override void SetTitle(string title) { base.SetTitle(title); if (_title != null) _title.Text = title ?? ""; }
-        public void SetMessage(string message) { _b.Message = message; if (_message != null) _message.Text = message ?? ""; }
-        public Button GetButton(int whichButton) => _buttons.TryGetValue(whichButton, out var b) ? b : null;
-
-        public class Builder : Java.Lang.Object
-        {
-            internal string Title, Message;
-            internal View View;
-            internal int Theme;
-            internal bool IsCancelable = true;
-            internal readonly List<(int, string, EventHandler<DialogClickEventArgs>)> Buttons = new List<(int, string, EventHandler<DialogClickEventArgs>)>();
-
-            public Builder(Context context) : this(context, 0) { }
-            public Builder(Context context, int themeResId) { Context = context; Theme = themeResId; }
-            public Context Context { get; }
-
-            public Builder SetTitle(string title) { Title = title; return this; }
-            public Builder SetTitle(int titleId) => SetTitle(Context.GetString(titleId));
-            public Builder SetMessage(string message) { Message = message; return this; }
-            public Builder SetMessage(int messageId) => SetMessage(Context.GetString(messageId));
-            public Builder SetView(View view) { View = view; return this; }
-            public Builder SetView(int layoutResId) => SetView(LayoutInflater.From(Context).Inflate(layoutResId, null));
-            public Builder SetCancelable(bool cancelable) { IsCancelable = cancelable; return this; }
-            Builder Button(DialogButtonType which, string text, EventHandler<DialogClickEventArgs> handler)
-            {
-                Buttons.RemoveAll(b => b.Item1 == (int)which);
-                Buttons.Add(((int)which, text, handler));
-                return this;
-            }
-            public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) => Button(DialogButtonType.Positive, text, handler);
-            public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) => Button(DialogButtonType.Negative, text, handler);
-            public Builder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler) => Button(DialogButtonType.Neutral, text, handler);
-            public Builder SetPositiveButton(int textId, EventHandler<DialogClickEventArgs> handler) => SetPositiveButton(Context.GetString(textId), handler);
-            public Builder SetNegativeButton(int textId, EventHandler<DialogClickEventArgs> handler) => SetNegativeButton(Context.GetString(textId), handler);
-            public AlertDialog Create() => new AlertDialog(this);
-            public AlertDialog Show() { var d = Create(); d.Show(); return d; }
-        }
     }
 }
 
@@ -184,10 +96,8 @@ namespace AndroidX.AppCompat.Widget
         string _navDescription;
         internal global::AndroidX.AppCompat.App.AppCompatActivity ActionBarOwner;
         internal readonly Android.Views.Menu MenuInternal;
-        View.IOnClickListener _navListener;
 
         protected Toolbar(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-        public Toolbar(Context context) : this(context, null) { }
         public Toolbar(Context context, IAttributeSet attrs) : this(context, attrs, 0) { }
         public Toolbar(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
         {
@@ -219,9 +129,6 @@ namespace AndroidX.AppCompat.Widget
             }
         }
         public void SetTitle(int resId) => Title = Context.GetString(resId);
-        public string Subtitle { get; set; }
-        public int TitleTextColor { get; private set; }
-        public void SetTitleTextColor(int color) => TitleTextColor = color;
 
         public Drawable NavigationIcon
         {
@@ -232,20 +139,17 @@ namespace AndroidX.AppCompat.Widget
                 if (_navButton == null)
                 {
                     _navButton = new ImageButton(Context) { Id = ResourceTable.Id("id", "toolbar_navigation"), ContentDescription = _navDescription };
-                    _navButton.Click += (s, e) => { _navListener?.OnClick(this); NavigationClick?.Invoke(this, new NavigationClickEventArgs(this)); };
+                    _navButton.Click += (s, e) => { NavigationClick?.Invoke(this, new NavigationClickEventArgs(this)); };
                     AddView(_navButton, 0);
                 }
                 _navButton.SetImageDrawable(value);
             }
         }
-        public void SetNavigationIcon(int resId) => NavigationIcon = resId == 0 ? null : Context.GetDrawable(resId);
         public string NavigationContentDescription
         {
             get => _navDescription;
             set { _navDescription = value; if (_navButton != null) _navButton.ContentDescription = value; }
         }
-        public void SetNavigationContentDescription(int resId) => NavigationContentDescription = resId == 0 ? null : Context.GetString(resId);
-        public void SetNavigationOnClickListener(View.IOnClickListener listener) => _navListener = listener;
 
         public event EventHandler<NavigationClickEventArgs> NavigationClick;
         public event EventHandler<MenuItemClickEventArgs> MenuItemClick;
@@ -299,13 +203,11 @@ namespace AndroidX.DrawerLayout.Widget
 {
     public class DrawerLayout : ViewGroup
     {
-        public const int LockModeUnlocked = 0, LockModeLockedClosed = 1, LockModeLockedOpen = 2;
+        public const int LockModeUnlocked = 0, LockModeLockedClosed = 1;
         readonly HashSet<View> _open = new HashSet<View>();
         readonly List<IDrawerListener> _listeners = new List<IDrawerListener>();
         IDrawerListener _listener;
 
-        protected DrawerLayout(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-        public DrawerLayout(Context context) : this(context, null) { }
         public DrawerLayout(Context context, IAttributeSet attrs) : this(context, attrs, 0) { }
         public DrawerLayout(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
 
@@ -313,8 +215,6 @@ namespace AndroidX.DrawerLayout.Widget
         {
             void OnDrawerClosed(View drawerView);
             void OnDrawerOpened(View drawerView);
-            void OnDrawerSlide(View drawerView, float slideOffset);
-            void OnDrawerStateChanged(int newState);
         }
 
         public class DrawerOpenedEventArgs : EventArgs { public DrawerOpenedEventArgs(View v) { DrawerView = v; } public View DrawerView { get; } }
@@ -323,8 +223,6 @@ namespace AndroidX.DrawerLayout.Widget
         public event EventHandler<DrawerClosedEventArgs> DrawerClosed;
 
         public void SetDrawerListener(IDrawerListener listener) => _listener = listener;
-        public void AddDrawerListener(IDrawerListener listener) => _listeners.Add(listener);
-        public void RemoveDrawerListener(IDrawerListener listener) => _listeners.Remove(listener);
         IEnumerable<IDrawerListener> Listeners => (_listener == null ? _listeners : _listeners.Prepend(_listener)).ToList();
 
         public int DrawerLockMode { get; private set; }
@@ -371,38 +269,7 @@ namespace AndroidX.DrawerLayout.Widget
             DrawerClosed?.Invoke(this, new DrawerClosedEventArgs(drawerView));
         }
 
-        public void OpenDrawer(int gravity) => OpenDrawer(FindDrawer(gravity) ?? throw new ArgumentException("No drawer view found with gravity " + gravity));
-        public void CloseDrawer(int gravity) { var d = FindDrawer(gravity); if (d != null) CloseDrawer(d); }
         public void CloseDrawers() { foreach (var d in _open.ToList()) CloseDrawer(d); }
-        public bool IsDrawerOpen(View drawer) => _open.Contains(drawer);
-        public bool IsDrawerOpen(int gravity) { var d = FindDrawer(gravity); return d != null && _open.Contains(d); }
         public bool IsDrawerVisible(View drawer) => _open.Contains(drawer);
-    }
-}
-
-namespace AndroidX.Core.View
-{
-    public static class GravityCompat
-    {
-        public const int Start = 8388611, End = 8388613;
-    }
-}
-
-namespace AndroidX.Core.Content
-{
-    public static class ContextCompat
-    {
-        public static int GetColor(Context context, int id) => context.Resources.GetColor(id, context.Theme);
-        public static Drawable GetDrawable(Context context, int id) => context.Resources.GetDrawable(id, context.Theme);
-        public static Permission CheckSelfPermission(Context context, string permission) => context.CheckSelfPermission(permission);
-    }
-}
-
-namespace AndroidX.Core.App
-{
-    public static class ActivityCompat
-    {
-        public static void RequestPermissions(Activity activity, string[] permissions, int requestCode) => activity.RequestPermissions(permissions, requestCode);
-        public static bool ShouldShowRequestPermissionRationale(Activity activity, string permission) => activity.ShouldShowRequestPermissionRationale(permission);
     }
 }

@@ -6,7 +6,6 @@ using Android.App;
 using Android.Content;
 using Android.Content.Res;
 using Android.OS;
-using Android.Runtime;
 using Android.Views;
 using Android.Views.Animations;
 
@@ -17,17 +16,14 @@ namespace AndroidX.Fragment.App
         internal const int Initializing = 0, Created = 1, ViewCreated = 2, Started = 3, Resumed = 4;
         internal int State;
         internal int ContainerId;
-        internal bool Hidden, Removing;
+        internal bool Hidden;
         FragmentManager _child;
         bool _hasOptionsMenu;
 
         public Fragment() { }
-        protected Fragment(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public FragmentActivity Activity { get; internal set; }
-        public Context Context => Activity;
         public FragmentManager FragmentManager { get; internal set; }
-        public FragmentManager ParentFragmentManager => FragmentManager ?? throw new InvalidOperationException($"Fragment {this} not associated with a fragment manager.");
         public FragmentManager ChildFragmentManager => _child ?? (_child = new FragmentManager(this));
         internal FragmentManager ChildOrNull => _child;
         public Fragment ParentFragment => FragmentManager?.Parent;
@@ -37,12 +33,6 @@ namespace AndroidX.Fragment.App
         public string Tag { get; internal set; }
         public int Id => ContainerId;
         public bool IsAdded => Activity != null && FragmentManager != null && FragmentManager.IsAdded(this);
-        public bool IsHidden => Hidden;
-        public bool IsRemoving => Removing;
-        public bool IsResumed => State >= Resumed;
-        public bool IsVisible => IsAdded && !Hidden && View != null && View.Visibility == ViewStates.Visible;
-        public bool RetainInstance { get; set; }
-        public bool UserVisibleHint { get; set; } = true;
         public Fragment TargetFragment { get; private set; }
         public int TargetRequestCode { get; private set; }
         public void SetTargetFragment(Fragment fragment, int requestCode) { TargetFragment = fragment; TargetRequestCode = requestCode; }
@@ -57,16 +47,10 @@ namespace AndroidX.Fragment.App
                 if (IsAdded && !Hidden) Activity.InvalidateOptionsMenu();
             }
         }
-        public void SetHasOptionsMenu(bool hasMenu) => HasOptionsMenu = hasMenu;
 
         public FragmentActivity RequireActivity() => Activity ?? throw new InvalidOperationException($"Fragment {this} not attached to an activity.");
         public Context RequireContext() => RequireActivity();
-        public Android.Views.View RequireView() => View ?? throw new InvalidOperationException($"Fragment {this} did not return a View from OnCreateView() or this was called before OnCreateView().");
-        public LayoutInflater LayoutInflater => LayoutInflater.From(RequireActivity());
-        public string GetString(int resId) => RequireContext().GetString(resId);
-        public string GetString(int resId, params object[] formatArgs) => RequireContext().GetString(resId, formatArgs);
         public void StartActivity(Intent intent) => RequireActivity().StartActivity(intent);
-        public void StartActivityForResult(Intent intent, int requestCode) => RequireActivity().StartActivityForResult(intent, requestCode);
 
         public virtual void OnAttach(Context context) { }
         public virtual void OnCreate(Bundle savedInstanceState) { }
@@ -81,13 +65,11 @@ namespace AndroidX.Fragment.App
         public virtual void OnDestroy() { }
         public virtual void OnDetach() { }
         public virtual void OnHiddenChanged(bool hidden) { }
-        public virtual void OnSaveInstanceState(Bundle outState) { }
         public virtual Animation OnCreateAnimation(int transit, bool enter, int nextAnim) => null;
         public virtual void OnCreateOptionsMenu(IMenu menu, MenuInflater inflater) { }
         public virtual void OnPrepareOptionsMenu(IMenu menu) { }
         public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
         public virtual void OnActivityResult(int requestCode, int resultCode, Intent data) { }
-        public virtual void OnConfigurationChanged(Configuration newConfig) { }
 
         // Hooks for DialogFragment.
         internal virtual Android.Views.View PerformCreateView(ViewGroup container) => OnCreateView(LayoutInflater.From(Activity), container, null);
@@ -102,7 +84,6 @@ namespace AndroidX.Fragment.App
     {
         FragmentManager _fm;
         public FragmentActivity() { }
-        protected FragmentActivity(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public FragmentManager SupportFragmentManager => _fm ?? (_fm = new FragmentManager(this));
 
@@ -129,14 +110,11 @@ namespace AndroidX.Fragment.App
         int _theme;
 
         public DialogFragment() { }
-        protected DialogFragment(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
-        public const int StyleNormal = 0, StyleNoTitle = 1, StyleNoFrame = 2;
         public Dialog Dialog { get; private set; }
         public bool ShowsDialog { get; set; } = true;
         public bool Cancelable { get => _cancelable; set { _cancelable = value; Dialog?.SetCancelable(value); } }
         public int Theme => _theme;
-        public void SetStyle(int style, int theme) => _theme = theme;
 
         public virtual Dialog OnCreateDialog(Bundle savedInstanceState) => new Dialog(RequireContext(), _theme);
 
@@ -144,18 +122,6 @@ namespace AndroidX.Fragment.App
         {
             _dismissed = false;
             manager.BeginTransaction().Add(this, tag).Commit();
-        }
-
-        public int Show(FragmentTransaction transaction, string tag)
-        {
-            _dismissed = false;
-            return transaction.Add(this, tag).Commit();
-        }
-
-        public void ShowNow(FragmentManager manager, string tag)
-        {
-            _dismissed = false;
-            manager.BeginTransaction().Add(this, tag).CommitNow();
         }
 
         public virtual void Dismiss() => DismissInternal();

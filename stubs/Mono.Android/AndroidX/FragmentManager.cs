@@ -28,23 +28,15 @@ namespace AndroidX.Fragment.App
         FragmentActivity Host => _host ?? Parent.Activity;
 
         public interface IBackStackEntry { int Id { get; } string Name { get; } }
-        public interface IOnBackStackChangedListener { void OnBackStackChanged(); }
 
         public event EventHandler BackStackChanged;
-        readonly List<IOnBackStackChangedListener> _bsListeners = new List<IOnBackStackChangedListener>();
-        public void AddOnBackStackChangedListener(IOnBackStackChangedListener l) => _bsListeners.Add(l);
-        public void RemoveOnBackStackChangedListener(IOnBackStackChangedListener l) => _bsListeners.Remove(l);
 
         public int BackStackEntryCount => _backStack.Count;
-        public IBackStackEntry GetBackStackEntryAt(int index) => _backStack[index];
         public IList<Fragment> Fragments => _added.ToList();
-        public bool IsDestroyed => Parent != null ? Parent.State == Fragment.Initializing && Parent.Activity == null : Host.IsDestroyed;
-        public bool IsStateSaved => false;
         internal bool IsAdded(Fragment f) => _added.Contains(f);
 
         public FragmentTransaction BeginTransaction() => new BackStackRecord(this);
         public Fragment FindFragmentByTag(string tag) => tag == null ? null : _added.LastOrDefault(f => f.Tag == tag) ?? _active.LastOrDefault(f => f.Tag == tag);
-        public Fragment FindFragmentById(int id) => _added.LastOrDefault(f => f.ContainerId == id) ?? _active.LastOrDefault(f => f.ContainerId == id);
 
         public void RegisterFragmentLifecycleCallbacks(FragmentLifecycleCallbacks cb, bool recursive) => _callbacks.Add((cb, recursive));
         public void UnregisterFragmentLifecycleCallbacks(FragmentLifecycleCallbacks cb) => _callbacks.RemoveAll(c => c.Cb == cb);
@@ -101,7 +93,6 @@ namespace AndroidX.Fragment.App
         public void PopBackStack() => Enqueue(() => Pop(null, 0));
         public void PopBackStack(string name, int flags) => Enqueue(() => Pop(name, flags));
         public bool PopBackStackImmediate() { ExecutePendingTransactions(); return Pop(null, 0); }
-        public bool PopBackStackImmediate(string name, int flags) { ExecutePendingTransactions(); return Pop(name, flags); }
 
         bool Pop(string name, int flags)
         {
@@ -134,7 +125,6 @@ namespace AndroidX.Fragment.App
 
         void RaiseBackStackChanged()
         {
-            foreach (var l in _bsListeners.ToList()) l.OnBackStackChanged();
             BackStackChanged?.Invoke(this, EventArgs.Empty);
         }
 
@@ -144,7 +134,6 @@ namespace AndroidX.Fragment.App
             if (!_added.Contains(f)) _added.Add(f);
             if (!_active.Contains(f)) _active.Add(f);
             f.FragmentManager = this;
-            f.Removing = false;
             MoveToState(f, State, anim);
             if (f.HasOptionsMenu) Host?.InvalidateOptionsMenu();
         }
@@ -152,7 +141,6 @@ namespace AndroidX.Fragment.App
         internal void RemoveFragment(Fragment f, int anim, bool keepOnBackStack)
         {
             if (!_added.Remove(f)) return;
-            f.Removing = true;
             if (!keepOnBackStack) _active.Remove(f);
             MoveToState(f, keepOnBackStack ? Math.Min(State, Fragment.Created) : Fragment.Initializing, anim);
             if (f.HasOptionsMenu) Host?.InvalidateOptionsMenu();
@@ -298,13 +286,11 @@ namespace AndroidX.Fragment.App
         }
 
         internal readonly List<Op> Ops = new List<Op>();
-        int _enter, _exit, _popEnter, _popExit;
         bool _committed;
         internal bool AddedToBackStack;
         internal int Index = -1;
         public string Name { get; private set; }
         public int Id => Index;
-        public bool IsEmpty => Ops.Count == 0;
 
         FragmentTransaction Do(Cmd cmd, Fragment f, int containerId = 0, string tag = null)
         {
@@ -314,29 +300,21 @@ namespace AndroidX.Fragment.App
                 if (containerId != 0) f.ContainerId = containerId;
                 else if (cmd == Cmd.Replace) throw new ArgumentException("Must use non-zero containerViewId");
             }
-            Ops.Add(new Op { Cmd = cmd, Fragment = f, Enter = _enter, Exit = _exit, PopEnter = _popEnter, PopExit = _popExit });
+            Ops.Add(new Op { Cmd = cmd, Fragment = f });
             return this;
         }
 
-        public FragmentTransaction Add(int containerViewId, Fragment fragment) => Do(Cmd.Add, fragment, containerViewId);
         public FragmentTransaction Add(int containerViewId, Fragment fragment, string tag) => Do(Cmd.Add, fragment, containerViewId, tag);
         public FragmentTransaction Add(Fragment fragment, string tag) => Do(Cmd.Add, fragment, 0, tag);
         public FragmentTransaction Replace(int containerViewId, Fragment fragment) => Do(Cmd.Replace, fragment, containerViewId);
         public FragmentTransaction Replace(int containerViewId, Fragment fragment, string tag) => Do(Cmd.Replace, fragment, containerViewId, tag);
         public FragmentTransaction Remove(Fragment fragment) => Do(Cmd.Remove, fragment);
-        public FragmentTransaction Hide(Fragment fragment) => Do(Cmd.Hide, fragment);
-        public FragmentTransaction Show(Fragment fragment) => Do(Cmd.Show, fragment);
         public FragmentTransaction AddToBackStack(string name) { AddedToBackStack = true; Name = name; return this; }
-        public FragmentTransaction SetCustomAnimations(int enter, int exit) => SetCustomAnimations(enter, exit, 0, 0);
-        public FragmentTransaction SetCustomAnimations(int enter, int exit, int popEnter, int popExit) { _enter = enter; _exit = exit; _popEnter = popEnter; _popExit = popExit; return this; }
-        public FragmentTransaction SetReorderingAllowed(bool reorderingAllowed) => this;
 
         internal abstract FragmentManager Manager { get; }
 
         public int Commit() => CommitInternal();
         public int CommitAllowingStateLoss() => CommitInternal();
-        public void CommitNow() { Check(); Manager.Commit((BackStackRecord)this); }
-        public void CommitNowAllowingStateLoss() => CommitNow();
 
         int CommitInternal()
         {

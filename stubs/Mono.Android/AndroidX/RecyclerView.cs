@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Android.Content;
 using Android.Graphics;
-using Android.Runtime;
 using Android.Util;
 using Android.Views;
 
@@ -18,8 +17,6 @@ namespace AndroidX.RecyclerView.Widget
         readonly List<ViewHolder> _holders = new List<ViewHolder>();
         readonly List<ItemDecoration> _decorations = new List<ItemDecoration>();
 
-        protected RecyclerView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { _observer = new Observer(this); }
-        public RecyclerView(Context context) : this(context, null) { }
         public RecyclerView(Context context, IAttributeSet attrs) : this(context, attrs, 0) { }
         public RecyclerView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { _observer = new Observer(this); }
 
@@ -27,8 +24,6 @@ namespace AndroidX.RecyclerView.Widget
         public ItemAnimator Animator { get; private set; }
         public void SetItemAnimator(ItemAnimator animator) => Animator = animator;
         public void AddItemDecoration(ItemDecoration decor) => _decorations.Add(decor);
-        public void RemoveItemDecoration(ItemDecoration decor) => _decorations.Remove(decor);
-        public int ItemDecorationCount => _decorations.Count;
         public LayoutManager GetLayoutManager() => _layout;
         public void SetLayoutManager(LayoutManager layout) { _layout = layout; Populate(); }
         public Adapter GetAdapter() => _adapter;
@@ -44,10 +39,6 @@ namespace AndroidX.RecyclerView.Widget
             _adapter?.RegisterAdapterDataObserver(_observer);
             Populate();
         }
-
-        public ViewHolder FindViewHolderForAdapterPosition(int position) => _holders.FirstOrDefault(h => h.AdapterPosition == position);
-        public ViewHolder GetChildViewHolder(View child) => _holders.FirstOrDefault(h => h.ItemView == child);
-        public int GetChildAdapterPosition(View child) => GetChildViewHolder(child)?.AdapterPosition ?? -1;
 
         protected override ViewGroup.LayoutParams GenerateDefaultLayoutParams() => new LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent);
         public override ViewGroup.LayoutParams GenerateLayoutParams(IAttributeSet attrs) => new LayoutParams(Context, attrs);
@@ -79,58 +70,35 @@ namespace AndroidX.RecyclerView.Widget
             readonly RecyclerView _r;
             public Observer(RecyclerView r) { _r = r; }
             public override void OnChanged() => _r.Populate();
-            public override void OnItemRangeChanged(int positionStart, int itemCount) => _r.Populate();
-            public override void OnItemRangeInserted(int positionStart, int itemCount) => _r.Populate();
-            public override void OnItemRangeRemoved(int positionStart, int itemCount) => _r.Populate();
-            public override void OnItemRangeMoved(int fromPosition, int toPosition, int itemCount) => _r.Populate();
         }
 
         public abstract class AdapterDataObserver : Java.Lang.Object
         {
             public virtual void OnChanged() { }
-            public virtual void OnItemRangeChanged(int positionStart, int itemCount) { }
-            public virtual void OnItemRangeInserted(int positionStart, int itemCount) { }
-            public virtual void OnItemRangeRemoved(int positionStart, int itemCount) { }
-            public virtual void OnItemRangeMoved(int fromPosition, int toPosition, int itemCount) { }
         }
 
         public abstract class Adapter : Java.Lang.Object
         {
             readonly List<AdapterDataObserver> _observers = new List<AdapterDataObserver>();
             protected Adapter() { }
-            protected Adapter(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
             public abstract int ItemCount { get; }
             public abstract ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType);
             public abstract void OnBindViewHolder(ViewHolder holder, int position);
             public virtual int GetItemViewType(int position) => 0;
-            public virtual long GetItemId(int position) => -1;
-            public bool HasStableIds { get; set; }
             public virtual void OnViewRecycled(Java.Lang.Object holder) { }
-            public virtual void OnViewAttachedToWindow(Java.Lang.Object holder) { }
-            public virtual void OnViewDetachedFromWindow(Java.Lang.Object holder) { }
             internal ViewHolder CreateViewHolder(ViewGroup parent, int viewType) => OnCreateViewHolder(parent, viewType);
 
             public void RegisterAdapterDataObserver(AdapterDataObserver observer) => _observers.Add(observer);
             public void UnregisterAdapterDataObserver(AdapterDataObserver observer) => _observers.Remove(observer);
             public void NotifyDataSetChanged() { foreach (var o in _observers.ToList()) o.OnChanged(); }
-            public void NotifyItemChanged(int position) => NotifyItemRangeChanged(position, 1);
-            public void NotifyItemRangeChanged(int positionStart, int itemCount) { foreach (var o in _observers.ToList()) o.OnItemRangeChanged(positionStart, itemCount); }
-            public void NotifyItemInserted(int position) => NotifyItemRangeInserted(position, 1);
-            public void NotifyItemRangeInserted(int positionStart, int itemCount) { foreach (var o in _observers.ToList()) o.OnItemRangeInserted(positionStart, itemCount); }
-            public void NotifyItemRemoved(int position) => NotifyItemRangeRemoved(position, 1);
-            public void NotifyItemRangeRemoved(int positionStart, int itemCount) { foreach (var o in _observers.ToList()) o.OnItemRangeRemoved(positionStart, itemCount); }
-            public void NotifyItemMoved(int fromPosition, int toPosition) { foreach (var o in _observers.ToList()) o.OnItemRangeMoved(fromPosition, toPosition, 1); }
         }
 
         public abstract class ViewHolder : Java.Lang.Object
         {
             protected ViewHolder(View itemView) { ItemView = itemView ?? throw new ArgumentNullException(nameof(itemView)); }
-            protected ViewHolder(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
             public View ItemView { get; }
             public int AdapterPosition { get; internal set; } = -1;
-            public int LayoutPosition => AdapterPosition;
-            public int BindingAdapterPosition => AdapterPosition;
             public int ItemViewType { get; internal set; }
         }
 
@@ -149,7 +117,6 @@ namespace AndroidX.RecyclerView.Widget
 
         public abstract class ItemDecoration : Java.Lang.Object
         {
-            public virtual void OnDraw(Canvas c, RecyclerView parent, State state) { }
             public virtual void OnDrawOver(Canvas c, RecyclerView parent, State state) { }
         }
     }
@@ -163,7 +130,7 @@ namespace AndroidX.RecyclerView.Widget
 
     public class LinearLayoutManager : RecyclerView.LayoutManager
     {
-        public const int Horizontal = 0, Vertical = 1;
+        public const int Vertical = 1;
         public LinearLayoutManager(Context context) : this(context, Vertical, false) { }
         public LinearLayoutManager(Context context, int orientation, bool reverseLayout) { Orientation = orientation; ReverseLayout = reverseLayout; }
         public int Orientation { get; set; }

@@ -70,7 +70,6 @@ namespace Firebase.Messaging
     {
         public RemoteMessage(IDictionary<string, string> data) { Data = new Dictionary<string, string>(data); }
         public IDictionary<string, string> Data { get; }
-        public string MessageId { get; } = Guid.NewGuid().ToString("N");
     }
 
     public class FirebaseMessagingService : Android.App.Service

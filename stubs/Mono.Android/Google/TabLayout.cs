@@ -2,7 +2,6 @@
 using System;
 using System.Collections.Generic;
 using Android.Content;
-using Android.Runtime;
 using Android.Util;
 
 namespace Google.Android.Material.Tabs
@@ -13,7 +12,6 @@ namespace Google.Android.Material.Tabs
 
     public class TabItem : View
     {
-        public TabItem(Context context) : this(context, null) { }
         public TabItem(Context context, IAttributeSet attrs) : base(context, attrs)
         {
             Text = XmlAttributeSet.Text(context, attrs, "text");
@@ -31,8 +29,6 @@ namespace Google.Android.Material.Tabs
         readonly global::Android.Widget.LinearLayout _strip;
         Tab _selected;
 
-        protected TabLayout(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-        public TabLayout(Context context) : this(context, null) { }
         public TabLayout(Context context, IAttributeSet attrs) : this(context, attrs, 0) { }
         public TabLayout(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
         {
@@ -55,7 +51,6 @@ namespace Google.Android.Material.Tabs
             base.AddView(child, index, @params);
         }
 
-        public int TabCount => _tabs.Count;
         public int SelectedTabPosition => _selected?.Position ?? -1;
         public Tab GetTabAt(int index) => index >= 0 && index < _tabs.Count ? _tabs[index] : null;
         public Tab NewTab() => new Tab(this);
@@ -66,7 +61,6 @@ namespace Google.Android.Material.Tabs
             _strip.AddView(tab.TabView);
             if (setSelected) Select(tab);
         }
-        public void RemoveAllTabs() { _tabs.Clear(); _strip.RemoveAllViews(); _selected = null; }
 
         public event EventHandler<TabSelectedEventArgs> TabSelected;
         public event EventHandler<TabUnselectedEventArgs> TabUnselected;
@@ -100,7 +94,6 @@ namespace Google.Android.Material.Tabs
 
             public View CustomView { get; private set; }
             public int Position => _parent._tabs.IndexOf(this);
-            public bool IsSelected => _parent._selected == this;
             public string Text => _text?.Text;
             public string ContentDescription { get => TabView.ContentDescription; set => TabView.ContentDescription = value; }
 

@@ -21,14 +21,6 @@ namespace ThreeTen.BP
         public static Instant Parse(string text)
             => new Instant(DateTimeOffset.Parse(text ?? throw new ArgumentNullException(nameof(text)), CultureInfo.InvariantCulture, DateTimeStyles.AssumeUniversal));
 
-        [Register("toEpochMilli", "()J", "")]
-        public long ToEpochMilli() => Value.ToUnixTimeMilliseconds();
-
-        public long EpochSecond {
-            [Register("getEpochSecond", "()J", "")]
-            get => Value.ToUnixTimeSeconds();
-        }
-
         [Register("toString", "()Ljava/lang/String;", "")]
         public override string ToString() => Value.UtcDateTime.ToString("yyyy-MM-dd'T'HH:mm:ss.FFFFFFF'Z'", CultureInfo.InvariantCulture).Replace(".Z", "Z");
     }

@@ -4,16 +4,13 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
 using MvvmCross.Binding.Bindings;
-using MvvmCross.Platform.Converters;
 
 namespace MvvmCross.Binding.BindingContext
 {
     public interface IMvxBindingContext
     {
         object DataContext { get; set; }
-        event EventHandler DataContextChanged;
         void RegisterBinding(object target, IMvxUpdateableBinding binding);
-        void ClearBindings(object target);
         void ClearAllBindings();
     }
 
@@ -60,15 +57,6 @@ namespace MvvmCross.Binding.BindingContext
                 RegisterBinding(target, new MvxFullBinding(target, description));
         }
 
-        public void ClearBindings(object target)
-        {
-            foreach (var b in _bindings.Where(b => ReferenceEquals(b.Target, target)).ToList())
-            {
-                b.Binding.Dispose();
-                _bindings.Remove(b);
-            }
-        }
-
         public void ClearAllBindings()
         {
             foreach (var b in _bindings) b.Binding.Dispose();
@@ -79,7 +67,6 @@ namespace MvvmCross.Binding.BindingContext
     public class MvxFluentBindingDescriptionSet<TOwningTarget, TSource> where TOwningTarget : class, IMvxBindingContextOwner
     {
         readonly TOwningTarget _owner;
-        readonly List<IMvxApplicable> _descriptions = new List<IMvxApplicable>();
 
         public MvxFluentBindingDescriptionSet(TOwningTarget owner)
         {
@@ -89,22 +76,12 @@ namespace MvvmCross.Binding.BindingContext
         public MvxFluentBindingDescription<TChildTarget, TSource> Bind<TChildTarget>(TChildTarget childTarget) where TChildTarget : class
         {
             var description = new MvxFluentBindingDescription<TChildTarget, TSource>(_owner, childTarget);
-            _descriptions.Add(description);
             return description;
-        }
-
-        public MvxFluentBindingDescription<TOwningTarget, TSource> Bind() => Bind(_owner);
-
-        // Applies the descriptions not yet applied one by one.
-        public void Apply()
-        {
-            foreach (var d in _descriptions) d.Apply();
         }
     }
 
     public interface IMvxApplicable
     {
-        void Apply();
     }
 
     public class MvxFluentBindingDescription<TTarget, TSource> : IMvxApplicable where TTarget : class
@@ -143,22 +120,6 @@ namespace MvvmCross.Binding.BindingContext
             return this;
         }
 
-        public MvxFluentBindingDescription<TTarget, TSource> WithConversion(IMvxValueConverter converter, object converterParameter = null)
-        {
-            _description.Converter = converter;
-            _description.ConverterParameter = converterParameter;
-            return this;
-        }
-
-        public MvxFluentBindingDescription<TTarget, TSource> Mode(MvxBindingMode mode)
-        {
-            _description.Mode = mode;
-            return this;
-        }
-
-        public MvxFluentBindingDescription<TTarget, TSource> OneWay() => Mode(MvxBindingMode.OneWay);
-        public MvxFluentBindingDescription<TTarget, TSource> TwoWay() => Mode(MvxBindingMode.TwoWay);
-
         public void Apply()
         {
             if (_applied) return;
@@ -187,7 +148,5 @@ namespace MvvmCross.Binding.BindingContext
         public static MvxFluentBindingDescriptionSet<TOwningTarget, TSource> CreateBindingSet<TOwningTarget, TSource>(this TOwningTarget owner)
             where TOwningTarget : class, IMvxBindingContextOwner
             => new MvxFluentBindingDescriptionSet<TOwningTarget, TSource>(owner);
-
-        public static void ClearAllBindings(this IMvxBindingContextOwner owner) => owner.BindingContext?.ClearAllBindings();
     }
 }

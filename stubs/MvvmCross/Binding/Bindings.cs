@@ -194,8 +194,6 @@ namespace MvvmCross.Binding.Bindings
             }
         }
 
-        public IMvxTargetBinding TargetBinding => _target;
-
         static IMvxValueConverter FindConverter(string name)
         {
             if (name == null) return null;

@@ -70,8 +70,6 @@ namespace MvvmCross.Binding.Bindings.Target
         {
         }
 
-        protected bool IsUpdatingTarget => _isUpdatingTarget;
-
         public override void SetValue(object value)
         {
             MvxMainThread.Run(() =>

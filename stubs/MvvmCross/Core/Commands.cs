@@ -3,22 +3,16 @@ using System;
 using System.Diagnostics;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using MvvmCross.Platform.Core;
 
 namespace MvvmCross.Core.ViewModels
 {
     public interface IMvxCommand : ICommand
     {
-        void RaiseCanExecuteChanged();
-        void Execute();
-        bool CanExecute();
     }
 
     public abstract class MvxCommandBase
     {
         public event EventHandler CanExecuteChanged;
-
-        public void RaiseCanExecuteChanged() => MvxMainThread.Run(() => CanExecuteChanged?.Invoke(this, EventArgs.Empty));
 
         // Turns a command parameter into T: null gives default(T), boxed values and references are cast.
         protected static T Parameter<T>(object parameter)
@@ -43,14 +37,11 @@ namespace MvvmCross.Core.ViewModels
         }
 
         public bool CanExecute(object parameter) => _canExecute == null || _canExecute();
-        public bool CanExecute() => CanExecute(null);
 
         public void Execute(object parameter)
         {
             if (CanExecute(parameter)) _execute();
         }
-
-        public void Execute() => Execute(null);
     }
 
     public class MvxCommand<T> : MvxCommandBase, IMvxCommand
@@ -65,14 +56,11 @@ namespace MvvmCross.Core.ViewModels
         }
 
         public bool CanExecute(object parameter) => _canExecute == null || _canExecute(Parameter<T>(parameter));
-        public bool CanExecute() => CanExecute(null);
 
         public void Execute(object parameter)
         {
             if (CanExecute(parameter)) _execute(Parameter<T>(parameter));
         }
-
-        public void Execute() => Execute(null);
     }
 
     // Starts the task without waiting; a failure is written to the trace instead of being lost.
@@ -88,46 +76,15 @@ namespace MvvmCross.Core.ViewModels
         }
 
         public bool CanExecute(object parameter) => _canExecute == null || _canExecute();
-        public bool CanExecute() => CanExecute(null);
 
         public void Execute(object parameter)
         {
             if (CanExecute(parameter)) _ = ExecuteAsync(parameter);
         }
-
-        public void Execute() => Execute(null);
 
         public async Task ExecuteAsync(object parameter = null)
         {
             try { await _execute(); }
-            catch (Exception e) { Trace.WriteLine("MvxAsyncCommand failed: " + e); }
-        }
-    }
-
-    public class MvxAsyncCommand<T> : MvxCommandBase, IMvxCommand
-    {
-        readonly Func<T, Task> _execute;
-        readonly Func<T, bool> _canExecute;
-
-        public MvxAsyncCommand(Func<T, Task> execute, Func<T, bool> canExecute = null)
-        {
-            _execute = execute;
-            _canExecute = canExecute;
-        }
-
-        public bool CanExecute(object parameter) => _canExecute == null || _canExecute(Parameter<T>(parameter));
-        public bool CanExecute() => CanExecute(null);
-
-        public void Execute(object parameter)
-        {
-            if (CanExecute(parameter)) _ = ExecuteAsync(parameter);
-        }
-
-        public void Execute() => Execute(null);
-
-        public async Task ExecuteAsync(object parameter = null)
-        {
-            try { await _execute(Parameter<T>(parameter)); }
             catch (Exception e) { Trace.WriteLine("MvxAsyncCommand failed: " + e); }
         }
     }

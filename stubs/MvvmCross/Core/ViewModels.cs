@@ -33,16 +33,6 @@ namespace MvvmCross.Core.ViewModels
             else PropertyChanged?.Invoke(this, args);
         }
 
-        public void RaiseAllPropertiesChanged() => RaisePropertyChanged(new PropertyChangedEventArgs(string.Empty));
-
-        protected bool SetProperty<T>(ref T storage, T value, [CallerMemberName] string propertyName = null)
-        {
-            if (EqualityComparer<T>.Default.Equals(storage, value)) return false;
-            storage = value;
-            RaisePropertyChanged(propertyName);
-            return true;
-        }
-
         static string PropertyName(LambdaExpression expression)
         {
             var body = expression.Body is UnaryExpression u ? u.Operand : expression.Body;
@@ -75,8 +65,6 @@ namespace MvvmCross.Core.ViewModels
                : ParameterValuesObject.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance)
                    .Where(p => p.CanRead && p.GetIndexParameters().Length == 0)
                    .ToDictionary(p => p.Name, p => p.GetValue(ParameterValuesObject));
-
-        public static MvxViewModelRequest GetDefaultRequest(Type viewModelType) => new MvxViewModelRequest(viewModelType);
     }
 
     // Receives the requests of ShowViewModel and hands them to the platform's presenter.

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Input;
 using Android.Content;
-using Android.Runtime;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
@@ -35,10 +34,6 @@ namespace MvvmCross.Binding.Droid.Views
         {
             Context = context;
             BindingContext = bindingContext;
-        }
-
-        protected MvxAdapter(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
-        {
         }
 
         protected Context Context { get; }
@@ -102,10 +97,6 @@ namespace MvvmCross.Binding.Droid.Views
             base.ItemClick += OnItemClick;
         }
 
-        protected MvxListView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
-        {
-        }
-
         public new IMvxAdapter Adapter
         {
             get => base.Adapter as IMvxAdapter;
@@ -121,12 +112,6 @@ namespace MvvmCross.Binding.Droid.Views
         {
             get => Adapter?.ItemsSource;
             set => Adapter.ItemsSource = value;
-        }
-
-        public int ItemTemplateId
-        {
-            get => Adapter?.ItemTemplateId ?? 0;
-            set => Adapter.ItemTemplateId = value;
         }
 
         public new ICommand ItemClick { get; set; }

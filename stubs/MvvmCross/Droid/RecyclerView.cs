@@ -5,7 +5,6 @@ using System.Collections.Specialized;
 using System.Linq;
 using System.Windows.Input;
 using Android.Content;
-using Android.Runtime;
 using Android.Util;
 using Android.Views;
 using MvvmCross.Binding.BindingContext;
@@ -18,7 +17,6 @@ namespace MvvmCross.Droid.Support.V7.RecyclerView
         IEnumerable ItemsSource { get; set; }
         int ItemTemplateId { get; set; }
         ICommand ItemClick { get; set; }
-        object GetItem(int position);
     }
 
     // A view holder that owns the binding context of its item view.
@@ -47,17 +45,9 @@ namespace MvvmCross.Droid.Support.V7.RecyclerView
     {
         IEnumerable _itemsSource;
 
-        public MvxRecyclerAdapter() : this(null)
-        {
-        }
-
         public MvxRecyclerAdapter(IMvxAndroidBindingContext bindingContext)
         {
             BindingContext = bindingContext ?? new MvxAndroidBindingContext((Context)null);
-        }
-
-        protected MvxRecyclerAdapter(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
-        {
         }
 
         protected IMvxAndroidBindingContext BindingContext { get; }
@@ -117,10 +107,6 @@ namespace MvvmCross.Droid.Support.V7.RecyclerView
             Adapter = adapter;
         }
 
-        protected MvxRecyclerView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
-        {
-        }
-
         // Setting another adapter keeps the template id and items of the one before.
         public new IMvxRecyclerAdapter Adapter
         {
@@ -142,12 +128,6 @@ namespace MvvmCross.Droid.Support.V7.RecyclerView
         {
             get => Adapter?.ItemsSource;
             set => Adapter.ItemsSource = value;
-        }
-
-        public int ItemTemplateId
-        {
-            get => Adapter?.ItemTemplateId ?? 0;
-            set => Adapter.ItemTemplateId = value;
         }
 
         public ICommand ItemClick

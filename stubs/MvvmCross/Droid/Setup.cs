@@ -27,14 +27,6 @@ namespace MvvmCross.Core.ViewModels
     {
         void Initialize();
     }
-
-    // The app's core start-up: registers its services in Initialize.
-    public abstract class MvxApplication : IMvxApplication
-    {
-        public virtual void Initialize()
-        {
-        }
-    }
 }
 
 namespace MvvmCross.Droid.Platform

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using Android.OS;
-using Android.Runtime;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Binding.Droid.BindingContext;
 using MvvmCross.Core.ViewModels;
@@ -17,11 +16,6 @@ namespace MvvmCross.Droid.Support.V4
     public class MvxFragment : AndroidX.Fragment.App.Fragment, IMvxAndroidBindingContextOwner
     {
         public MvxFragment()
-        {
-            BindingContext = new MvxAndroidBindingContext(() => Activity);
-        }
-
-        protected MvxFragment(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
         {
             BindingContext = new MvxAndroidBindingContext(() => Activity);
         }
@@ -94,11 +88,6 @@ namespace MvvmCross.Droid.Support.V7.AppCompat
     public class MvxAppCompatActivity : AndroidX.AppCompat.App.AppCompatActivity, IMvxAndroidBindingContextOwner
     {
         public MvxAppCompatActivity()
-        {
-            BindingContext = new MvxAndroidBindingContext(this);
-        }
-
-        protected MvxAppCompatActivity(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
         {
             BindingContext = new MvxAndroidBindingContext(this);
         }

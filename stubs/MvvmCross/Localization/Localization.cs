@@ -10,7 +10,6 @@ namespace MvvmCross.Localization
     public interface IMvxTextProvider
     {
         string GetText(string namespaceKey, string typeKey, string name);
-        bool TryGetText(out string textValue, string namespaceKey, string typeKey, string name);
     }
 
     public interface IMvxLanguageBinder
@@ -33,9 +32,6 @@ namespace MvvmCross.Localization
         {
             _texts = new Dictionary<string, string>(texts ?? new Dictionary<string, string>());
         }
-
-        public static MvxJsonTextProvider FromJson(string json)
-            => new MvxJsonTextProvider(JsonSerializer.Deserialize<Dictionary<string, string>>(json));
 
         public bool TryGetText(out string textValue, string namespaceKey, string typeKey, string name)
             => _texts.TryGetValue(name, out textValue);

@@ -26,27 +26,6 @@ namespace MvvmCross.Platform
             lock (Gate) Registrations[typeof(TInterface)] = () => lazy.Value;
         }
 
-        public static void RegisterType<TFrom, TTo>() where TFrom : class where TTo : class, TFrom
-            => RegisterType(typeof(TFrom), typeof(TTo));
-
-        public static void RegisterType(Type from, Type to)
-        {
-            lock (Gate) Registrations[from] = () => IocConstruct(to);
-        }
-
-        // A new instance on every resolve.
-        public static void RegisterType<TInterface>(Func<TInterface> factory) where TInterface : class
-        {
-            lock (Gate) Registrations[typeof(TInterface)] = () => factory();
-        }
-
-        public static TInterface ConstructAndRegisterSingleton<TInterface, TType>() where TInterface : class where TType : class, TInterface
-        {
-            var instance = (TInterface)IocConstruct(typeof(TType));
-            RegisterSingleton(instance);
-            return instance;
-        }
-
         public static void LazyConstructAndRegisterSingleton<TInterface, TType>() where TInterface : class where TType : class, TInterface
             => RegisterSingleton<TInterface>(() => (TInterface)IocConstruct(typeof(TType)));
 

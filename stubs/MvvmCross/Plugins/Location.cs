@@ -41,10 +41,7 @@ namespace MvvmCross.Plugins.Location
 
     public enum MvxLocationErrorCode
     {
-        ServiceUnavailable,
-        PermissionDenied,
-        PositionUnavailable,
-        Timeout
+        ServiceUnavailable
     }
 
     public class MvxLocationError
@@ -63,7 +60,6 @@ namespace MvvmCross.Plugins.Location
         void Stop();
         bool Started { get; }
         MvxGeoLocation CurrentLocation { get; }
-        MvxGeoLocation LastSeenLocation { get; }
     }
 
     // The platform-neutral part of a watcher: keeps the callbacks and hands fixes and errors to them.

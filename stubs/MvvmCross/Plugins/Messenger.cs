@@ -2,7 +2,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using MvvmCross.Platform.Core;
 
 namespace MvvmCross.Plugins.Messenger
 {
@@ -41,7 +40,6 @@ namespace MvvmCross.Plugins.Messenger
     public interface IMvxMessenger
     {
         MvxSubscriptionToken Subscribe<TMessage>(Action<TMessage> deliveryAction, MvxReference reference = MvxReference.Weak, string tag = null) where TMessage : MvxMessage;
-        MvxSubscriptionToken SubscribeOnMainThread<TMessage>(Action<TMessage> deliveryAction, MvxReference reference = MvxReference.Weak, string tag = null) where TMessage : MvxMessage;
         void Unsubscribe<TMessage>(MvxSubscriptionToken subscriptionToken) where TMessage : MvxMessage;
         void Publish<TMessage>(TMessage message) where TMessage : MvxMessage;
     }
@@ -63,9 +61,6 @@ namespace MvvmCross.Plugins.Messenger
 
         public MvxSubscriptionToken Subscribe<TMessage>(Action<TMessage> deliveryAction, MvxReference reference = MvxReference.Weak, string tag = null) where TMessage : MvxMessage
             => Add<TMessage>(m => deliveryAction((TMessage)m), reference, tag);
-
-        public MvxSubscriptionToken SubscribeOnMainThread<TMessage>(Action<TMessage> deliveryAction, MvxReference reference = MvxReference.Weak, string tag = null) where TMessage : MvxMessage
-            => Add<TMessage>(m => MvxMainThread.Run(() => deliveryAction((TMessage)m)), reference, tag);
 
         MvxSubscriptionToken Add<TMessage>(Action<object> deliver, MvxReference reference, string tag)
         {

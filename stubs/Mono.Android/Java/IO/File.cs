@@ -12,10 +12,7 @@ namespace Java.IO
         public File(File parent, string child) { Path = System.IO.Path.Combine(parent?.Path ?? "", child); }
 
         public string Path { get; }
-        public string AbsolutePath => System.IO.Path.GetFullPath(Path);
         public string Name => System.IO.Path.GetFileName(Path);
-
-        public bool Exists() => System.IO.File.Exists(Path) || System.IO.Directory.Exists(Path);
 
         public bool Delete()
         {
@@ -27,7 +24,5 @@ namespace Java.IO
                 return false;
             return true;
         }
-
-        public bool Mkdirs() => !Exists() && System.IO.Directory.CreateDirectory(Path).Exists;
     }
 }

@@ -54,13 +54,9 @@ namespace Java.Interop
             public unsafe JniObjectReference InvokeAbstractObjectMethod(string id, IJavaPeerable self, JniArgumentValue* args)
                 => InvokeNonvirtualObjectMethod(id, self, args);
             public unsafe void InvokeNonvirtualVoidMethod(string id, IJavaPeerable self, JniArgumentValue* args) => Call(id, self, args);
-            public unsafe void InvokeVirtualVoidMethod(string id, IJavaPeerable self, JniArgumentValue* args) => Call(id, self, args);
             public unsafe void InvokeAbstractVoidMethod(string id, IJavaPeerable self, JniArgumentValue* args) => Call(id, self, args);
             public unsafe int InvokeNonvirtualInt32Method(string id, IJavaPeerable self, JniArgumentValue* args) => Convert.ToInt32(Call(id, self, args));
-            public unsafe int InvokeVirtualInt32Method(string id, IJavaPeerable self, JniArgumentValue* args) => Convert.ToInt32(Call(id, self, args));
-            public unsafe bool InvokeNonvirtualBooleanMethod(string id, IJavaPeerable self, JniArgumentValue* args) => Convert.ToBoolean(Call(id, self, args));
             public unsafe float InvokeNonvirtualSingleMethod(string id, IJavaPeerable self, JniArgumentValue* args) => Convert.ToSingle(Call(id, self, args));
-            public unsafe long InvokeNonvirtualInt64Method(string id, IJavaPeerable self, JniArgumentValue* args) => Convert.ToInt64(Call(id, self, args));
         }
 
         public sealed class JniStaticMethods
@@ -73,7 +69,6 @@ namespace Java.Interop
             public unsafe void InvokeVoidMethod(string id, JniArgumentValue* args) => Call(id, args);
             public unsafe JniObjectReference InvokeObjectMethod(string id, JniArgumentValue* args) => new JniObjectReference(Jvm.NewLocalRef(Call(id, args)));
             public unsafe bool InvokeBooleanMethod(string id, JniArgumentValue* args) => Convert.ToBoolean(Call(id, args));
-            public unsafe int InvokeInt32Method(string id, JniArgumentValue* args) => Convert.ToInt32(Call(id, args));
         }
 
         public sealed class JniStaticFields

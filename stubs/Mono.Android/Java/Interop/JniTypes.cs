@@ -8,7 +8,6 @@ namespace Java.Interop
 {
     public interface IJavaPeerable : IDisposable
     {
-        JniPeerMembers JniPeerMembers { get; }
         JniObjectReference PeerReference { get; }
     }
 
@@ -16,7 +15,6 @@ namespace Java.Interop
     {
         public JniObjectReference(IntPtr handle) { Handle = handle; }
         public IntPtr Handle { get; }
-        public bool IsValid => Handle != IntPtr.Zero;
     }
 
     // A union of one JNI argument; the encoded signature says which field holds the value.
@@ -32,9 +30,6 @@ namespace Java.Interop
 
         public JniArgumentValue(bool value) : this() { z = value; }
         public JniArgumentValue(int value) : this() { i = value; }
-        public JniArgumentValue(long value) : this() { j = value; }
-        public JniArgumentValue(float value) : this() { f = value; }
-        public JniArgumentValue(double value) : this() { d = value; }
         public JniArgumentValue(IntPtr value) : this() { l = value; }
     }
 

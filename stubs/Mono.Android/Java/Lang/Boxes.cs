@@ -16,8 +16,6 @@ namespace Java.Lang
         {
             SetHandle(Jvm.NewLocalRef(value), JniHandleOwnership.TransferLocalRef);
         }
-
-        public int IntValue() => (int)Jvm.Deref(Handle);
     }
 
     [Register("java/lang/Boolean", DoNotGenerateAcw = true)]
@@ -31,8 +29,6 @@ namespace Java.Lang
         {
             SetHandle(Jvm.NewLocalRef(value), JniHandleOwnership.TransferLocalRef);
         }
-
-        public bool BooleanValue() => (bool)Jvm.Deref(Handle);
     }
 
     [Register("java/lang/String", DoNotGenerateAcw = true)]
@@ -40,11 +36,6 @@ namespace Java.Lang
     {
         internal String(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
         {
-        }
-
-        public String(string value) : base(IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
-        {
-            SetHandle(Jvm.NewLocalRef(value), JniHandleOwnership.TransferLocalRef);
         }
     }
 }

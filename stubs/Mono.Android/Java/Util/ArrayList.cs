@@ -26,8 +26,6 @@ namespace Java.Util
             _members.InstanceMethods.FinishCreateInstance("()V", this, null);
         }
 
-        public unsafe int Size() => _members.InstanceMethods.InvokeNonvirtualInt32Method("size.()I", this, null);
-
         public unsafe Java.Lang.Object[] ToArray()
         {
             var __rm = _members.InstanceMethods.InvokeNonvirtualObjectMethod("toArray.()[Ljava/lang/Object;", this, null);

@@ -8,9 +8,7 @@ namespace Plugin.CurrentActivity
     public interface ICurrentActivity
     {
         Activity Activity { get; set; }
-        Android.Content.Context AppContext { get; }
         void Init(Application application);
-        void Init(Activity activity, Bundle bundle);
     }
 
     public static class CrossCurrentActivity
@@ -22,7 +20,6 @@ namespace Plugin.CurrentActivity
     {
         Application _app;
         public Activity Activity { get; set; }
-        public Android.Content.Context AppContext => _app;
 
         public void Init(Application application)
         {
@@ -31,8 +28,6 @@ namespace Plugin.CurrentActivity
             _app = application;
             application.RegisterActivityLifecycleCallbacks(this);
         }
-
-        public void Init(Activity activity, Bundle bundle) { Init(activity.Application); Activity = activity; }
 
         public void OnActivityCreated(Activity activity, Bundle savedInstanceState) => Activity = activity;
         public void OnActivityStarted(Activity activity) { }

@@ -17,14 +17,7 @@ namespace Plugin.Permissions.Abstractions
 
 namespace Plugin.Permissions.Abstractions
 {
-    using System.Collections.Generic;
-    using System.Threading.Tasks;
-
     public interface IPermissions
     {
-        Task<PermissionStatus> CheckPermissionStatusAsync(Permission permission);
-        Task<Dictionary<Permission, PermissionStatus>> RequestPermissionsAsync(params Permission[] permissions);
-        Task<bool> ShouldShowRequestPermissionRationaleAsync(Permission permission);
-        bool OpenAppSettings();
     }
 }

@@ -10,11 +10,6 @@ using Plugin.Permissions.Abstractions;
 
 namespace Plugin.Permissions
 {
-    public static class CrossPermissions
-    {
-        public static IPermissions Current => PermissionsImplementation.Current;
-    }
-
     public class PermissionsImplementation : IPermissions
     {
         const int RequestCode = 25;

@@ -20,9 +20,5 @@ namespace Java.Interop.Emulation
 
         // Creates a Java-side object of a class: a [JavaClass] class, a built-in one, or the generic value object.
         public static object New(string jniClassName, params object[] args) => Jvm.New(jniClassName, args ?? new object[] { null });
-
-        public static string GetClassName(object javaObject) => Jvm.ClassName(javaObject);
-
-        public static bool IsInstanceOf(object javaObject, string jniClassName) => Jvm.IsInstanceOf(javaObject, jniClassName);
     }
 }

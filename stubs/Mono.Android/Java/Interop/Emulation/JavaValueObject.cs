@@ -22,11 +22,6 @@ namespace Java.Interop.Emulation
 
         public string ClassName { get; }
 
-        public object this[string name] {
-            get => values[IndexOf(name, true)];
-            set => values[IndexOf(name, true)] = value;
-        }
-
         int IndexOf(string name, bool required)
         {
             int i = Array.FindIndex(names, n => string.Equals(n, name, StringComparison.OrdinalIgnoreCase));
@@ -103,7 +98,6 @@ namespace Java.Interop.Emulation
             }
         }
 
-        public string name() => Name;
         public override string ToString() => Name;
     }
 }

@@ -19,7 +19,6 @@ namespace Java.Interop.Emulation
         {
             internal ClassObject(string name) { Name = name; }
             internal string Name { get; }
-            public string getName() => Name.Replace('/', '.');
         }
 
         static readonly object gate = new object();
