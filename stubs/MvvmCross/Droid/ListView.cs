@@ -59,7 +59,6 @@ namespace MvvmCross.Binding.Droid.Views
 
         public virtual object GetRawItem(int position) => _itemsSource?.Cast<object>().ElementAtOrDefault(position);
 
-        public override Java.Lang.Object GetItem(int position) => null;
 
         public override long GetItemId(int position) => position;
 

@@ -68,9 +68,6 @@ namespace MvvmCross.Plugins.Location.Droid
             }
 
             public void OnLocationChanged(Android.Locations.Location location) => _owner.SendLocation(ToGeoLocation(location));
-            public void OnProviderDisabled(string provider) => _owner.SendError(new MvxLocationError(MvxLocationErrorCode.ServiceUnavailable));
-            public void OnProviderEnabled(string provider) { }
-            public void OnStatusChanged(string provider, Availability status, Bundle extras) { }
         }
     }
 }

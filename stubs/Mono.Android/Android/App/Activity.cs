@@ -28,7 +28,6 @@ namespace Android.App
         internal Intent ResultData;
 
         public Activity() { }
-        protected Activity(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         internal void AttachTo(Application app, Intent intent)
         {
@@ -48,14 +47,12 @@ namespace Android.App
         public Intent Intent { get; set; }
         public Window Window { get; private set; }
         public bool IsFinishing { get; private set; }
-        public bool IsDestroyed => State == Destroyed;
         public string Title { get; set; }
 
         public override Java.Lang.Object GetSystemService(string name) =>
             name == LayoutInflaterService ? (_inflater ?? (_inflater = LayoutInflater.Create(this))) : base.GetSystemService(name);
 
         public override void StartActivity(Intent intent) => Device.StartActivity(this, intent, -1);
-        public void StartActivityForResult(Intent intent, int requestCode) => Device.StartActivity(this, intent, requestCode);
         public virtual void Finish() { if (!IsFinishing) { IsFinishing = true; Device.Finish(this); } }
 
         public virtual void SetContentView(int layoutResID)

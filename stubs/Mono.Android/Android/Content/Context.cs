@@ -1,7 +1,6 @@
 // Stand-in for Android.Content: contexts, intents, shared preferences and dialogs' interfaces.
 using System;
 using System.Collections.Generic;
-using System.Text.RegularExpressions;
 using Android.Content.PM;
 using Android.Content.Res;
 using Android.Graphics.Drawables;
@@ -36,7 +35,6 @@ namespace Android.Content
         public string FilesDirPath => System.IO.Directory.CreateDirectory(System.IO.Path.Combine(DataPath, "files")).FullName;
         public Java.IO.File FilesDir => new Java.IO.File(FilesDirPath);
         public string GetString(int resId) => Resources.GetString(resId);
-        public string GetString(int resId, params object[] formatArgs) => Resources.GetString(resId, formatArgs);
         public Drawable GetDrawable(int id) => Resources.GetDrawable(id, Theme);
     }
 
@@ -112,29 +110,6 @@ namespace Android.Content
 
     public interface IDialogInterface : IJavaObject
     {
-    }
-
-    public enum DialogButtonType { Positive = -1, Negative = -2, Neutral = -3 }
-
-    public class DialogClickEventArgs : EventArgs
-    {
-        public DialogClickEventArgs(int which) { Which = which; }
-        public int Which { get; }
-    }
-
-    static class JavaFormat
-    {
-        /// <summary>Formats a Java-style string resource ("%1$s", "%d", "%s") with .NET values.</summary>
-        public static string Format(string format, object[] args)
-        {
-            int next = 0;
-            return Regex.Replace(format, @"%(?:(\d+)\$)?[-#+ 0,(]*\d*(?:\.\d+)?([sdfx%])", m =>
-            {
-                if (m.Groups[2].Value == "%") return "%";
-                int i = m.Groups[1].Success ? int.Parse(m.Groups[1].Value) - 1 : next++;
-                return i < args.Length ? Convert.ToString(args[i], System.Globalization.CultureInfo.CurrentCulture) : m.Value;
-            });
-        }
     }
 }
 

@@ -7,7 +7,6 @@ using Android.OS;
 
 namespace Android.Locations
 {
-    public enum Availability { OutOfService = 0, TemporarilyUnavailable = 1, Available = 2 }
 
     public class Location : Java.Lang.Object
     {

@@ -19,12 +19,8 @@ namespace Android.Webkit
 
     sealed class WebResourceRequest : Java.Lang.Object, IWebResourceRequest
     {
-        public WebResourceRequest(string url, bool gesture) { Url = Android.Net.Uri.Parse(url); HasGesture = gesture; }
+        public WebResourceRequest(string url) { Url = Android.Net.Uri.Parse(url); }
         public Android.Net.Uri Url { get; }
-        public bool IsForMainFrame => true;
-        public bool HasGesture { get; }
-        public string Method => "GET";
-        public IDictionary<string, string> RequestHeaders { get; } = new Dictionary<string, string>();
     }
 
     public class ClientCertRequest : Java.Lang.Object { }
@@ -57,7 +53,7 @@ namespace Android.Webkit
         /// <summary>The user follows a link on the page: the client may take it over, otherwise it loads.</summary>
         public void FollowLink(string url)
         {
-            var request = new WebResourceRequest(url, true);
+            var request = new WebResourceRequest(url);
             if (!_client.ShouldOverrideUrlLoading(this, request)) LoadUrl(url);
         }
 

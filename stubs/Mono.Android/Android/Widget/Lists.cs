@@ -30,10 +30,8 @@ namespace Android.Widget
     {
         readonly List<DataSetObserver> _observers = new List<DataSetObserver>();
         protected BaseAdapter() { }
-        protected BaseAdapter(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public abstract int Count { get; }
-        public abstract Java.Lang.Object GetItem(int position);
         public abstract long GetItemId(int position);
         public abstract View GetView(int position, View convertView, ViewGroup parent);
         public virtual int GetItemViewType(int position) => 0;
@@ -45,7 +43,6 @@ namespace Android.Widget
 
     public abstract class AdapterView : ViewGroup
     {
-        protected AdapterView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
         protected AdapterView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
 
         public event EventHandler<ItemClickEventArgs> ItemClick;
@@ -76,7 +73,6 @@ namespace Android.Widget
         readonly Observer _observer;
         readonly List<(View View, int Type)> _items = new List<(View, int)>();
 
-        protected ListView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { _observer = new Observer(this); }
         public ListView(Context context, IAttributeSet attrs) : this(context, attrs, 0) { }
         public ListView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { _observer = new Observer(this); }
 

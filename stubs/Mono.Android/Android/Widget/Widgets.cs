@@ -140,7 +140,6 @@ namespace Android.Widget
 
     public class HorizontalScrollView : FrameLayout
     {
-        protected HorizontalScrollView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
         public HorizontalScrollView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
     }
 

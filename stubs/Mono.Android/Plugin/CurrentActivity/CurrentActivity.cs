@@ -34,7 +34,6 @@ namespace Plugin.CurrentActivity
         public void OnActivityResumed(Activity activity) => Activity = activity;
         public void OnActivityPaused(Activity activity) { }
         public void OnActivityStopped(Activity activity) { }
-        public void OnActivitySaveInstanceState(Activity activity, Bundle outState) { }
         public void OnActivityDestroyed(Activity activity) { if (Activity == activity) Activity = null; }
     }
 }

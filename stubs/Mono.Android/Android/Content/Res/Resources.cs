@@ -35,9 +35,7 @@ namespace Android.Content.Res
         }
 
         public string GetString(int id) => ResourceTable.Value(id);
-        public string GetString(int id, params object[] formatArgs) => JavaFormat.Format(GetString(id), formatArgs);
 
-        public Color GetColor(int id, Theme theme) => new Color(ColorValue(ResourceTable.Value(id), theme));
 
         internal static int ColorValue(string raw, Theme theme)
         {
