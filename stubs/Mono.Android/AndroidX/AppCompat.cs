@@ -205,7 +205,6 @@ namespace AndroidX.DrawerLayout.Widget
     {
         public const int LockModeUnlocked = 0, LockModeLockedClosed = 1;
         readonly HashSet<View> _open = new HashSet<View>();
-        readonly List<IDrawerListener> _listeners = new List<IDrawerListener>();
         IDrawerListener _listener;
 
         public DrawerLayout(Context context, IAttributeSet attrs) : this(context, attrs, 0) { }
@@ -223,7 +222,6 @@ namespace AndroidX.DrawerLayout.Widget
         public event EventHandler<DrawerClosedEventArgs> DrawerClosed;
 
         public void SetDrawerListener(IDrawerListener listener) => _listener = listener;
-        IEnumerable<IDrawerListener> Listeners => (_listener == null ? _listeners : _listeners.Prepend(_listener)).ToList();
 
         public int DrawerLockMode { get; private set; }
         public void SetDrawerLockMode(int lockMode) { DrawerLockMode = lockMode; if (lockMode == LockModeLockedClosed) CloseDrawers(); }
@@ -257,7 +255,7 @@ namespace AndroidX.DrawerLayout.Widget
         {
             if (!IsDrawerView(drawerView)) throw new ArgumentException($"View {drawerView} is not a sliding drawer");
             if (!_open.Add(drawerView)) return;
-            foreach (var l in Listeners) l.OnDrawerOpened(drawerView);
+            _listener?.OnDrawerOpened(drawerView);
             DrawerOpened?.Invoke(this, new DrawerOpenedEventArgs(drawerView));
         }
 
@@ -265,7 +263,7 @@ namespace AndroidX.DrawerLayout.Widget
         {
             if (!IsDrawerView(drawerView)) throw new ArgumentException($"View {drawerView} is not a sliding drawer");
             if (!_open.Remove(drawerView)) return;
-            foreach (var l in Listeners) l.OnDrawerClosed(drawerView);
+            _listener?.OnDrawerClosed(drawerView);
             DrawerClosed?.Invoke(this, new DrawerClosedEventArgs(drawerView));
         }
 

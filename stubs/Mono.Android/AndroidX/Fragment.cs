@@ -16,7 +16,6 @@ namespace AndroidX.Fragment.App
         internal const int Initializing = 0, Created = 1, ViewCreated = 2, Started = 3, Resumed = 4;
         internal int State;
         internal int ContainerId;
-        internal bool Hidden;
         FragmentManager _child;
         bool _hasOptionsMenu;
 
@@ -44,7 +43,7 @@ namespace AndroidX.Fragment.App
             {
                 if (_hasOptionsMenu == value) return;
                 _hasOptionsMenu = value;
-                if (IsAdded && !Hidden) Activity.InvalidateOptionsMenu();
+                if (IsAdded) Activity.InvalidateOptionsMenu();
             }
         }
 
@@ -64,7 +63,6 @@ namespace AndroidX.Fragment.App
         public virtual void OnDestroyView() { }
         public virtual void OnDestroy() { }
         public virtual void OnDetach() { }
-        public virtual void OnHiddenChanged(bool hidden) { }
         public virtual Animation OnCreateAnimation(int transit, bool enter, int nextAnim) => null;
         public virtual void OnCreateOptionsMenu(IMenu menu, MenuInflater inflater) { }
         public virtual void OnPrepareOptionsMenu(IMenu menu) { }
@@ -107,16 +105,14 @@ namespace AndroidX.Fragment.App
     {
         bool _dismissed, _viewDestroyed;
         bool _cancelable = true;
-        int _theme;
 
         public DialogFragment() { }
 
         public Dialog Dialog { get; private set; }
         public bool ShowsDialog { get; set; } = true;
         public bool Cancelable { get => _cancelable; set { _cancelable = value; Dialog?.SetCancelable(value); } }
-        public int Theme => _theme;
 
-        public virtual Dialog OnCreateDialog(Bundle savedInstanceState) => new Dialog(RequireContext(), _theme);
+        public virtual Dialog OnCreateDialog(Bundle savedInstanceState) => new Dialog(RequireContext());
 
         public void Show(FragmentManager manager, string tag)
         {

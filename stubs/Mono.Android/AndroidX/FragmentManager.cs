@@ -128,30 +128,21 @@ namespace AndroidX.Fragment.App
             BackStackChanged?.Invoke(this, EventArgs.Empty);
         }
 
-        internal void AddFragment(Fragment f, int anim)
+        internal void AddFragment(Fragment f)
         {
             if (f.FragmentManager != null && f.FragmentManager != this) throw new InvalidOperationException($"Fragment {f} is already added to another FragmentManager");
             if (!_added.Contains(f)) _added.Add(f);
             if (!_active.Contains(f)) _active.Add(f);
             f.FragmentManager = this;
-            MoveToState(f, State, anim);
+            MoveToState(f, State, true);
             if (f.HasOptionsMenu) Host?.InvalidateOptionsMenu();
         }
 
-        internal void RemoveFragment(Fragment f, int anim, bool keepOnBackStack)
+        internal void RemoveFragment(Fragment f, bool keepOnBackStack)
         {
             if (!_added.Remove(f)) return;
             if (!keepOnBackStack) _active.Remove(f);
-            MoveToState(f, keepOnBackStack ? Math.Min(State, Fragment.Created) : Fragment.Initializing, anim);
-            if (f.HasOptionsMenu) Host?.InvalidateOptionsMenu();
-        }
-
-        internal void SetHidden(Fragment f, bool hidden)
-        {
-            if (f.Hidden == hidden) return;
-            f.Hidden = hidden;
-            if (f.View != null) f.View.Visibility = hidden ? ViewStates.Gone : ViewStates.Visible;
-            f.OnHiddenChanged(hidden);
+            MoveToState(f, keepOnBackStack ? Math.Min(State, Fragment.Created) : Fragment.Initializing, true);
             if (f.HasOptionsMenu) Host?.InvalidateOptionsMenu();
         }
 
@@ -159,10 +150,10 @@ namespace AndroidX.Fragment.App
         {
             State = state;
             foreach (var f in _active.ToList())
-                MoveToState(f, _added.Contains(f) ? state : Math.Min(state, Fragment.Created), null);
+                MoveToState(f, _added.Contains(f) ? state : Math.Min(state, Fragment.Created), false);
         }
 
-        void MoveToState(Fragment f, int target, int? anim)
+        void MoveToState(Fragment f, int target, bool animate)
         {
             if (f.State < target)
             {
@@ -188,10 +179,9 @@ namespace AndroidX.Fragment.App
                     if (view != null)
                     {
                         if (container != null) container.AddView(view);
-                        if (f.Hidden) view.Visibility = ViewStates.Gone;
                         f.OnViewCreated(view, null);
                         Notify(c => c.OnFragmentViewCreated(this, f, view, null));
-                        if (anim != null) Animate(f, true, anim.Value);
+                        if (animate) Animate(f, true);
                     }
                     f.OnActivityCreated(null);
                     f.State = Fragment.ViewCreated;
@@ -233,7 +223,7 @@ namespace AndroidX.Fragment.App
                 if (f.State > Fragment.Created && target <= Fragment.Created)
                 {
                     f.ChildOrNull?.DispatchState(Fragment.Created);
-                    if (anim != null && f.View != null) Animate(f, false, anim.Value);
+                    if (animate && f.View != null) Animate(f, false);
                     f.BeforeDestroyView();
                     f.OnDestroyView();
                     var view = f.View;
@@ -255,17 +245,16 @@ namespace AndroidX.Fragment.App
             }
         }
 
-        void Animate(Fragment f, bool enter, int nextAnim)
+        void Animate(Fragment f, bool enter)
         {
-            var a = f.OnCreateAnimation(0, enter, nextAnim);
-            if (a == null && nextAnim != 0) a = AnimationUtils.LoadAnimation(Host, nextAnim);
+            var a = f.OnCreateAnimation(0, enter, 0);
             if (a != null) f.View?.StartAnimation(a);
         }
 
-        // Options menus of the added, shown fragments (and their children).
+        // Options menus of the added fragments (and their children).
         internal void CreateMenus(IMenu menu, MenuInflater inflater)
         {
-            foreach (var f in _added.Where(f => !f.Hidden).ToList())
+            foreach (var f in _added.ToList())
             {
                 if (f.HasOptionsMenu) { f.OnCreateOptionsMenu(menu, inflater); f.OnPrepareOptionsMenu(menu); }
                 f.ChildOrNull?.CreateMenus(menu, inflater);
@@ -273,15 +262,15 @@ namespace AndroidX.Fragment.App
         }
 
         internal bool OptionsItemSelected(IMenuItem item) =>
-            _added.Where(f => !f.Hidden).ToList().Any(f => (f.HasOptionsMenu && f.OnOptionsItemSelected(item)) || (f.ChildOrNull?.OptionsItemSelected(item) ?? false));
+            _added.ToList().Any(f => (f.HasOptionsMenu && f.OnOptionsItemSelected(item)) || (f.ChildOrNull?.OptionsItemSelected(item) ?? false));
     }
 
     public abstract class FragmentTransaction : Java.Lang.Object, FragmentManager.IBackStackEntry
     {
-        internal enum Cmd { Add, Replace, Remove, Hide, Show }
+        internal enum Cmd { Add, Replace, Remove }
         internal sealed class Op
         {
-            public Cmd Cmd; public Fragment Fragment; public int Enter, Exit, PopEnter, PopExit;
+            public Cmd Cmd; public Fragment Fragment;
             public List<Fragment> Replaced = new List<Fragment>();
         }
 
@@ -343,32 +332,28 @@ namespace AndroidX.Fragment.App
                 foreach (var op in Ops)
                     switch (op.Cmd)
                     {
-                        case Cmd.Add: _fm.AddFragment(op.Fragment, op.Enter); break;
+                        case Cmd.Add: _fm.AddFragment(op.Fragment); break;
                         case Cmd.Replace:
                             op.Replaced.Clear();
                             foreach (var old in _fm.Fragments.Where(x => x.ContainerId == op.Fragment.ContainerId && x != op.Fragment))
                             {
                                 op.Replaced.Add(old);
-                                _fm.RemoveFragment(old, op.Exit, AddedToBackStack);
+                                _fm.RemoveFragment(old, AddedToBackStack);
                             }
-                            _fm.AddFragment(op.Fragment, op.Enter);
+                            _fm.AddFragment(op.Fragment);
                             break;
-                        case Cmd.Remove: _fm.RemoveFragment(op.Fragment, op.Exit, AddedToBackStack); break;
-                        case Cmd.Hide: _fm.SetHidden(op.Fragment, true); break;
-                        case Cmd.Show: _fm.SetHidden(op.Fragment, false); break;
+                        case Cmd.Remove: _fm.RemoveFragment(op.Fragment, AddedToBackStack); break;
                     }
             else
                 foreach (var op in Enumerable.Reverse(Ops))
                     switch (op.Cmd)
                     {
-                        case Cmd.Add: _fm.RemoveFragment(op.Fragment, op.PopExit, false); break;
+                        case Cmd.Add: _fm.RemoveFragment(op.Fragment, false); break;
                         case Cmd.Replace:
-                            _fm.RemoveFragment(op.Fragment, op.PopExit, false);
-                            foreach (var old in op.Replaced) _fm.AddFragment(old, op.PopEnter);
+                            _fm.RemoveFragment(op.Fragment, false);
+                            foreach (var old in op.Replaced) _fm.AddFragment(old);
                             break;
-                        case Cmd.Remove: _fm.AddFragment(op.Fragment, op.PopEnter); break;
-                        case Cmd.Hide: _fm.SetHidden(op.Fragment, false); break;
-                        case Cmd.Show: _fm.SetHidden(op.Fragment, true); break;
+                        case Cmd.Remove: _fm.AddFragment(op.Fragment); break;
                     }
         }
     }

@@ -22,10 +22,6 @@ namespace Android.App
         MenuInflater _menuInflater;
         Menu _ownMenu;
         bool _menuPending;
-        internal Activity ResultTo;
-        internal int ResultRequestCode = -1;
-        internal Result ResultCode = Result.Canceled;
-        internal Intent ResultData;
 
         public Activity() { }
 
@@ -52,7 +48,7 @@ namespace Android.App
         public override Java.Lang.Object GetSystemService(string name) =>
             name == LayoutInflaterService ? (_inflater ?? (_inflater = LayoutInflater.Create(this))) : base.GetSystemService(name);
 
-        public override void StartActivity(Intent intent) => Device.StartActivity(this, intent, -1);
+        public override void StartActivity(Intent intent) => Device.StartActivity(intent);
         public virtual void Finish() { if (!IsFinishing) { IsFinishing = true; Device.Finish(this); } }
 
         public virtual void SetContentView(int layoutResID)
@@ -129,7 +125,6 @@ namespace Android.App
         protected virtual void OnStop() { }
         protected virtual void OnDestroy() { }
         protected virtual void OnNewIntent(Intent intent) { }
-        protected virtual void OnActivityResult(int requestCode, Result resultCode, Intent data) { }
 
         // Driven by the Device.
         internal virtual void DispatchFragmentState(int state) { }
@@ -189,6 +184,5 @@ namespace Android.App
         }
 
         internal void PerformNewIntent(Intent intent) => OnNewIntent(intent);
-        internal void PerformActivityResult(int requestCode, Result resultCode, Intent data) => OnActivityResult(requestCode, resultCode, data);
     }
 }

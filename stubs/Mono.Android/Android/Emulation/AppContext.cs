@@ -36,7 +36,7 @@ namespace Android.Emulation
         public override Context ApplicationContext => (Context)Device.Application ?? this;
         public override ISharedPreferences GetSharedPreferences(string name, FileCreationMode mode) =>
             SharedPreferences.Open(Path.Combine(DataPath, "shared_prefs", name + ".xml"));
-        public override void StartActivity(Intent intent) => Device.StartActivity(null, intent, -1);
+        public override void StartActivity(Intent intent) => Device.StartActivity(intent);
         public override Permission CheckSelfPermission(string permission) => Device.GetPermission(permission) == true ? Permission.Granted : Permission.Denied;
         public override string DataPath => Directory.CreateDirectory(Device.DataDirectory).FullName;
 

@@ -106,17 +106,13 @@ namespace Android.Emulation
         public static T Launch<T>(Intent intent = null) where T : Activity => (T)Launch(typeof(T), intent);
 
         /// <summary>Starts an activity and runs it to resumed, as the launcher does.</summary>
-        public static Activity Launch(Type activityType, Intent intent = null) => Launch(activityType, intent, null, -1);
-
-        static Activity Launch(Type type, Intent intent, Activity from, int requestCode)
+        public static Activity Launch(Type type, Intent intent = null)
         {
             if (Application == null) new Application().OnCreate();
             var a = (Activity)Activator.CreateInstance(type, true);
             intent = intent ?? new Intent(AppContext, type);
             intent.Component = type;
             a.AttachTo(Application, intent);
-            a.ResultTo = from;
-            a.ResultRequestCode = requestCode;
             var prev = CurrentActivity;
             if (prev?.State == Activity.Resumed) prev.PerformPause();
             Stack.Add(a);
@@ -128,11 +124,11 @@ namespace Android.Emulation
             return a;
         }
 
-        internal static void StartActivity(Activity from, Intent intent, int requestCode)
+        internal static void StartActivity(Intent intent)
         {
             if (intent.Component != null && typeof(Activity).IsAssignableFrom(intent.Component))
             {
-                Looper.MainLooper.Post(() => Launch(intent.Component, intent, from, requestCode), 0);
+                Looper.MainLooper.Post(() => Launch(intent.Component, intent), 0);
                 return;
             }
             var scheme = intent.Data?.Scheme;
@@ -154,7 +150,6 @@ namespace Android.Emulation
             if (top && CurrentActivity != null)
             {
                 var next = CurrentActivity;
-                if (a.ResultTo == next && a.ResultRequestCode >= 0) next.PerformActivityResult(a.ResultRequestCode, a.ResultCode, a.ResultData);
                 if (next.State < Activity.Started) next.PerformStart(true);
                 next.PerformResume();
             }
