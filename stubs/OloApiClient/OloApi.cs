@@ -34,9 +34,6 @@ namespace OloApiClient
 
         public Task<User> Authenticate(string email, string password) => Call(() => Server.Authenticate(email, password));
 
-        public Task<User> CreateUser(string firstName, string lastName, string email, string password)
-            => Call(() => Server.CreateUser(firstName, lastName, email, password));
-
         public Task<User> CreateUserFromGuestOrder(string orderId, string password)
             => Call(() => Server.CreateUserFromGuestOrder(orderId, password));
 

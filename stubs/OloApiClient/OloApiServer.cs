@@ -111,11 +111,6 @@ namespace OloApiClient
             }
         }
 
-        public User CreateUser(string firstName, string lastName, string email, string password)
-        {
-            lock (_gate) return StartSession(AddUser(firstName, lastName, email, password, null));
-        }
-
         /// <summary>
         /// Makes an account from a guest order's contact details; the order then belongs to it.
         /// </summary>

@@ -6,19 +6,17 @@ using OloApiClient.Entities;
 namespace AppCore.Configuration
 {
     /// <summary>
-    /// Menu entry whose data, texts and visibility are read from delegates each time, and whose
+    /// Menu entry whose texts and visibility are read from delegates each time, and whose
     /// selection runs a view model's command.
     /// </summary>
     public class ViewModelCommandMenuItem : IMenuItem
     {
-        private readonly Func<object> _data;
         private readonly Func<string> _text;
         private readonly Func<string> _detailText;
         private readonly Func<bool> _isVisible;
 
         public ViewModelCommandMenuItem(Func<object> data, Func<string> text, Func<string> detailText, string iconPath, Func<bool> isVisible, ICommand command)
         {
-            _data = data;
             _text = text;
             _detailText = detailText;
             IconPath = iconPath;
@@ -26,7 +24,6 @@ namespace AppCore.Configuration
             Command = command;
         }
 
-        public object Data => _data?.Invoke();
         public string Text => _text?.Invoke();
         public string DetailText => _detailText?.Invoke();
         public string IconPath { get; }

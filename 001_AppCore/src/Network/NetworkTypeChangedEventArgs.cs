@@ -3,15 +3,9 @@ using System;
 namespace AppCore.Network
 {
     /// <summary>
-    /// Carries the network type that is current after the change.
+    /// Tells that the network type changed.
     /// </summary>
     public class NetworkTypeChangedEventArgs : EventArgs
     {
-        public NetworkTypeChangedEventArgs(NetworkType networkType)
-        {
-            NetworkType = networkType;
-        }
-
-        public NetworkType NetworkType { get; }
     }
 }

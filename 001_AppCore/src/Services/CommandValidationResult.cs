@@ -1,11 +1,9 @@
 namespace AppCore.Services
 {
     /// <summary>
-    /// Outcome of validating input before a command runs; Message explains a failure.
+    /// Outcome of validating input before a command runs.
     /// </summary>
     public class CommandValidationResult
     {
-        public bool IsValid { get; set; }
-        public string Message { get; set; }
     }
 }

@@ -15,7 +15,6 @@ namespace AppCore.Services
     public class InputDialogParameters : DialogParameters
     {
         public string Hint { get; set; }
-        public string InitialText { get; set; }
     }
 
     public class ChoiceListDialogParameters : DialogParameters

@@ -19,14 +19,10 @@ namespace AppCore.Services
 
         Task<User> SignIn(string email, string password);
 
-        Task<User> CreateAccount(string firstName, string lastName, string email, string password);
-
         /// <summary>
         /// Makes an account from a guest order's contact details and signs it in.
         /// </summary>
         Task<User> CreateAccountFromGuestOrder(string orderId, string password);
-
-        void SignOut();
 
         /// <summary>
         /// Newest first; null when nobody is signed in.

@@ -33,19 +33,9 @@ namespace AppCore.Services
             return CurrentUser = await _api.Authenticate(email, password);
         }
 
-        public async Task<User> CreateAccount(string firstName, string lastName, string email, string password)
-        {
-            return CurrentUser = await _api.CreateUser(firstName, lastName, email, password);
-        }
-
         public async Task<User> CreateAccountFromGuestOrder(string orderId, string password)
         {
             return CurrentUser = await _api.CreateUserFromGuestOrder(orderId, password);
-        }
-
-        public void SignOut()
-        {
-            CurrentUser = null;
         }
 
         public async Task<IEnumerable<OrderStatus>> ListRecentOrders()

@@ -1,13 +1,10 @@
 namespace AppCore.Data.Entities
 {
     /// <summary>
-    /// One stored entry of the key/value store; the value is kept serialized.
+    /// The entries of the key/value store, by key.
     /// </summary>
     public class KeyValuePair
     {
-        public StoreKey Key { get; set; }
-        public string Value { get; set; }
-
         public enum StoreKey
         {
             MostRecentOrder,

@@ -1,11 +1,10 @@
 namespace AppCore.Data.Entities
 {
     /// <summary>
-    /// A message for the user, with an optional title.
+    /// A message for the user.
     /// </summary>
     public class UserMessagePayload
     {
         public string Title { get; set; }
-        public string Message { get; set; }
     }
 }

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using AppCore.Configuration;
 
 namespace AppCore.ViewModels.Adapters
@@ -8,7 +7,6 @@ namespace AppCore.ViewModels.Adapters
     /// </summary>
     public interface IMenuOption
     {
-        long Id { get; }
         string Name { get; }
         bool IsSelected { get; }
     }
@@ -22,13 +20,10 @@ namespace AppCore.ViewModels.Adapters
     }
 
     /// <summary>
-    /// A group of options, with the rule of how many must be chosen.
+    /// A group of a product's options.
     /// </summary>
     public interface IMenuOptionGroup
     {
-        long Id { get; }
         string Description { get; }
-        bool IsMandatory { get; }
-        IList<IMenuOption> Options { get; }
     }
 }

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using AppCore.ViewModels.Base;
 
 namespace AppCore.ViewModels.Adapters
@@ -8,6 +7,5 @@ namespace AppCore.ViewModels.Adapters
     /// </summary>
     public abstract class OptionGroupViewModelBase : ViewModelBase
     {
-        public IList<IMenuOptionGroup> OptionGroups { get; protected set; } = new List<IMenuOptionGroup>();
     }
 }

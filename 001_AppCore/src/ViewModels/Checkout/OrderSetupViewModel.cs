@@ -18,14 +18,5 @@ namespace AppCore.ViewModels.Checkout
                 return new NavigationParameters { Mode = mode, RestaurantId = restaurantId };
             }
         }
-
-        public OrderMode Mode { get; private set; }
-        public long RestaurantId { get; private set; }
-
-        public void Init(NavigationParameters parameters)
-        {
-            Mode = parameters.Mode;
-            RestaurantId = parameters.RestaurantId;
-        }
     }
 }

@@ -17,12 +17,5 @@ namespace AppCore.ViewModels.User
 
             public Action<bool> OnResult { get; }
         }
-
-        public Action<bool> OnResult { get; private set; }
-
-        public void Init(NavigationParameters parameters)
-        {
-            OnResult = parameters?.OnResult;
-        }
     }
 }

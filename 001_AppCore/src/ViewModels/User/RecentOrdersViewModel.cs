@@ -1,7 +1,3 @@
-using System.Collections.Generic;
-using System.Linq;
-using System.Threading.Tasks;
-using AppCore.Services;
 using AppCore.ViewModels.Base;
 using OloApiClient.Entities;
 
@@ -13,8 +9,6 @@ namespace AppCore.ViewModels.User
     /// </summary>
     public class RecentOrdersViewModel : ViewModelBase
     {
-        private IList<OrderStatus> _orders = new List<OrderStatus>();
-
         public class NavigationParameters
         {
             public NavigationParameters(bool filterByState, OrderState state, bool pendingCheckInOnly = false)
@@ -27,34 +21,6 @@ namespace AppCore.ViewModels.User
             public bool FilterByState { get; }
             public OrderState State { get; }
             public bool PendingCheckInOnly { get; }
-        }
-
-        public NavigationParameters Filter { get; private set; } = new NavigationParameters(false, default(OrderState));
-
-        public IList<OrderStatus> Orders
-        {
-            get => _orders;
-            private set
-            {
-                _orders = value;
-                RaisePropertyChanged(() => Orders);
-            }
-        }
-
-        public void Init(NavigationParameters parameters)
-        {
-            Filter = parameters ?? Filter;
-            SafeOperation(LoadOrders(), showLoading: true);
-        }
-
-        private async Task LoadOrders()
-        {
-            var orders = await UserService.ListRecentOrders() ?? Enumerable.Empty<OrderStatus>();
-            if (Filter.FilterByState)
-                orders = orders.Where(order => order.Status == Filter.State);
-            if (Filter.PendingCheckInOnly)
-                orders = orders.Where(order => StateManager.OrderIdsPendingCheckIn.Contains(order.OloId));
-            Orders = orders.ToList();
         }
     }
 }

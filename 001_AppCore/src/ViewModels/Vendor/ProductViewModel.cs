@@ -1,9 +1,4 @@
-using System.Linq;
-using System.Threading.Tasks;
-using AppCore.Services;
 using AppCore.ViewModels.Base;
-using MvvmCross.Platform;
-using OloApiClient.Entities;
 
 namespace AppCore.ViewModels.Vendor
 {
@@ -12,8 +7,6 @@ namespace AppCore.ViewModels.Vendor
     /// </summary>
     public class ProductViewModel : ViewModelBase
     {
-        private Product _product;
-
         public class NavigationParameters
         {
             public NavigationParameters(long restaurantId, long productId)
@@ -24,30 +17,6 @@ namespace AppCore.ViewModels.Vendor
 
             public long RestaurantId { get; }
             public long ProductId { get; }
-        }
-
-        public long RestaurantId { get; private set; }
-
-        public Product Product
-        {
-            get => _product;
-            private set
-            {
-                _product = value;
-                RaisePropertyChanged(() => Product);
-            }
-        }
-
-        public void Init(NavigationParameters parameters)
-        {
-            RestaurantId = parameters.RestaurantId;
-            SafeOperation(LoadProduct(parameters.ProductId), showLoading: true);
-        }
-
-        private async Task LoadProduct(long productId)
-        {
-            var categories = await Mvx.Resolve<IMenuService>().GetCategories(RestaurantId);
-            Product = categories.SelectMany(category => category.Products).First(product => product.Id == productId);
         }
     }
 }
