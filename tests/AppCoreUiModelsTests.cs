@@ -40,7 +40,6 @@ namespace Tests
               ""menu"": [ { ""id"": 10, ""name"": ""Mains"", ""products"": [ { ""id"": 100, ""name"": ""Soup"", ""cost"": 4.5 } ] } ] },
             { ""id"": 2, ""name"": ""Hill"", ""latitude"": 40.1, ""longitude"": -75.0 },
             { ""id"": 3, ""name"": ""Far"", ""latitude"": 45.0, ""longitude"": -75.0 } ],
-          ""users"": [ { ""firstName"": ""Ada"", ""lastName"": ""Byron"", ""emailAddress"": ""ada@example.test"", ""password"": ""pw"" } ],
           ""orders"": [
             { ""id"": ""1"", ""oloId"": ""olo-1"", ""vendorId"": 1, ""status"": ""Pending"", ""deliveryMode"": ""Curbside"", ""userEmail"": ""ada@example.test"",
               ""products"": [ { ""productId"": 100, ""quantity"": 2 } ] },
@@ -116,20 +115,6 @@ namespace Tests
             Assert.Equal(OrderState.Cancelled, details.Order.Status);
             Assert.Equal(OrderState.Cancelled, (await Mvx.Resolve<IUserService>().GetOrder("1")).Status);
             Assert.Equal(OrderState.Cancelled, Mvx.Resolve<IKeyValueStore>().Get<OrderStatus>(StoreKey.MostRecentOrder).Status);
-        }
-
-        [Fact]
-        public async Task AFavoriteNameTheUserAlreadyHasIsReportedUnsuccessful()
-        {
-            await Mvx.Resolve<IUserService>().SignIn("ada@example.test", "pw");
-            var details = await Details("1");
-
-            details.FavoriteName = "Usual";
-            Assert.True(await Run(details, details.SaveFavoriteCommand, "IsSavingFavorite"));
-            details.FavoriteName = " usual ";
-            Assert.False(await Run(details, details.SaveFavoriteCommand, "IsSavingFavorite"));
-
-            Assert.Equal(new[] { "Usual" }, (await Mvx.Resolve<IUserService>().ListFavorites()).Select(f => f.Name));
         }
 
         [Fact]

@@ -3,8 +3,11 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Android.Emulation;
+using AppCore.ViewModels.User;
 using FlybuySdk;
+using MvvmCross.Core.ViewModels;
 using MvvmCross.Droid.Platform;
+using MvvmCross.Platform;
 using OloApiClient;
 using Xunit;
 
@@ -51,5 +54,26 @@ namespace Tests
 
         /// <summary>Until a line of the screen reads this text.</summary>
         public static IList<string> Until(string text, params string[] actions) => Until(s => s.Any(l => l.Trim() == text), actions);
+
+        /// <summary>Opens an order's details as the home screen's pending-order item asks the presenter, with the order's id; waits for the order's rows.</summary>
+        public static IList<string> OpenOrder(string orderId)
+        {
+            Mvx.Resolve<IMvxViewDispatcher>().ShowViewModel(new MvxViewModelRequest(typeof(OrderDetailsViewModel), new OrderDetailsViewModel.NavigationParameters(orderId)));
+            return Until(s => s.Any(l => l.Contains(" x")), "screen");
+        }
+
+        /// <summary>Signs in as a guest does: "create account" on the guest order's details page, which closes once signed in.</summary>
+        public static IList<string> CreateAccount(string orderId)
+        {
+            OpenOrder(orderId);
+            return Until(s => !s.Contains("--- dialog ---"), "tap Create account", "type Password s3cret", "tap Submit");
+        }
+
+        /// <summary>Starts a basket as a guest or user does: "reorder" on the order's details page; waits for the basket's menu item.</summary>
+        public static IList<string> Reorder(string orderId)
+        {
+            OpenOrder(orderId);
+            return Until("<basket> \"Basket\"", "tap Reorder");
+        }
     }
 }

@@ -50,18 +50,16 @@ namespace Tests
 
         static bool Shows(IList<string> screen, string text) => screen.Any(l => l.Trim() == text);
 
-        // Signs in through the user service as the login screen would, then the home page comes back to the front.
-        static IList<string> SignIn(string shows = "Welcome, Dana")
+        // Signs in as the app does, with an account made from a guest order on its details page; then back home, which comes to the front again.
+        static IList<string> SignIn(string orderId, string shows)
         {
-            var signIn = Mvx.Resolve<IUserService>().SignIn("dana@example.com", "pickup123");
-            for (int i = 0; i < 100 && !signIn.IsCompleted; i++) AppDriver.Do();
-            Assert.True(signIn.IsCompletedSuccessfully);
-            return AppDriver.Until(shows, "pause", "resume");
+            AppDriver.CreateAccount(orderId);
+            return AppDriver.Until(shows, "back", "pause", "resume");
         }
 
+        // Dana's orders, and her guest order "g" to make her account from.
         static string Orders(string orders) => @"{ ""restaurants"": [ { ""id"": 1001, ""name"": ""Harbor"", ""latitude"": 43.6561, ""longitude"": -70.2553, ""supportsOnlineOrdering"": true } ],
-            ""users"": [ { ""firstName"": ""Dana"", ""lastName"": ""Reyes"", ""emailAddress"": ""dana@example.com"", ""password"": ""pickup123"" } ],
-            ""orders"": [ " + orders + " ] }";
+            ""orders"": [ { ""id"": ""g"", ""vendorId"": 1001, ""isGuestOrder"": true, ""status"": ""Completed"", ""contactFirstName"": ""Dana"", ""contactEmail"": ""dana@example.com"", ""products"": [ { ""name"": ""Tea"", ""quantity"": 1 } ] }, " + orders + " ] }";
 
         static string Order(string id, string status, string mode = "Pickup", string time = "2026-12-13T11:30:00", string deliveries = null)
             => $@"{{ ""id"": ""{id}"", ""vendorId"": 1001, ""userEmail"": ""dana@example.com"", ""status"": ""{status}"", ""deliveryMode"": ""{mode}"", ""timePlaced"": ""{time}"", ""products"": []"
@@ -87,17 +85,17 @@ namespace Tests
         public void SignedInHomeIsWelcomedByNameWithRecentOrdersFavoritesAndTheMenuProfile()
         {
             Start();
-            var screen = SignIn("Your favorites");
+            var screen = SignIn("ord-5", "Your favorites");
 
-            Assert.Contains("Welcome, Dana", screen);
+            Assert.Contains("Welcome, Kim", screen);
             Assert.True(Shows(screen, "Your recent orders") && Shows(screen, "Your favorites"));
             AppDriver.Do("tap Your favorites");
             Assert.Equal("FavoritesViewModel", _requests.Last());
 
             screen = AppDriver.Do("tap Open menu");
-            Assert.True(Shows(screen, "Dana Reyes") && Shows(screen, "Profile & Settings"));
+            Assert.True(Shows(screen, "Kim Osei") && Shows(screen, "Profile & Settings"));
             Assert.False(Shows(screen, "Sign In"));
-            AppDriver.Do("tap Dana Reyes");
+            AppDriver.Do("tap Kim Osei");
             Assert.Equal("UserMenuViewModel", _requests.Last());
         }
 
@@ -105,19 +103,19 @@ namespace Tests
         public void OnePendingOrderShowsItsVendorAndTimeAndOpensItsDetails()
         {
             Start();
-            var screen = SignIn("Pending Order");
+            var screen = SignIn("ord-5", "Pending Order");
 
             var item = screen.Select(l => l.Trim()).ToList();
-            Assert.Equal("Selme Vex Harbor Street - 11:30 AM", item[item.IndexOf("Pending Order") + 1]);
+            Assert.Equal("Selme Vex Harbor Street - 11:40 AM", item[item.IndexOf("Pending Order") + 1]);
             AppDriver.Do("tap Pending Order");
-            Assert.Equal("OrderDetailsViewModel OrderId=ord-1", _requests.Last());
+            Assert.Equal("OrderDetailsViewModel OrderId=ord-5", _requests.Last());
         }
 
         [Fact]
         public void SeveralPendingOrdersShowOrdersAndOpenTheRecentOrdersOfTheirState()
         {
             Start(Orders(Order("a", "InProgress") + "," + Order("b", "InProgress", time: "2026-12-13T11:00:00")));
-            var screen = SignIn("Pending Orders");
+            var screen = SignIn("g", "Pending Orders");
 
             Assert.True(Shows(screen, "Pending Orders"));
             AppDriver.Do("tap Pending Orders");
@@ -135,7 +133,7 @@ namespace Tests
             {
                 _requests.Clear();
                 Start(Orders(Order("t", status, "Dispatch", deliveries: deliveries)));
-                SignIn();
+                SignIn("g", "Welcome, Dana");
                 // The delivery status is read for the stored most recent order on the next resume.
                 var screen = AppDriver.Do("pause", "resume");
 
@@ -166,7 +164,9 @@ namespace Tests
             Start();
             Assert.Contains(Device.FineLocation, Device.PendingPermissionRequests.SelectMany(r => r.Permissions));
             Assert.False(Location.LocationServiceStarted);
-            Mvx.Resolve<IBasketService>().StartBasket(1002, OrderMode.PickUp);
+            // A basket open from a reorder, back home.
+            AppDriver.Reorder("ord-2");
+            AppDriver.Do("back");
 
             var screen = AppDriver.Until("Selme Vex Harbor Street", "permission location grant", "location 43.657 -70.256");
             Assert.True(Location.LocationServiceStarted);
@@ -250,9 +250,9 @@ namespace Tests
             Start();
             Assert.False(Shows(AppDriver.Do("screen"), "<basket> \"Basket\""));
 
-            // A restaurant's menu starts the basket.
-            Mvx.Resolve<IBasketService>().StartBasket(1001, OrderMode.PickUp);
-            var screen = AppDriver.Do("screen");
+            // A reorder on an order's details starts the basket; back home.
+            AppDriver.Reorder("ord-2");
+            var screen = AppDriver.Do("back");
             var basket = screen.Single(l => l.Contains("Basket")).Trim();
             AppDriver.Do("tap Basket");
             Assert.Equal("BasketViewModel", _requests.Last());

@@ -11,7 +11,7 @@ namespace Tests
 {
     public class OloApiServiceTests
     {
-        // Two restaurants a few miles apart in Portland and one in Boston, one user with three orders, one guest order.
+        // Two restaurants a few miles apart in Portland and one in Boston, three orders of Dana's, and her guest order.
         const string Data = @"{
           ""restaurants"": [
             { ""id"": 1, ""name"": ""Harbor"", ""latitude"": 43.6561, ""longitude"": -70.2553, ""supportsOnlineOrdering"": true,
@@ -19,45 +19,17 @@ namespace Tests
             { ""id"": 2, ""name"": ""Back Cove"", ""latitude"": 43.6795, ""longitude"": -70.2648 },
             { ""id"": 3, ""name"": ""Boston"", ""latitude"": 42.3601, ""longitude"": -71.0589 }
           ],
-          ""users"": [ { ""firstName"": ""Dana"", ""lastName"": ""Reyes"", ""emailAddress"": ""dana@example.com"", ""password"": ""pw"" } ],
           ""orders"": [
             { ""id"": ""a"", ""vendorId"": 1, ""userEmail"": ""dana@example.com"", ""status"": ""Completed"", ""timePlaced"": ""2026-12-10T10:00:00"",
               ""products"": [ { ""productId"": 101, ""quantity"": 2, ""totalCost"": 18 }, { ""productId"": 999, ""name"": ""Retired"", ""quantity"": 1 } ] },
             { ""id"": ""b"", ""vendorId"": 1, ""userEmail"": ""dana@example.com"", ""status"": ""InProgress"", ""timePlaced"": ""2026-12-13T11:00:00"" },
             { ""id"": ""c"", ""vendorId"": 1, ""userEmail"": ""dana@example.com"", ""status"": ""Pending"", ""deliveryMode"": ""Dispatch"", ""timePlaced"": ""2026-12-12T09:00:00"",
               ""deliveries"": [ { ""id"": ""d1"", ""status"": ""InProgress"" } ] },
-            { ""id"": ""g"", ""vendorId"": 1, ""isGuestOrder"": true, ""status"": ""Pending"", ""contactFirstName"": ""Ari"", ""contactEmail"": ""ari@example.com"" }
+            { ""id"": ""g"", ""vendorId"": 1, ""isGuestOrder"": true, ""status"": ""Pending"", ""timePlaced"": ""2026-12-11T08:00:00"", ""contactFirstName"": ""Dana"", ""contactEmail"": ""dana@example.com"" }
           ]
         }";
 
         static OloApi Api() => new OloApi(OloApiServer.FromJson(Data));
-
-        static async Task<UserService> SignedIn(OloApi api)
-        {
-            var users = new UserService(api);
-            await users.SignIn("dana@example.com", "pw");
-            return users;
-        }
-
-        [Fact]
-        public async Task RecentOrdersNeedAUserAndComeNewestFirst()
-        {
-            var users = new UserService(Api());
-            Assert.Null(await users.ListRecentOrders());
-
-            await users.SignIn("Dana@Example.com", "pw");
-
-            Assert.Equal(new[] { "b", "c", "a" }, (await users.ListRecentOrders()).Select(o => o.Id));
-            Assert.Equal("Harbor", (await users.GetOrder("b")).VendorName);
-        }
-
-        [Fact]
-        public async Task WrongPasswordDoesNotSignIn()
-        {
-            var users = new UserService(Api());
-            await Assert.ThrowsAsync<OloApiException>(() => users.SignIn("dana@example.com", "nope"));
-            Assert.Null(users.CurrentUser);
-        }
 
         [Fact]
         public async Task RestaurantsNearAreWithinTheRadiusNearestFirst()
@@ -69,22 +41,9 @@ namespace Tests
         }
 
         [Fact]
-        public async Task FavoriteNamesMustBeGivenAndNew()
-        {
-            var users = await SignedIn(Api());
-
-            await Assert.ThrowsAsync<OloApiException>(() => users.SaveFavorite("a", "  "));
-            var saved = await users.SaveFavorite("a", "Lunch");
-            await Assert.ThrowsAsync<OloApiException>(() => users.SaveFavorite("b", "lunch"));
-
-            Assert.Equal(2, saved.Products.Count);
-            Assert.Equal(new[] { "Lunch" }, (await users.ListFavorites()).Select(f => f.Name));
-        }
-
-        [Fact]
         public async Task CancellingStopsTheOrderAndItsDeliveriesOnce()
         {
-            var users = await SignedIn(Api());
+            var users = new UserService(Api());
 
             Assert.Equal(OrderState.Cancelled, (await users.CancelOrder("c")).Status);
             Assert.Equal(DeliveryState.Cancelled, (await users.GetDeliveryStatus("c")).Deliveries.Single().Status);
@@ -108,18 +67,20 @@ namespace Tests
         }
 
         [Fact]
-        public async Task GuestOrderBecomesTheNewAccountsOrder()
+        public async Task AccountFromAGuestOrderListsItAmongItsRecentOrdersNewestFirst()
         {
             var api = Api();
             var users = new UserService(api);
             var changes = 0;
             users.CurrentUserChanged += (s, e) => changes++;
+            Assert.Null(await users.ListRecentOrders());
 
             await users.CreateAccountFromGuestOrder("g", "secret");
 
-            Assert.Equal("ari@example.com", users.CurrentUser.EmailAddress);
+            Assert.Equal("dana@example.com", users.CurrentUser.EmailAddress);
             Assert.Equal(1, changes);
-            Assert.Equal(new[] { "g" }, (await users.ListRecentOrders()).Select(o => o.Id));
+            Assert.Equal(new[] { "b", "c", "g", "a" }, (await users.ListRecentOrders()).Select(o => o.Id));
+            Assert.Equal("Harbor", (await users.GetOrder("b")).VendorName);
             await Assert.ThrowsAsync<OloApiException>(() => new UserService(api).CreateAccountFromGuestOrder("g", "other"));
         }
 

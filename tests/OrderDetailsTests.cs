@@ -7,12 +7,10 @@ using AppCore;
 using AppCore.Data.Repositories;
 using AppCore.Extensions;
 using AppCore.Services;
-using AppCore.ViewModels.User;
 using AppCoreUI.Droid.Views;
 using AppCoreUI.Droid.Views.User;
 using AppCoreUI.DroidResources;
 using FlybuySdk;
-using MvvmCross.Core.ViewModels;
 using MvvmCross.Droid.Support.V4;
 using MvvmCross.Droid.Views;
 using MvvmCross.Platform;
@@ -25,12 +23,7 @@ namespace Tests
     [Collection("Mvx")]
     public class OrderDetailsTests
     {
-        // As the home screen's pending-order item asks the presenter, with the order's id; waits for the order's rows.
-        static IList<string> Open(string orderId)
-        {
-            Mvx.Resolve<IMvxViewDispatcher>().ShowViewModel(new MvxViewModelRequest(typeof(OrderDetailsViewModel), new OrderDetailsViewModel.NavigationParameters(orderId)));
-            return Until(s => s.Any(l => l.Contains(" x")), "screen");
-        }
+        static IList<string> Open(string orderId) => Trimmed(AppDriver.OpenOrder(orderId));
 
         // The device settles when the main thread is quiet; the ordering API answers on other threads, so wait for what should show.
         static IList<string> Until(Func<IList<string>, bool> shown, params string[] actions) => Trimmed(AppDriver.Until(s => shown(Trimmed(s)), actions));
@@ -119,9 +112,8 @@ namespace Tests
         public void SaveFavoriteSavesANewNameAndKeepsTheDialogWithTheNameClearedForAnEmptyOrTakenOne()
         {
             AppDriver.Start();
-            Open("ord-5");
             // Favorites belong to an account: the guest makes one from this order first.
-            Until(s => !s.Contains("--- dialog ---"), "tap Create account", "type Password s3cret", "tap Submit");
+            AppDriver.CreateAccount("ord-5");
 
             Assert.Equal(new[] { "--- dialog ---", "Name this favorite", "[] (Favorite name)", "Cancel", "Submit" }, Dialog(AppDriver.Do("tap Save as favorite")));
             Assert.Contains("Name this favorite", Dialog(AppDriver.Do("tap Submit", "screen")));
@@ -140,9 +132,7 @@ namespace Tests
         public void ReorderStartsABasketWithTheOrdersProductsOnlyWhenTheyAreStillOnTheMenu()
         {
             AppDriver.Start();
-            Open("ord-2");
-
-            var screen = Until(s => s.Contains("<basket> \"Basket\""), "tap Reorder");
+            AppDriver.Reorder("ord-2");
 
             var basket = Mvx.Resolve<IBasketService>().CurrentBasket;
             Assert.Equal(1001, basket.VendorId);

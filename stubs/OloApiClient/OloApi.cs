@@ -32,8 +32,6 @@ namespace OloApiClient
 
         public Task<IList<Category>> GetMenu(long restaurantId) => Call(() => Server.Menu(restaurantId));
 
-        public Task<User> Authenticate(string email, string password) => Call(() => Server.Authenticate(email, password));
-
         public Task<User> CreateUserFromGuestOrder(string orderId, string password)
             => Call(() => Server.CreateUserFromGuestOrder(orderId, password));
 
@@ -49,10 +47,6 @@ namespace OloApiClient
 
         public Task<Favorite> CreateFavorite(string authToken, string orderId, string name)
             => Call(() => Server.CreateFavorite(authToken, orderId, name));
-
-        public Task<IList<Favorite>> GetFavorites(string authToken) => Call(() => Server.Favorites(authToken));
-
-        public Task<Basket> CreateBasket(long restaurantId, OrderMode mode) => Call(() => Server.CreateBasket(restaurantId, mode));
 
         public Task<Basket> CreateBasketFromOrder(string orderId) => Call(() => Server.CreateBasketFromOrder(orderId));
     }

@@ -32,7 +32,7 @@ namespace OloApiClient
 
         readonly object _gate = new object();
         readonly StoreData _data;
-        readonly Dictionary<string, UserData> _sessions = new Dictionary<string, UserData>();
+        readonly Dictionary<string, User> _sessions = new Dictionary<string, User>();
         readonly Dictionary<string, Basket> _baskets = new Dictionary<string, Basket>();
 
         OloApiServer(StoreData data)
@@ -98,17 +98,6 @@ namespace OloApiClient
         public IList<Category> Menu(long restaurantId)
         {
             lock (_gate) return Copy(FindRestaurant(restaurantId).Menu);
-        }
-
-        public User Authenticate(string email, string password)
-        {
-            lock (_gate)
-            {
-                var user = FindUser(email);
-                if (user == null || user.Password != password)
-                    throw new OloApiException("The email address or password is incorrect.");
-                return StartSession(user);
-            }
         }
 
         /// <summary>
@@ -226,11 +215,6 @@ namespace OloApiClient
             }
         }
 
-        public Basket CreateBasket(long restaurantId, OrderMode mode)
-        {
-            lock (_gate) return Copy(NewBasket(restaurantId, mode));
-        }
-
         /// <summary>
         /// A basket at the order's restaurant with the order's products still on the menu, at
         /// today's prices.
@@ -265,7 +249,7 @@ namespace OloApiClient
             return basket;
         }
 
-        UserData AddUser(string firstName, string lastName, string email, string password, string contactNumber)
+        User AddUser(string firstName, string lastName, string email, string password, string contactNumber)
         {
             if (string.IsNullOrWhiteSpace(email) || !email.Contains('@'))
                 throw new OloApiException("A valid email address is required.");
@@ -273,12 +257,12 @@ namespace OloApiClient
                 throw new OloApiException("A password is required.");
             if (FindUser(email) != null)
                 throw new OloApiException("An account with this email address already exists.");
-            var user = new UserData { FirstName = firstName, LastName = lastName, EmailAddress = email.Trim(), ContactNumber = contactNumber, Password = password };
+            var user = new User { FirstName = firstName, LastName = lastName, EmailAddress = email.Trim(), ContactNumber = contactNumber };
             _data.Users.Add(user);
             return user;
         }
 
-        User StartSession(UserData user)
+        User StartSession(User user)
         {
             var token = Guid.NewGuid().ToString("N");
             _sessions[token] = user;
@@ -287,14 +271,14 @@ namespace OloApiClient
             return signedIn;
         }
 
-        UserData SessionUser(string authToken)
+        User SessionUser(string authToken)
         {
             if (authToken == null || !_sessions.TryGetValue(authToken, out var user))
                 throw new OloApiException("Please sign in.");
             return user;
         }
 
-        UserData FindUser(string email) => _data.Users.FirstOrDefault(u => SameEmail(u.EmailAddress, email?.Trim()));
+        User FindUser(string email) => _data.Users.FirstOrDefault(u => SameEmail(u.EmailAddress, email?.Trim()));
 
         RestaurantData FindRestaurant(long restaurantId)
             => _data.Restaurants.FirstOrDefault(r => r.Id == restaurantId) ?? throw new OloApiException($"Restaurant {restaurantId} was not found.");
@@ -322,7 +306,7 @@ namespace OloApiClient
         class StoreData
         {
             public List<RestaurantData> Restaurants { get; set; } = new List<RestaurantData>();
-            public List<UserData> Users { get; set; } = new List<UserData>();
+            public List<User> Users { get; set; } = new List<User>();
             public List<OrderData> Orders { get; set; } = new List<OrderData>();
             public List<FavoriteData> Favorites { get; set; } = new List<FavoriteData>();
         }
@@ -330,11 +314,6 @@ namespace OloApiClient
         class RestaurantData : Restaurant
         {
             public List<Category> Menu { get; set; } = new List<Category>();
-        }
-
-        class UserData : User
-        {
-            public string Password { get; set; }
         }
 
         class OrderData : OrderStatus

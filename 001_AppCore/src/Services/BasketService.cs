@@ -27,11 +27,6 @@ namespace AppCore.Services
 
         public event EventHandler CurrentBasketChanged;
 
-        public async Task<Basket> StartBasket(long restaurantId, OrderMode mode)
-        {
-            return CurrentBasket = await _api.CreateBasket(restaurantId, mode);
-        }
-
         public async Task<Basket> StartBasketFromOrder(string orderId)
         {
             return CurrentBasket = await _api.CreateBasketFromOrder(orderId);

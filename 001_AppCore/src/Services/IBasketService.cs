@@ -16,8 +16,6 @@ namespace AppCore.Services
 
         event EventHandler CurrentBasketChanged;
 
-        Task<Basket> StartBasket(long restaurantId, OrderMode mode);
-
         /// <summary>
         /// Starts a basket at the order's restaurant holding the order's products (reorder).
         /// </summary>

@@ -17,8 +17,6 @@ namespace AppCore.Services
 
         event EventHandler CurrentUserChanged;
 
-        Task<User> SignIn(string email, string password);
-
         /// <summary>
         /// Makes an account from a guest order's contact details and signs it in.
         /// </summary>
@@ -48,7 +46,5 @@ namespace AppCore.Services
         /// non-empty and not already used by that user.
         /// </summary>
         Task<Favorite> SaveFavorite(string orderId, string name);
-
-        Task<IEnumerable<Favorite>> ListFavorites();
     }
 }

@@ -28,11 +28,6 @@ namespace AppCore.Services
 
         public event EventHandler CurrentUserChanged;
 
-        public async Task<User> SignIn(string email, string password)
-        {
-            return CurrentUser = await _api.Authenticate(email, password);
-        }
-
         public async Task<User> CreateAccountFromGuestOrder(string orderId, string password)
         {
             return CurrentUser = await _api.CreateUserFromGuestOrder(orderId, password);
@@ -76,11 +71,6 @@ namespace AppCore.Services
         public Task<Favorite> SaveFavorite(string orderId, string name)
         {
             return _api.CreateFavorite(CurrentUser?.AuthToken, orderId, name);
-        }
-
-        public async Task<IEnumerable<Favorite>> ListFavorites()
-        {
-            return await _api.GetFavorites(CurrentUser?.AuthToken);
         }
     }
 }
