@@ -1,4 +1,3 @@
-using System;
 using Android.Content;
 using Android.Graphics;
 using Android.Graphics.Drawables;
@@ -14,16 +13,12 @@ namespace AppCoreUI.Droid.Extensions
     public static class ContextExtensions
     {
         /// <summary>
-        /// Resolves a colour attribute of the context's theme; throws when the theme lacks it.
+        /// Resolves a colour attribute of the context's theme.
         /// </summary>
         public static Color GetThemeColor(this Context context, int attributeId)
         {
             var value = new TypedValue();
-            if (!context.Theme.ResolveAttribute(attributeId, value, true))
-            {
-                throw new InvalidOperationException($"The theme has no value for attribute {attributeId}");
-            }
-
+            context.Theme.ResolveAttribute(attributeId, value, true);
             return new Color(value.Data);
         }
 
