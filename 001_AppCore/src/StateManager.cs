@@ -30,7 +30,7 @@ namespace AppCore
 
         public string DeepLinkUrl
         {
-            get => _deepLinkUrl;
+            get { return _deepLinkUrl; }
             set
             {
                 _deepLinkUrl = value;
@@ -40,7 +40,7 @@ namespace AppCore
 
         public string FlyBuyCustomerToken
         {
-            get => _keyValueStore.Get<string>(StoreKey.FlyBuyCustomerToken);
+            get { return _keyValueStore.Get<string>(StoreKey.FlyBuyCustomerToken); }
             set
             {
                 _keyValueStore.Store(StoreKey.FlyBuyCustomerToken, value);

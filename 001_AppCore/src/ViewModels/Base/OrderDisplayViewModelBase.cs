@@ -33,7 +33,7 @@ namespace AppCore.ViewModels.Base
 
         public OrderStatus Order
         {
-            get => _order;
+            get { return _order; }
             protected set
             {
                 _order = value;
@@ -45,7 +45,7 @@ namespace AppCore.ViewModels.Base
 
         public Restaurant Restaurant
         {
-            get => _restaurant;
+            get { return _restaurant; }
             protected set
             {
                 _restaurant = value;
@@ -64,7 +64,7 @@ namespace AppCore.ViewModels.Base
 
         public bool IsPendingCheckIn
         {
-            get => _isPendingCheckIn;
+            get { return _isPendingCheckIn; }
             private set
             {
                 _isPendingCheckIn = value;
@@ -77,7 +77,7 @@ namespace AppCore.ViewModels.Base
         /// </summary>
         public string Password
         {
-            get => _password;
+            get { return _password; }
             set
             {
                 _password = value;
@@ -87,7 +87,7 @@ namespace AppCore.ViewModels.Base
 
         public string FavoriteName
         {
-            get => _favoriteName;
+            get { return _favoriteName; }
             set
             {
                 _favoriteName = value;

@@ -33,7 +33,7 @@ namespace AppCore.ViewModels.Vendor
 
         public Category Category
         {
-            get => _category;
+            get { return _category; }
             private set
             {
                 _category = value;

@@ -30,7 +30,7 @@ namespace AppCore.ViewModels.Vendor
 
         public LocationViewType LocationViewType
         {
-            get => _locationViewType;
+            get { return _locationViewType; }
             private set
             {
                 _locationViewType = value;
@@ -42,7 +42,7 @@ namespace AppCore.ViewModels.Vendor
 
         public string Address
         {
-            get => _address;
+            get { return _address; }
             set
             {
                 _address = value;
@@ -52,7 +52,7 @@ namespace AppCore.ViewModels.Vendor
 
         public bool IsSearchingByLocation
         {
-            get => _isSearchingByLocation;
+            get { return _isSearchingByLocation; }
             private set
             {
                 _isSearchingByLocation = value;
@@ -65,7 +65,7 @@ namespace AppCore.ViewModels.Vendor
         /// </summary>
         public IList<Restaurant> Restaurants
         {
-            get => _restaurants;
+            get { return _restaurants; }
             private set
             {
                 _restaurants = value;

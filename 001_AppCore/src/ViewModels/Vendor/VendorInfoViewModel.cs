@@ -27,7 +27,7 @@ namespace AppCore.ViewModels.Vendor
 
         public Restaurant Restaurant
         {
-            get => _restaurant;
+            get { return _restaurant; }
             private set
             {
                 _restaurant = value;

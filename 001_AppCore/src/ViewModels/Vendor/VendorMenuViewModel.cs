@@ -32,7 +32,7 @@ namespace AppCore.ViewModels.Vendor
 
         public Restaurant Restaurant
         {
-            get => _restaurant;
+            get { return _restaurant; }
             private set
             {
                 _restaurant = value;
@@ -42,7 +42,7 @@ namespace AppCore.ViewModels.Vendor
 
         public IList<Category> Categories
         {
-            get => _categories;
+            get { return _categories; }
             private set
             {
                 _categories = value;
