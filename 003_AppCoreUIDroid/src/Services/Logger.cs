@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Linq;
+using Android.Util;
 using AppCore.Logging;
 
 namespace AppCoreUI.Droid.Services
@@ -13,12 +14,12 @@ namespace AppCoreUI.Droid.Services
         public void Error(Exception ex, IDictionary customData = null)
         {
             var data = customData == null ? string.Empty : " " + string.Join(", ", customData.Keys.Cast<object>().Select(key => $"{key}={customData[key]}"));
-            Console.Error.WriteLine($"E/Olo: {ex.GetType().Name}: {ex.Message}{data}");
+            Log.Error("Olo", $"{ex.GetType().Name}: {ex.Message}{data}");
         }
 
         public void Trace(string message)
         {
-            Console.WriteLine($"D/Olo: {message}");
+            Log.Debug("Olo", message);
         }
     }
 }
