@@ -17,16 +17,10 @@ namespace AppCore.Services
 
         event EventHandler CurrentUserChanged;
 
-        Task<User> SignIn(string email, string password);
-
-        Task<User> CreateAccount(string firstName, string lastName, string email, string password);
-
         /// <summary>
         /// Makes an account from a guest order's contact details and signs it in.
         /// </summary>
         Task<User> CreateAccountFromGuestOrder(string orderId, string password);
-
-        void SignOut();
 
         /// <summary>
         /// Newest first; null when nobody is signed in.
@@ -52,7 +46,5 @@ namespace AppCore.Services
         /// non-empty and not already used by that user.
         /// </summary>
         Task<Favorite> SaveFavorite(string orderId, string name);
-
-        Task<IEnumerable<Favorite>> ListFavorites();
     }
 }
