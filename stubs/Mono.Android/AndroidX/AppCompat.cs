@@ -1,4 +1,4 @@
-// Stand-in for AndroidX.AppCompat, AndroidX.DrawerLayout and AndroidX.Core: the app-compat activity, toolbar, action bar, drawer and alert dialog.
+// Stand-in for AndroidX.AppCompat and AndroidX.DrawerLayout: the app-compat activity, toolbar, action bar and drawer.
 using System;
 using System.Collections.Generic;
 using System.Linq;
