@@ -111,6 +111,9 @@ namespace AppCore.ViewModels.Base
             ILoadingIndicatorDisplay loading = null;
             if (showLoading && Mvx.TryResolve(out loading))
                 MvxMainThread.Run(() => loading.ShowIndicator(null));
+            // Yield once, so that an operation started during a page's resume reports its
+            // completion after that resume, when the page listens, even if it has already ended.
+            await Task.Yield();
 
             var successful = false;
             try
