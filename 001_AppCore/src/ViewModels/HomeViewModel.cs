@@ -203,13 +203,14 @@ namespace AppCore.ViewModels
                 if (recentOrders != null)
                 {
                     var mostRecentOrder = (OrderStatus)null;
-                    // Reset on every refresh so an earlier count never carries over.
-                    _currentPendingFireCount = 0;
+                    // Counted afresh on every refresh so an earlier count never carries over; the
+                    // count is published with the cached order below, never a half-done zero.
+                    var pendingFireCount = 0;
 
                     var recentOrdersPendingManualFire = recentOrders.Where(x => x.Status == OrderState.InProgress);
                     if (!recentOrdersPendingManualFire.IsNullOrEmpty())
                     {
-                        _currentPendingFireCount = recentOrdersPendingManualFire.Count();
+                        pendingFireCount = recentOrdersPendingManualFire.Count();
 
                         // With several in-progress orders, the first one in service order becomes
                         // the most recent.
@@ -227,7 +228,7 @@ namespace AppCore.ViewModels
                         var recentOrdersPendingCheckIn = recentOrders.Where(order => StateManager.OrderIdsPendingCheckIn.Contains(order.OloId) && order.Status == OrderState.Pending && Configuration.CurbsideSupportedHandoffModes.Contains(order.DeliveryMode));
 
                         // This replaces the in-progress count, which is zero on this path.
-                        _currentPendingFireCount = recentOrdersPendingCheckIn.Count();
+                        pendingFireCount = recentOrdersPendingCheckIn.Count();
 
                         mostRecentOrder = recentOrdersPendingCheckIn.FirstOrDefault();
                     }
@@ -247,6 +248,7 @@ namespace AppCore.ViewModels
                     finally
                     {
                         _localCachedStatus = mostRecentOrder;
+                        _currentPendingFireCount = pendingFireCount;
                     }
                 }
                 else
