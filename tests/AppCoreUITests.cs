@@ -155,6 +155,9 @@ namespace Tests
             group.AddView(new TextView(App) { Text = "Burger" });
             group.AddView(new TextView(App) { Text = "5.99" });
             group.AddView(new TextView(App) { Text = "hidden", Visibility = ViewStates.Gone });
+            var hiddenGroup = new LinearLayout(App) { Visibility = ViewStates.Invisible };
+            hiddenGroup.AddView(new TextView(App) { Text = "sold out" });
+            group.AddView(hiddenGroup);
             var info = new AccessibilityNodeInfo();
 
             new ViewAccessibilityDelegate(new PrependDecorator("Special: ", new AppendDecorator("tap to add", new SelectedDecorator(true, new ButtonTypeDecorator()))))
@@ -215,6 +218,14 @@ namespace Tests
             Assert.Null(home.SupportFragmentManager.FindFragmentByTag("ModalContainer"));
             // The category loads behind the blocking loading indicator while the modal opens.
             Assert.Equal(new[] { (true, true), (false, true), (true, false), (false, false) }, messages.ConvertAll(m => (m.IsBlocking, m.IsStarted)));
+
+            // A popup asked for while the app is paused starts its first screen before the container resumes.
+            Device.Pause();
+            Mvx.Resolve<IMvxViewDispatcher>().ShowViewModel(new PopupViewModelRequest(typeof(CategoryViewModel), new CategoryViewModel.NavigationParameters(1001, 11)));
+            Settle();
+            Device.Resume();
+            Settle();
+            Assert.Equal("Drinks", ((ModalContainerFragment)Presenter.CurrentModalFragment.ParentFragment).Toolbar.CurrentTitle);
         }
 
         [Fact]
@@ -305,6 +316,17 @@ namespace Tests
             Assert.Equal(new[] { (true, true), (true, false), (true, true), (true, false) }, messages.ConvertAll(m => (m.IsBlocking, m.IsStarted)));
             Assert.Equal(1, historyChanges);
             Assert.Equal("tel:2075550142", Assert.Single(Device.ExternalIntents).Data.ToString());
+
+            // A page that fails to load is finished, and not loaded.
+            var outcomes = new List<string>();
+            client.PageLoadError = (code, description, url) => outcomes.Add("error " + url);
+            client.PageLoadSuccess = url => outcomes.Add("success " + url);
+            client.OnPageStarted(webView, "https://selmevex.ordering.example/offline", null);
+#pragma warning disable CS0612
+            client.OnReceivedError(webView, default, "net::ERR_INTERNET_DISCONNECTED", "https://selmevex.ordering.example/offline");
+#pragma warning restore CS0612
+            client.OnPageFinished(webView, "https://selmevex.ordering.example/offline");
+            Assert.Equal(new[] { "error https://selmevex.ordering.example/offline" }, outcomes);
         }
     }
 }

@@ -31,6 +31,7 @@ namespace AppCoreUI.Droid
 
         private bool _canGoBack;
         private bool _canGoForward;
+        private bool _pageLoadFailed;
 
         public OloWebViewClient(Fragment fragment, WebView webView)
         {
@@ -80,6 +81,7 @@ namespace AppCoreUI.Droid
         public override void OnPageStarted(WebView view, string url, Bitmap favicon)
         {
             base.OnPageStarted(view, url, favicon);
+            _pageLoadFailed = false;
             // Callbacks can arrive off the UI thread, and the indicator is shown only while the
             // fragment is attached.
             _fragment?.Activity?.RunOnUiThread(() => _loadingIndicator.Show());
@@ -92,7 +94,8 @@ namespace AppCoreUI.Droid
         {
             base.OnReceivedError(view, errorCode, description, failingUrl);
             // The legacy error path also counts as finished, so PageLoadFinished fires for both
-            // success and failure.
+            // success and failure; the page finished callback that follows reports no success.
+            _pageLoadFailed = true;
             _fragment?.Activity?.RunOnUiThread(() => _loadingIndicator.Hide());
             PageLoadError?.Invoke(errorCode, description, failingUrl);
             PageLoadFinished?.Invoke(failingUrl);
@@ -103,7 +106,8 @@ namespace AppCoreUI.Droid
         {
             base.OnPageFinished(view, url);
             _fragment?.Activity?.RunOnUiThread(() => _loadingIndicator.Hide());
-            PageLoadSuccess?.Invoke(url);
+            if (!_pageLoadFailed)
+                PageLoadSuccess?.Invoke(url);
             PageLoadFinished?.Invoke(url);
             CheckNavigationHistoryChanged();
         }

@@ -47,9 +47,10 @@ namespace AppCoreUI.Droid.Accessibility
 
         private void BuildContentDescription(ViewGroup viewGroup, StringBuilder description)
         {
-            // Descendants hidden from accessibility contribute nothing, not even the group's own
-            // description.
-            if (viewGroup.ImportantForAccessibility == ImportantForAccessibility.NoHideDescendants)
+            // A group that is not shown, or whose descendants are hidden from accessibility,
+            // contributes nothing, not even its own description.
+            if (viewGroup.Visibility == ViewStates.Gone || viewGroup.Visibility == ViewStates.Invisible ||
+                viewGroup.ImportantForAccessibility == ImportantForAccessibility.NoHideDescendants)
             {
                 return;
             }

@@ -64,7 +64,7 @@ namespace AppCoreUI.Droid.CurbsideSupport
                 FlyBuy.Instance.Orders.Claim(redemptionCode, customerInfo, order.PickupType, claimOrderCallback);
 
                 var claimedOrder = await claimOrderCallback.tcs.Task as Flybuy.Data.Order;
-                fetchOrderCallback.OnInvoke -= OnInvokeKotlinCallback;
+                claimOrderCallback.OnInvoke -= OnInvokeKotlinCallback;
 
                 if (claimedOrder == null)
                 {
@@ -169,7 +169,8 @@ namespace AppCoreUI.Droid.CurbsideSupport
 
                 FlyBuy.OnMessageReceived(data, firebaseMessageCallback);
 
-                firebaseMessageCallback.OnInvoke -= OnMessageReceivedCallback;
+                // The SDK may answer later, so the handler stays until it has.
+                firebaseMessageCallback.tcs.Task.ContinueWith(_ => firebaseMessageCallback.OnInvoke -= OnMessageReceivedCallback);
             }
             catch (Exception e)
             {
@@ -228,7 +229,8 @@ namespace AppCoreUI.Droid.CurbsideSupport
 
                 FlyBuy.Instance.Orders.Fetch(fetchOrderCallback);
 
-                fetchOrderCallback.OnInvoke -= OnInvokeKotlinCallback;
+                // Not awaited; the handler stays until the SDK has answered, so an error is logged.
+                fetchOrderCallback.tcs.Task.ContinueWith(_ => fetchOrderCallback.OnInvoke -= OnInvokeKotlinCallback);
             }
             catch (Exception e)
             {

@@ -40,9 +40,21 @@ namespace AppCoreUI.Droid.Views
         public override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
-            // Created once per fragment. Handlers are attached in OnResume and detached in
-            // OnPause, so title updates only arrive while resumed.
+            // Created once per fragment and registered before any child is created, so every
+            // child gets the title delegates; OnDestroy removes them.
             _lifecycleCallbacks = new OloFragmentLifecycleCallbacks();
+            _lifecycleCallbacks.FragmentCreated += OnFragmentCreated;
+            _lifecycleCallbacks.FragmentDestroyed += OnFragmentDestroyed;
+            // Non-recursive (false), so only direct children receive the title delegates.
+            ChildFragmentManager.RegisterFragmentLifecycleCallbacks(_lifecycleCallbacks, false);
+        }
+
+        public override void OnDestroy()
+        {
+            ChildFragmentManager.UnregisterFragmentLifecycleCallbacks(_lifecycleCallbacks);
+            _lifecycleCallbacks.FragmentCreated -= OnFragmentCreated;
+            _lifecycleCallbacks.FragmentDestroyed -= OnFragmentDestroyed;
+            base.OnDestroy();
         }
 
         public override void OnViewCreated(View view, Bundle savedInstanceState)
@@ -73,20 +85,13 @@ namespace AppCoreUI.Droid.Views
         public override void OnResume()
         {
             base.OnResume();
-            _lifecycleCallbacks.FragmentCreated += OnFragmentCreated;
-            _lifecycleCallbacks.FragmentDestroyed += OnFragmentDestroyed;
             _toolbar.AnimatedNavigationClick += OnBackPressed;
             _toolbar.MenuItemClick += OnMenuItemClicked;
-            // Non-recursive (false), so only direct children receive the title delegates.
-            ChildFragmentManager.RegisterFragmentLifecycleCallbacks(_lifecycleCallbacks, false);
         }
 
         public override void OnPause()
         {
             // This undoes OnResume, so every subscription made there is removed here.
-            ChildFragmentManager.UnregisterFragmentLifecycleCallbacks(_lifecycleCallbacks);
-            _lifecycleCallbacks.FragmentCreated -= OnFragmentCreated;
-            _lifecycleCallbacks.FragmentDestroyed -= OnFragmentDestroyed;
             _toolbar.AnimatedNavigationClick -= OnBackPressed;
             _toolbar.MenuItemClick -= OnMenuItemClicked;
             base.OnPause();

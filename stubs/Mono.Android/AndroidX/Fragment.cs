@@ -23,7 +23,7 @@ namespace AndroidX.Fragment.App
 
         public FragmentActivity Activity { get; internal set; }
         public FragmentManager FragmentManager { get; internal set; }
-        public FragmentManager ChildFragmentManager => _child ?? (_child = new FragmentManager(this));
+        public FragmentManager ChildFragmentManager => _child ?? (_child = new FragmentManager(this) { State = State });
         internal FragmentManager ChildOrNull => _child;
         public Fragment ParentFragment => FragmentManager?.Parent;
         public Android.Views.View View { get; internal set; }

@@ -106,12 +106,18 @@ namespace AppCoreUI.Droid.Views.Checkout
 
             if (ViewModel.Order == null) return;
 
-            // Click handlers are attached only once an order is loaded; the matching removals in
-            // OnDestroyView are null-guarded so that a view with no loaded order is handled.
+            // Click handlers are attached only once an order is loaded, and removed first so a
+            // reload attaches each once; the matching removals in OnDestroyView are null-guarded
+            // so that a view with no loaded order is handled.
+            _checkInTutorial.Click -= ClickCheckInTutorial;
             _checkInTutorial.Click += ClickCheckInTutorial;
+            _reviewButton.Click -= LoadPlayStoreAppPage;
             _reviewButton.Click += LoadPlayStoreAppPage;
+            _cancelOrderButton.Click -= ConfirmOrderCancellation;
             _cancelOrderButton.Click += ConfirmOrderCancellation;
+            _saveFavoriteButton.Click -= ClickSaveFavorite;
             _saveFavoriteButton.Click += ClickSaveFavorite;
+            _createAccountButton.Click -= ClickCreateAccount;
             _createAccountButton.Click += ClickCreateAccount;
 
             foreach (var product in ViewModel.Order.Products)
@@ -443,6 +449,7 @@ namespace AppCoreUI.Droid.Views.Checkout
             catch (Exception ex)
             {
                 ViewModel.LogCurbsideErrorMessage(FlyBuyTrackingException, ex);
+                await ViewModel.HandleCheckInStatus(false);
             }
         }
 

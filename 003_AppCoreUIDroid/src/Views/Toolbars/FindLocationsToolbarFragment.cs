@@ -108,10 +108,11 @@ namespace AppCoreUI.Droid.Views.Toolbars
         public override void OnDestroyView()
         {
             // Removed here because they are added in OnCreateView. A recreated view subscribes
-            // again.
+            // again, and its resume searches again for a query still waiting on the location.
             _search.QueryTextSubmit -= OnQueryTextSubmitted;
             _search.QueryTextChange -= OnQueryTextChange;
             _tabs.TabSelected -= OnTabSelected;
+            ViewModel.PropertyChanged -= OnViewModelPropertyChanged;
             base.OnDestroyView();
         }
 
@@ -137,13 +138,17 @@ namespace AppCoreUI.Droid.Views.Toolbars
             // Ask for accessibility focus on the chosen tab. If it has not landed after 200 ms, a
             // ViewFocused event is sent instead.
             selectedTab.SendAccessibilityEvent(EventTypes.ViewAccessibilityFocused);
+            var activity = Activity;
             Task.Run(async () =>
             {
                 await Task.Delay(200);
-                if (!selectedTab.IsAccessibilityFocused)
+                activity?.RunOnUiThread(() =>
                 {
-                    selectedTab.SendAccessibilityEvent(EventTypes.ViewFocused);
-                }
+                    if (!selectedTab.IsAccessibilityFocused)
+                    {
+                        selectedTab.SendAccessibilityEvent(EventTypes.ViewFocused);
+                    }
+                });
             });
         }
 
